@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public interface ADInterface {
+
+    void Init();
+
+    void ShowAD(AdScene adScene);
+}
+
+/// <summary>
+/// None is the default value for a placement.
+/// </summary>
+public enum AdScene {
+    None,
+    LuckyDraw, // 抽卡
+    RandomBuilding, // 随机建筑
+    BuyDiamonds, // 购买钻石
+    DoubleReward, // 双倍奖励
+}

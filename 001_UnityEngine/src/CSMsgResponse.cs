@@ -1,0 +1,7 @@
+using csproto;
+
+public class CSMsgResponse
+{
+    public CSMsgHead Head;
+    public CSMsgResBody Body;
+}

@@ -1,0 +1,14 @@
+using csproto;
+using System.Collections.Generic;
+    /// <summary>
+    /// Holds the mission reward list; it does not derive from GameEvent.
+    /// </summary>
+    public class CompleteMission_HandlerEventArgs
+    {
+        public List<CSGameItemTT2> m_rewards;
+
+        public CompleteMission_HandlerEventArgs(List<CSGameItemTT2> rewards)
+        {
+            m_rewards = rewards;
+        }
+    }

@@ -1,0 +1,134 @@
+using System;
+
+/// <summary>
+/// Common shape for dispatched events: an integer key that listeners are matched on, and up to two
+/// untyped parameters that listeners cast themselves.
+/// </summary>
+public interface IEvent
+{
+    int GetKey();
+    object GetParam1();
+    object GetParam2();
+}
+
+public class GameEvent : IEvent
+{
+    private int m_key;
+    private object m_param1;
+    private object m_param2;
+
+    public GameEvent(int k)
+    {
+        m_key = k;
+        m_param1 = null;
+        m_param2 = null;
+    }
+
+    /// <summary>
+    /// Enum keys are cast to int, so an event built from an EEventType shares its key with one
+    /// built from the same integer.
+    /// </summary>
+    public GameEvent(EEventType k) : this((int)k)
+    {
+    }
+
+    public GameEvent(int k, object p1)
+    {
+        m_key = k;
+        m_param1 = p1;
+        m_param2 = null;
+    }
+
+    public GameEvent(EEventType k, object p1) : this((int)k, p1)
+    {
+    }
+
+    public GameEvent(int k, object p1, object p2)
+    {
+        m_key = k;
+        m_param1 = p1;
+        m_param2 = p2;
+    }
+
+    public int GetKey()
+    {
+        return m_key;
+    }
+
+    public object GetParam1()
+    {
+        return m_param1;
+    }
+
+    public object GetParam2()
+    {
+        return m_param2;
+    }
+};
+
+public class NetEvent : IEvent
+{
+    int m_eventID;
+    CSMsgResponse m_msg;
+
+    public NetEvent(int eventID, CSMsgResponse msg)
+    {
+        m_eventID = eventID;
+        m_msg = msg;
+    }
+
+    public int GetKey()
+    {
+        return m_eventID;
+    }
+
+    public object GetParam1()
+    {
+        // Param1 is always the server response; Param2 is always null.
+        return m_msg;
+    }
+
+    public object GetParam2()
+    {
+        return null;
+    }
+}
+
+/// <summary>
+/// Keyed by EEventType in the same integer space as GameEvent.
+/// </summary>
+public class SysEvent : IEvent
+{
+    private EEventType m_eventType;
+    private System.Object m_param1 = null;
+    private System.Object m_param2 = null;
+
+    public SysEvent(EEventType eventType)
+    {
+        m_eventType = eventType;
+    }
+
+    public SysEvent(EEventType eventType, System.Object param1, System.Object param2)
+    {
+        m_eventType = eventType;
+        m_param1 = param1;
+        m_param2 = param2;
+    }
+
+    public int GetKey()
+    {
+        return (int)m_eventType;
+    }
+
+    public object GetParam1()
+    {
+        return m_param1;
+    }
+
+    public object GetParam2()
+    {
+        return m_param2;
+    }
+}
+
+public delegate bool GameEventHandle(IEvent evt);

@@ -1,0 +1,3 @@
+public class GamePlayer : Singleton<GamePlayer>
+{
+}

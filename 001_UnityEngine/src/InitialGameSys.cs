@@ -1,0 +1,83 @@
+using csproto;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+public class InitialGameSys : GameSystem
+{
+    public InitialGameSys()
+    {
+    }
+    
+    protected override SysEventData[] GetEventMap()
+    {
+        return new SysEventData[]
+        {
+
+        };
+    }
+    
+    void LoadScene()
+    {
+        SceneManager.sceneLoaded += OnUILoaded;
+    }
+
+    void UnLoadScene()
+    {
+        SceneManager.sceneLoaded -= OnUILoaded;
+    }
+
+    void OnUILoaded(Scene scene, LoadSceneMode sceneMode)
+    {
+        
+    }
+
+    public void LoadAccount(CSGamePlayer playerInfo)
+    {
+    }
+    #region System Arch
+
+    public override void SysInitial()
+    {
+        base.SysInitial();
+        SysNeedReady = false;
+    }
+
+    public override void SysFinalize()
+    {
+        base.SysFinalize();
+    }
+
+    public override IEnumerator SysReadyCo()
+    {
+        yield return null;
+    }
+
+    public override bool SysEnter()
+    {
+        LoadScene();
+        return base.SysEnter();
+    }
+
+    public override void SysLeave()
+    {
+        base.SysLeave();
+        UnLoadScene();
+    }
+
+    public override void SysLastLeave()
+    {
+        base.SysLastLeave();
+    }
+
+    public override void SysUpdate()
+    {
+        base.SysUpdate();
+    }
+
+    public override void OnStateChangeFinish()
+    {
+        base.OnStateChangeFinish();
+    }
+
+    #endregion
+}

@@ -1,0 +1,5 @@
+public class MiniPeopleConditionCanHoldUpASign : MiniPeopleConditionBase {
+    protected override bool ConditionComplete(StrollPeopleData stateData) {
+        return stateData.canHoldUpASign;
+    }
+}

@@ -1,0 +1,6 @@
+public class MiniPeopleConditionWorkFinish : MiniPeopleConditionBase {
+
+    protected override bool ConditionComplete(StrollPeopleData stateData) {
+        return m_stateData.m_stateType == EMiniPeopleStateType.WorkFinish;
+    }
+}

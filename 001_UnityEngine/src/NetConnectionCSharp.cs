@@ -1,0 +1,577 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using csproto;
+using DaldanexUtils;
+using ProtoBuf;
+using UnityEngine;
+
+/// <summary>
+/// Owns one TCP connection, a sender thread and a receiver thread. Replies are queued by the
+/// receiver and raised as events only from Update.
+/// </summary>
+public class NetConnectionCSharp : NetConnectionBase
+{
+	/// <summary>
+	/// Collects stream bytes in m_recBuf and cuts frames from its front: a 12-byte CSMsgHead, then
+	/// PkgLength body bytes.
+	/// </summary>
+	private class ReceiverThread : NetThread
+	{
+		private const uint MaxPacketSize = 262144u;
+
+		private const uint MinPacketSize = 12u;
+
+		private byte[] m_recBufReal;
+
+		private byte[] m_recBuf;
+
+		private int m_recBufOffset;
+
+		private NetConnectionCSharp m_NetConnection;
+
+		public ReceiverThread(NetworkStream stream, NetConnectionCSharp netSys)
+			: base(stream)
+		{
+			// Both buffers hold 262144 bytes, so a whole frame must fit: at most 262132 body bytes
+			// after the 12-byte head.
+			m_recBufReal = new byte[262144L];
+			m_recBuf = new byte[262144L];
+			m_recBufOffset = 0;
+			m_NetConnection = netSys;
+		}
+
+		protected override void Main()
+		{
+			while (!IsTerminateFlagSet())
+			{
+				ReadFromStream();
+				ScanPackets();
+			}
+		}
+
+		/// <summary>
+		/// Polls instead of blocking and sleeps 16 ms when nothing is waiting. New bytes are
+		/// appended after m_recBufOffset.
+		/// </summary>
+		protected void ReadFromStream()
+		{
+			if (NetStream.DataAvailable)
+			{
+				try
+				{
+					m_recBufOffset += NetStream.Read(m_recBuf, m_recBufOffset, m_recBuf.Length - m_recBufOffset);
+				}
+				catch (Exception ex)
+				{
+					Debugger.LogError(ex.ToString());
+				}
+			}
+			else
+			{
+				System.Threading.Thread.Sleep(16);
+			}
+		}
+
+		protected void ScanPackets()
+		{
+			// flag is never set to true, so each call parses at most one frame. Further buffered
+			// frames wait for the next loop in Main.
+			bool flag;
+			do
+			{
+				flag = false;
+				// With fewer than 12 bytes the head is incomplete. The continue goes to the loop
+				// test and leaves the bytes for a later read.
+				if ((long)m_recBufOffset < 12L)
+				{
+					continue;
+				}
+				int num = 12;
+				byte[] array2 = new byte[num];
+				Array.Copy(m_recBuf, array2, array2.Length);
+				CSMsgHead cSMsgHead = new CSMsgHead();
+				int num2 = cSMsgHead.unpack(array2, Consts.CS_PROTO_VERSION);
+				if (num2 != 0)
+				{
+					Debugger.LogError("cmdid = " + cSMsgHead.CmdID);
+					Debugger.LogError("CNetSysScan packet Head error: " + num2);
+				}
+				// A body this long can never fit in the buffer, so all buffered bytes are
+				// discarded.
+				if (cSMsgHead.PkgLength > (uint)(m_recBuf.Length - num))
+				{
+					Debugger.LogError("cmdid = " + cSMsgHead.CmdID);
+					Debugger.LogError("CNetSysScan packet length error: " + cSMsgHead.PkgLength);
+					m_recBufOffset = 0;
+					break;
+				}
+				int num3 = (int)cSMsgHead.PkgLength;
+				// The body is not fully received yet, so the bytes stay buffered.
+				if (m_recBufOffset < num + num3)
+				{
+					break;
+				}
+				MemoryStream memoryStream = new MemoryStream(m_recBuf, num, num3);
+				byte[] array3 = memoryStream.ToArray();
+				// This must match the sender's setting, since the same Cipher call with key
+				// enciphers outgoing bodies.
+				if (GS_CLIENT_ENCRYPT.Equals(1))
+				{
+					NetThread.Cipher(ref array3, key);
+				}
+				memoryStream = new MemoryStream(array3);
+				CSMsgResBody body = null;
+				try
+				{
+					body = Serializer.Deserialize<CSMsgResBody>(memoryStream);
+				}
+				catch (Exception ex)
+				{
+					Debugger.LogError("cmdid = " + cSMsgHead.CmdID);
+					Debugger.LogError("CNetSys:scan packet body error:" + ex.Message);
+					Debugger.LogError("CNetSys:scan packet body error:" + ex.StackTrace);
+					Debugger.LogError("CNetSys:scan packet body error:" + (ex.InnerException != null ? ex.InnerException.Message : string.Empty));
+					break;
+				}
+				CSMsgResponse cSMsgResponse = new CSMsgResponse();
+				cSMsgResponse.Head = cSMsgHead;
+				cSMsgResponse.Body = body;
+				m_NetConnection.EnqueueRespondMsg(cSMsgResponse);
+				// Shifts leftover bytes to the front. For example, with 100 bytes buffered and a
+				// 40-byte body, the frame takes 52 bytes, 48 move down and the offset becomes 48.
+				int num4 = num + num3;
+				if (m_recBufOffset > num4)
+				{
+					int num5 = num4;
+					int num6 = 0;
+					while (num5 < m_recBufOffset)
+					{
+						m_recBuf[num6] = m_recBuf[num5];
+						num5++;
+						num6++;
+					}
+					m_recBufOffset -= num4;
+				}
+				else
+				{
+					m_recBufOffset = 0;
+				}
+			}
+			while (flag && !IsTerminateFlagSet());
+		}
+	}
+
+	/// <summary>
+	/// Sends queued requests in FIFO order, taking them from the front of the shared list under its
+	/// lock. Sleeps 15 ms when the list is empty.
+	/// </summary>
+	private class SenderThread : NetThread
+	{
+		private const int MaxPacketSize = 262144;
+
+		private List<CSMsgRequest> m_msgToSend;
+
+		private NetConnectionCSharp m_connectCSharp;
+
+		private byte[] buffer = new byte[262144];
+
+		public SenderThread(NetworkStream stream, List<CSMsgRequest> msgToSend, TcpClient client, NetConnectionCSharp netconnection)
+			: base(stream)
+		{
+			m_msgToSend = msgToSend;
+			m_connectCSharp = netconnection;
+		}
+
+		protected override void Main()
+		{
+			while (!IsTerminateFlagSet())
+			{
+				bool flag = false;
+				CSMsgRequest cSMsgRequest = null;
+				lock (m_msgToSend)
+				{
+					if (m_msgToSend.Count > 0)
+					{
+						cSMsgRequest = m_msgToSend[0];
+						m_msgToSend.RemoveAt(0);
+					}
+					else
+					{
+						flag = true;
+					}
+				}
+				if (cSMsgRequest != null)
+				{
+					// This replaces whatever MsgSeq SendMsg stored, including an explicit iSeqID.
+					cSMsgRequest.Head.MsgSeq = m_connectCSharp.MsgSeq;
+					MemoryStream memoryStream = new MemoryStream();
+					Serializer.Serialize(memoryStream, cSMsgRequest.Body);
+					long num = memoryStream.Length;
+					try
+					{
+						byte[] array = new byte[num];
+						memoryStream.Position = 0L;
+						memoryStream.Read(array, 0, array.Length);
+						if (GS_CLIENT_ENCRYPT.Equals(1))
+						{
+							NetThread.Cipher(ref array, key);
+						}
+						int num2 = array.Length;
+						// PkgLength is the body length after ciphering, since that is what the
+						// receiver reads. The length, CmdID and MsgSeq written below form the head
+						// the receiver unpacks.
+						cSMsgRequest.Head.PkgLength = (uint)num2;
+						Writer.Write((uint)array.Length);
+						Writer.Write(cSMsgRequest.Head.CmdID);
+						Writer.Write(cSMsgRequest.Head.MsgSeq);
+						NetStream.Write(array, 0, num2);
+						NetStream.Flush();
+					}
+					catch (IOException ex)
+					{
+						Debugger.LogError("CNetSys:SenderThread, Main: " + ex.Message);
+						Debugger.LogError("CNetSys:SenderThread, Main: " + ex.StackTrace);
+						Debugger.LogError("CNetSys:SenderThread, Main: " + ex.InnerException.Message);
+					}
+				}
+				if (flag)
+				{
+					System.Threading.Thread.Sleep(15);
+				}
+			}
+		}
+	}
+
+	private string m_ip = "1.2.3.4";
+
+	private int m_port;
+
+	private Queue<CSMsgResponse> m_packetQueue;
+
+	private TcpClient m_tcpClient;
+
+	private ConnectCallBack m_connetCallback;
+
+	private int m_retryTimes = 10;
+
+	private float disconnnectTime;
+
+	/// <summary>
+	/// Seconds compared with Time.time. It is the minimum gap between reconnect attempts.
+	/// </summary>
+	private float delayConnectionTime = 10f;
+
+	private ConnectionStatus m_connStatus = ConnectionStatus.ConnSuccess;
+
+	private ReceiverThread m_receiver;
+
+	private SenderThread m_sender;
+
+	public NetConnectionCSharp()
+	{
+		m_packetQueue = new Queue<CSMsgResponse>();
+	}
+
+	/// <summary>
+	/// Called on the receiver thread. The lock pairs with the drain in TriggerEvent.
+	/// </summary>
+	private void EnqueueRespondMsg(CSMsgResponse msg)
+	{
+		lock (m_packetQueue)
+		{
+			m_packetQueue.Enqueue(msg);
+		}
+	}
+
+	/// <summary>
+	/// Raises every queued reply on the Update thread. Handlers run while the lock is held, so the
+	/// receiver waits on EnqueueRespondMsg until they return.
+	/// </summary>
+	private void TriggerEvent()
+	{
+		lock (m_packetQueue)
+		{
+			while (m_packetQueue.Count > 0)
+			{
+				CSMsgResponse body = m_packetQueue.Dequeue();
+				EventManager eventMgr = GameSystem.EventMgr;
+				if (eventMgr != null)
+				{
+					eventMgr.TriggerEvent(new NetEvent(body.Head.CmdID, body));
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Returns without queueing when not connected. An iSeqID of 0 means the current MsgSeq is
+	/// used.
+	/// </summary>
+	public override void SendMsg(CSMsgReqBody msg, int iCmdId, uint iSeqID = 0u)
+	{
+		if (!IsConnected())
+		{
+			Debugger.LogWarning("无法进入游戏，没有网络.");
+			return;
+		}
+		CSMsgRequest cSMsgRequest = new CSMsgRequest();
+		cSMsgRequest.Head.CmdID = iCmdId;
+		cSMsgRequest.Head.MsgSeq = ((iSeqID == 0) ? MsgSeq : iSeqID);
+		cSMsgRequest.Body = msg;
+		lock (m_CSMsgCToSend)
+		{
+			m_CSMsgCToSend.Add(cSMsgRequest);
+		}
+	}
+
+	public override bool IsConnected()
+	{
+		return m_tcpClient != null && m_tcpClient.Connected;
+	}
+
+	public override void ConnectServer(string ip, int port, ConnectCallBack ConnetCallback)
+	{
+		// Also raises NetDisconnected, even when no connection existed before.
+		Disconnect();
+		m_connetCallback = ConnetCallback;
+		m_ip = ip;
+		m_port = port;
+		m_retryTimes = 10;
+		ServerConnecting();
+		Debugger.Log("ConnectServer IP = {0}; Port ={1}", m_ip, m_port);
+	}
+
+	public override void Disconnect()
+	{
+		if (m_tcpClient != null)
+		{
+			CloseConnect();
+		}
+		// Starts the reconnect delay from this moment.
+		disconnnectTime = UnityEngine.Time.time;
+		GameSystem.EventMgr.TriggerEvent(new SysEvent(EEventType.NetDisconnected, NetType, null));
+	}
+
+	public override void Update()
+	{
+		base.Update();
+		UpdateNetState();
+		TriggerEvent();
+		SendHello();
+	}
+
+	/// <summary>
+	/// Runs each Update. Connecting goes to Connected once the socket is up. An error or a drop
+	/// goes to ReTry. ReTry waits delayConnectionTime between attempts, and after m_retryTimes
+	/// attempts it reports ConnFailure and closes.
+	/// </summary>
+	private void UpdateNetState()
+	{
+		if (m_tcpClient == null)
+		{
+			return;
+		}
+		if (NetState == ENetStateType.Connecting && IsConnected())
+		{
+			// Threads start before the callback, so messages sent from it are picked up.
+			StartSendThread();
+			StartReceiveThread();
+			if (m_connetCallback != null)
+			{
+				m_connetCallback((int)m_connStatus);
+			}
+			if (m_connStatus == ConnectionStatus.ReConnSuccess)
+			{
+				GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.NetReconnected));
+			}
+			m_connStatus = ConnectionStatus.ConnSuccess;
+			NetState = ENetStateType.Connected;
+			Debugger.Log("Net Connected!!!!!!");
+		}
+		else if (NetState == ENetStateType.ConnectServerError)
+		{
+			if (m_connetCallback != null)
+			{
+				m_connStatus = ConnectionStatus.ConnFailure;
+				m_connetCallback((int)m_connStatus);
+			}
+			NetState = ENetStateType.DisConnected;
+		}
+		else if (NetState == ENetStateType.Connected && !IsConnected())
+		{
+			GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.NetDropped));
+			NetState = ENetStateType.ReTry;
+		}
+		else if (NetState == ENetStateType.DisConnected)
+		{
+			NetState = ENetStateType.ReTry;
+		}
+		else
+		{
+			if (NetState != ENetStateType.ReTry)
+			{
+				return;
+			}
+			if (UnityEngine.Time.time - disconnnectTime < delayConnectionTime)
+			{
+				return;
+			}
+			disconnnectTime = UnityEngine.Time.time;
+			if (m_retryTimes > 0)
+			{
+				// Set before the attempt so that a later success reports ReConnSuccess and raises
+				// NetReconnected.
+				m_connStatus = ConnectionStatus.ReConnSuccess;
+				RetryConnect();
+				m_retryTimes--;
+				return;
+			}
+			m_connStatus = ConnectionStatus.ConnFailure;
+			if (m_connetCallback != null)
+			{
+				m_connetCallback((int)m_connStatus);
+			}
+			CloseConnect();
+			NetState = ENetStateType.DisConnected;
+		}
+	}
+
+	private void RetryConnect()
+	{
+		// Keeps the callback so the result of the retry is still reported.
+		CloseConnect(false);
+		GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.NetRetry));
+		ServerConnecting();
+	}
+
+	private void ServerConnecting()
+	{
+		string ip = m_ip;
+		AddressFamily addrFamily = AddressFamily.InterNetwork;
+		Network.GetIPType(m_ip, out ip, out addrFamily);
+		if (m_tcpClient == null)
+		{
+			m_tcpClient = new TcpClient(addrFamily);
+		}
+		// Completes on another thread in CallBackMethod, which only changes NetState. Update acts
+		// on the new state.
+		m_tcpClient.BeginConnect(ip, m_port, CallBackMethod, this);
+		NetState = ENetStateType.Connecting;
+	}
+
+	private void SetTerminateFlag()
+	{
+		if (m_sender != null)
+		{
+			m_sender.SetTerminateFlag();
+		}
+		if (m_receiver != null)
+		{
+			m_receiver.SetTerminateFlag();
+		}
+	}
+
+	private void WaitTermination()
+	{
+		if (m_sender != null)
+		{
+			m_sender.WaitTermination();
+		}
+		if (m_receiver != null)
+		{
+			m_receiver.WaitTermination();
+		}
+	}
+
+	private void StartReceiveThread()
+	{
+		if (m_tcpClient != null)
+		{
+			m_receiver = new ReceiverThread(m_tcpClient.GetStream(), this);
+			m_receiver.Run();
+		}
+	}
+
+	private void StartSendThread()
+	{
+		if (m_tcpClient != null)
+		{
+			m_sender = new SenderThread(m_tcpClient.GetStream(), m_CSMsgCToSend, m_tcpClient, this);
+			m_sender.Run();
+		}
+	}
+
+	private void CloseConnect(bool clearCallback = true)
+	{
+		if (m_tcpClient != null)
+		{
+			// All flags are set before waiting, so both threads wind down together. They must stop
+			// before the stream they use is closed.
+			SetTerminateFlag();
+			WaitTermination();
+			if (m_tcpClient.Connected)
+			{
+				m_tcpClient.GetStream().Close();
+				m_tcpClient.Close();
+			}
+			m_tcpClient = null;
+			if (clearCallback)
+			{
+				m_connetCallback = null;
+			}
+		}
+	}
+
+	private void CallBackMethod(IAsyncResult asyncresult)
+	{
+		NetConnectionCSharp netConnectionCSharp = asyncresult.AsyncState as NetConnectionCSharp;
+		TcpClient mTcpClient = netConnectionCSharp.m_tcpClient;
+		if (mTcpClient.Client == null)
+		{
+			netConnectionCSharp.NetState = ENetStateType.ConnectServerError;
+		}
+		else if (!mTcpClient.Connected)
+		{
+			netConnectionCSharp.NetState = ENetStateType.ConnectServerError;
+		}
+		else
+		{
+			bool flag = false;
+			try
+			{
+				mTcpClient.NoDelay = true;
+				mTcpClient.ReceiveBufferSize = TcpClientReceiveBufferSize;
+				mTcpClient.ReceiveTimeout = TcpClientReceiveTimeout;
+				mTcpClient.SendBufferSize = TcpClientSendBufferSize;
+				mTcpClient.SendTimeout = TcpClientSendTimeout;
+				flag = true;
+			}
+			catch (Exception ex)
+			{
+				flag = false;
+				if (ex is SocketException)
+				{
+					SocketException ex2 = (SocketException)ex;
+					// Error 10055 while setting socket options is tolerated, and the connection is
+					// kept.
+					if (ex2.ErrorCode == 10055)
+					{
+						flag = true;
+					}
+				}
+				Debugger.LogError("CNetSys:CallBackMethod: exception " + ex.Message);
+			}
+			finally
+			{
+				if (!flag)
+				{
+					netConnectionCSharp.NetState = ENetStateType.ConnectServerError;
+				}
+			}
+		}
+		mTcpClient.EndConnect(asyncresult);
+	}
+}

@@ -1,0 +1,43 @@
+using Net;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
+public class UIServerListItem : DaldanexScrollGridItem
+{
+	#region Components
+	public DaldanexButton m_button;
+
+	public DaldanexText m_descText;
+
+	public DaldanexText m_valueText;
+
+	#endregion
+	int m_zoneId;
+	GameServer m_server;
+
+	public override void FillData (IList datas, int index)
+	{
+		// The data list must hold GameServer objects; the cast throws otherwise.
+		m_server = (GameServer)datas[index];
+		m_descText.Text = m_server.Address;
+		m_valueText.Text = m_server.Name;
+		m_button.m_button.onClick.AddListener (OnClicked_GameServerSelected);
+
+	}
+
+	public void SetZoneID (int zoneID)
+	{
+		m_zoneId = zoneID;
+	}
+
+	void OnClicked_GameServerSelected ()
+	{
+		// m_zoneId stays 0 until SetZoneID runs, which UIServerListContent does after the grid is
+		// filled.
+		Singleton<GameLogin>.Instance.Server (m_zoneId, m_server.Id);
+
+	}
+
+
+}

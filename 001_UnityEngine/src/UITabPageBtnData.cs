@@ -1,0 +1,8 @@
+/// <summary>
+/// Empty base for tab data; subclasses carry the fields.
+/// </summary>
+public class UITabPageBtnData
+{
+    public UITabPageBtnData() {
+    }
+}

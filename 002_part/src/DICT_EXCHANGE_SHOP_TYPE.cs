@@ -1,0 +1,16 @@
+using TelmeDex;
+using System.Collections.Generic;
+
+
+public class DICT_EXCHANGE_SHOP_TYPE
+{
+	public static Dictionary<int, EXCHANGE_SHOP_TYPE_DATA> Para;
+	/// <summary>
+	/// Runs once, on first access to the class. A missing resource makes Load return null, so this
+	/// throws.
+	/// </summary>
+	static DICT_EXCHANGE_SHOP_TYPE()
+	{
+		Para = DataLoader.Load<EXCHANGE_SHOP_TYPE>().Para;
+	}
+}

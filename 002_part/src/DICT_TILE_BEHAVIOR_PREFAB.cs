@@ -1,0 +1,16 @@
+using TelmeDex;
+using System.Collections.Generic;
+
+
+public class DICT_TILE_BEHAVIOR_PREFAB
+{
+	public static Dictionary<int, TILE_BEHAVIOR_PREFAB_DATA> Para;
+	/// <summary>
+	/// Runs once, on first access to the class. A missing resource makes Load return null, so this
+	/// throws.
+	/// </summary>
+	static DICT_TILE_BEHAVIOR_PREFAB()
+	{
+		Para = DataLoader.Load<TILE_BEHAVIOR_PREFAB>().Para;
+	}
+}

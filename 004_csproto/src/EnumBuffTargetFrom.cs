@@ -1,0 +1,9 @@
+	/// <summary>
+	/// Zero is the default for an empty cell.
+	/// </summary>
+	public enum EnumBuffTargetFrom
+	{
+		None = 0,
+		FromCharacter = 1,
+		SelfSelection = 2,
+	}

@@ -1,0 +1,9 @@
+	/// <summary>
+	/// None is distinct from False, so zero is not false here.
+	/// </summary>
+	public enum EnumSkillIsDirectivity
+	{
+		None = 0,
+		True = 1,
+		False = 2,
+	}

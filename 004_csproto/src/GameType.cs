@@ -1,0 +1,21 @@
+using System;
+
+/// <summary>
+/// Client-side mode codes; the values 1 to 3 line up with csproto.CSGameType.
+/// </summary>
+[Serializable]
+public enum GameType
+{
+	/// <summary>
+	/// 无尽模式
+	/// </summary>
+	Unlimit = 1, 
+	/// <summary>
+	/// 章节模式
+	/// </summary>
+	NormalLevel = 2,
+    /// <summary>
+    /// 瓶颈模式
+    /// </summary>
+    DifficultLevel = 3
+}

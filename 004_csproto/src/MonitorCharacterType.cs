@@ -1,0 +1,9 @@
+	/// <summary>
+	/// Zero means no character is watched.
+	/// </summary>
+	public enum MonitorCharacterType
+	{
+		None = 0,
+		Owner = 1,
+		Target = 2,
+	}

@@ -1,0 +1,11 @@
+	/// <summary>
+	/// Stored integers; append new event kinds only.
+	/// </summary>
+	public enum SkillEventType
+	{
+		None = 0,
+		CreateEffect = 1,
+		PlayAnimation = 2,
+		CreateCreation = 3,
+		CreateBuff = 4,
+	}

@@ -1,0 +1,9 @@
+	/// <summary>
+	/// Zero means the node has no trigger set.
+	/// </summary>
+	public enum SkillNodeTriggerType
+	{
+		None = 0,
+		Time = 1,
+		Event = 2,
+	}

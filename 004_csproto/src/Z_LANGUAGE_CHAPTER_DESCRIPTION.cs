@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+[ProtoContract]
+public partial class Z_LANGUAGE_CHAPTER_DESCRIPTION_DATA
+{
+	private int _ID;
+	private string _NAME;
+	private string _DESCRIPTION;
+	private string _SIMPLIFIED_CHINESE;
+	private string _TRADITIONAL_CHINESE;
+	private string _ENGLISH; 
+
+	/// <summary>
+	/// IsRequired makes each field be written even at its default value. Tag numbers must not be
+	/// changed or reused.
+	/// </summary>
+	[ProtoMember(1, IsRequired  = true)]
+	public int ID
+	{  
+		get { return _ID; }
+		set { _ID = value;}  
+	}
+	
+	[ProtoMember(2, IsRequired  = true)]
+	public string NAME
+	{  
+		get { return _NAME; }
+		set { _NAME = value;}  
+	}
+	
+	[ProtoMember(3, IsRequired  = true)]
+	public string DESCRIPTION
+	{  
+		get { return _DESCRIPTION; }
+		set { _DESCRIPTION = value;}  
+	}
+	
+	[ProtoMember(4, IsRequired  = true)]
+	public string SIMPLIFIED_CHINESE
+	{  
+		get { return _SIMPLIFIED_CHINESE; }
+		set { _SIMPLIFIED_CHINESE = value;}  
+	}
+	
+	[ProtoMember(5, IsRequired  = true)]
+	public string TRADITIONAL_CHINESE
+	{  
+		get { return _TRADITIONAL_CHINESE; }
+		set { _TRADITIONAL_CHINESE = value;}  
+	}
+	
+	[ProtoMember(6, IsRequired  = true)]
+	public string ENGLISH
+	{  
+		get { return _ENGLISH; }
+		set { _ENGLISH = value;}  
+	}
+}
+
+[ProtoContract]
+public partial class Z_LANGUAGE_CHAPTER_DESCRIPTION
+{
+	/// <summary>
+	/// Keyed by the id passed to AddItem. This key and the entry's ID may diverge, since nothing
+	/// ties them together.
+	/// </summary>
+	[ProtoMember(1, IsRequired  = true)]
+	public Dictionary<int, Z_LANGUAGE_CHAPTER_DESCRIPTION_DATA> Para = new Dictionary<int, Z_LANGUAGE_CHAPTER_DESCRIPTION_DATA>(); 
+
+    /// <summary>
+    /// Adding an existing id throws ArgumentException rather than replacing the entry. Passing any
+    /// other type throws InvalidCastException.
+    /// </summary>
+    public void AddItem(int id, object item)
+    {
+        Para.Add(id, (Z_LANGUAGE_CHAPTER_DESCRIPTION_DATA)item);
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+
+/// <summary>
+/// One scene type row. Every member is tagged IsRequired, and the tag numbers must stay stable so
+/// already serialized tables keep decoding to the same properties.
+/// </summary>
+[ProtoContract()]
+public class Z_LANGUAGE_SCENE_TYPE_NAME_DATA
+{
+    private int id;
+    private string name;
+    private string description;
+    private string simplified_chinese;
+    private string traditional_chinese;
+    private string english;
+    [ProtoMember(1, IsRequired = true)]
+	public int ID
+    {
+        get { return this.id; }
+        set{ this.id = value;}
+    }
+    [ProtoMember(2, IsRequired = true)]
+	public string NAME
+    {
+        get { return this.name; }
+        set{ this.name = value;}
+    }
+    [ProtoMember(3, IsRequired = true)]
+	public string DESCRIPTION
+    {
+        get { return this.description; }
+        set{ this.description = value;}
+    }
+    [ProtoMember(4, IsRequired = true)]
+	public string SIMPLIFIED_CHINESE
+    {
+        get { return this.simplified_chinese; }
+        set{ this.simplified_chinese = value;}
+    }
+    [ProtoMember(5, IsRequired = true)]
+	public string TRADITIONAL_CHINESE
+    {
+        get { return this.traditional_chinese; }
+        set{ this.traditional_chinese = value;}
+    }
+    [ProtoMember(6, IsRequired = true)]
+	public string ENGLISH
+    {
+        get { return this.english; }
+        set{ this.english = value;}
+    }
+}
+[ProtoContract()]
+public class Z_LANGUAGE_SCENE_TYPE_NAME
+{
+    /// <summary>
+    /// Throws on a duplicate id or a wrong row type, leaving the existing entry unchanged. The key
+    /// and the row's ID are independent values.
+    /// </summary>
+    public void AddItem(int id, System.Object item)
+	{
+		this.Para.Add(id, (Z_LANGUAGE_SCENE_TYPE_NAME_DATA)item);
+	}
+    /// <summary>
+    /// All rows by id. The initializer gives a fresh instance an empty, usable dictionary.
+    /// </summary>
+    [ProtoMember(1, IsRequired = true)]
+	public Dictionary<int,Z_LANGUAGE_SCENE_TYPE_NAME_DATA> Para = new Dictionary<int,Z_LANGUAGE_SCENE_TYPE_NAME_DATA>();
+}

@@ -1,0 +1,104 @@
+using ProtoBuf;
+using UnityEngine;
+
+/// <summary>
+/// One localized success condition description row; the text comes in three languages next to an
+/// id, a name and a description.
+/// </summary>
+[ProtoContract]
+public class Z_LANGUAGE_SUCCESS_CONDITIONS_DESCRIPTION_DATA
+{
+	private int id;
+
+	private string name;
+
+	private string description;
+
+	private string simplifiedChinese;
+
+	private string traditionalChinese;
+
+	private string english;
+
+	/// <summary>
+	/// Proto tags 1 to 6 fix the wire layout, so renumbering a member breaks reading of data
+	/// serialized earlier.
+	/// </summary>
+	[ProtoMember(1, IsRequired = true)]
+	public int ID
+	{
+		get
+		{
+			return id;
+		}
+		set
+		{
+			id = value;
+		}
+	}
+
+	[ProtoMember(2, IsRequired = true)]
+	public string NAME
+	{
+		get
+		{
+			return name;
+		}
+		set
+		{
+			name = value;
+		}
+	}
+
+	[ProtoMember(3, IsRequired = true)]
+	public string DESCRIPTION
+	{
+		get
+		{
+			return description;
+		}
+		set
+		{
+			description = value;
+		}
+	}
+
+	[ProtoMember(4, IsRequired = true)]
+	public string SIMPLIFIED_CHINESE
+	{
+		get
+		{
+			return simplifiedChinese;
+		}
+		set
+		{
+			simplifiedChinese = value;
+		}
+	}
+
+	[ProtoMember(5, IsRequired = true)]
+	public string TRADITIONAL_CHINESE
+	{
+		get
+		{
+			return traditionalChinese;
+		}
+		set
+		{
+			traditionalChinese = value;
+		}
+	}
+
+	[ProtoMember(6, IsRequired = true)]
+	public string ENGLISH
+	{
+		get
+		{
+			return english;
+		}
+		set
+		{
+			english = value;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+#pragma warning disable CS1591, CS0612, CS3021
+namespace csproto
+{
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSGameBattleStart")]
+  public partial class CSGameBattleStart : global::ProtoBuf.IExtensible
+  {
+    /// <summary>
+    /// A marker message with no declared fields. Unknown fields received on reading are kept in
+    /// this object.
+    /// </summary>
+    private global::ProtoBuf.IExtension extensionObject;
+
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+  }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021

@@ -1,0 +1,9 @@
+/// <summary>
+/// Normal attack range kind.
+/// </summary>
+public enum EnumNormalAttackType
+{
+	None,
+	Close,
+	Far
+}

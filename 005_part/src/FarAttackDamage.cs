@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Applies a ranged hit to a target id at a position.
+/// </summary>
+public delegate void FarAttackDamage(int targetId, Vector3 targetPos);

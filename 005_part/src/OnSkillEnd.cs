@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised when a skill finishes.
+/// </summary>
+public delegate void OnSkillEnd();

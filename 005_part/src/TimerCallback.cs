@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback with no arguments used for timer events.
+/// </summary>
+public delegate void TimerCallback();

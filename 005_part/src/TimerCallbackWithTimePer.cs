@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives progress as elapsed time over total time.
+/// </summary>
+public delegate void TimerCallbackWithTimePer(float curTimePer);
