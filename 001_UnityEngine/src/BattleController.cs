@@ -239,7 +239,7 @@ public class BattleController : MonoBehaviour
                 int count = 0;
                 if (m_mapController.m_isInEditor)
                 {
-                    MapData mapdata = m_mapController.MapData;
+                    MapDataInfo mapdata = m_mapController.MapData;
                     int collectStarCount = m_curGetStarDatas.Count;
                     int oneStarCount = (int)System.Math.Ceiling((double)(collectStarCount * 0.3f));
                     int twoStarsCount = (int)System.Math.Ceiling((double)(collectStarCount * 0.6f));

@@ -85,7 +85,7 @@ public class BattleMapController
             m_mapParent = value;
         }
     }
-    public MapData MapData { get; set; }
+    public MapDataInfo MapData { get; set; }
     public List<int> Scoring
     {
         get { return MapData.Scoring; }
@@ -399,7 +399,7 @@ public class BattleMapController
 
     public bool LoadLevelMapDataFile(string fileName)
     {
-        MapData = DataLoaderCommon.Load<MapData>("Levels/", fileName);
+        MapData = DataLoaderCommon.Load<MapDataInfo>("Levels/", fileName);
         if (MapData != null)
         {
             return true;
@@ -425,7 +425,7 @@ public class BattleMapController
                 byte[] byData = System.IO.File.ReadAllBytes(m_fullName);
                 System.IO.MemoryStream m = new System.IO.MemoryStream(byData);
                 TelmeDexSerializer ed = new TelmeDexSerializer();
-                MapData = (MapData)ed.Deserialize(m, null, typeof(MapData));
+                MapData = (MapDataInfo)ed.Deserialize(m, null, typeof(MapDataInfo));
                 return true;
             }
             catch (Exception e)
@@ -502,7 +502,7 @@ public class BattleMapController
     /// Refuses null data, a scene ID missing from the scenes table, or an empty map name. On
     /// success m_fullName holds the path written.
     /// </summary>
-    public bool SaveMapDataAsFile(MapData mapData, bool isCustomLevel)
+    public bool SaveMapDataAsFile(MapDataInfo mapData, bool isCustomLevel)
     {
         if (mapData == null)
         {
@@ -544,7 +544,7 @@ public class BattleMapController
         return false;
         }
 
-        return FileEx.SaveAsset<MapData>(m_fullName, mapData);
+        return FileEx.SaveAsset<MapDataInfo>(m_fullName, mapData);
     }
 
     /// <summary>
@@ -623,7 +623,7 @@ public class BattleMapController
     /// Fills every null list with an empty one before the data is used, so the counting and list
     /// code never meet a null collection.
     /// </summary>
-    public void SetMapData(MapData mapdata)
+    public void SetMapData(MapDataInfo mapdata)
     {
         if ((mapdata.Actions) == null)
         {
@@ -768,7 +768,7 @@ public class BattleMapController
             byte[] byData = System.IO.File.ReadAllBytes(m_fullName);
             System.IO.MemoryStream m = new System.IO.MemoryStream(byData);
             TelmeDexSerializer ed = new TelmeDexSerializer();
-            MapData = (MapData)ed.Deserialize(m, null, typeof(MapData));
+            MapData = (MapDataInfo)ed.Deserialize(m, null, typeof(MapDataInfo));
         }
         catch (Exception e)
         {
@@ -804,7 +804,7 @@ public class BattleMapController
             return false;
         }
 
-        return FileEx.SaveAsset<MapData>(m_fullName, MapData);
+        return FileEx.SaveAsset<MapDataInfo>(m_fullName, MapData);
     }
 
     /// <summary>
@@ -903,7 +903,7 @@ public class BattleMapController
     /// Recomputes decoration and behaviour counts for known prefabs, and the action counts from the
     /// current answers. An unknown SceneID throws on the scenes lookup.
     /// </summary>
-    public void CalculateCustomMapInfo(MapData mapdata)
+    public void CalculateCustomMapInfo(MapDataInfo mapdata)
     {
         m_decorationTileCount = 0;
         m_behaviorCount = new Dictionary<int, int>();

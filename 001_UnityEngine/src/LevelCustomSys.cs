@@ -26,7 +26,7 @@ public class LevelCustomSys : GameSystem
 
     UILevelCustom m_uiLevelCustom;
 
-    MapData m_mapData;
+    MapDataInfo m_mapData;
 
     UIMapEditorControl m_mapEditorControl;
 

@@ -5,5 +5,5 @@ using UnityEngine;
 /// </summary>
 public class LevelCustomUploadData
 {
-    public MapData m_mapData;
+    public MapDataInfo m_mapData;
 }

@@ -46,7 +46,7 @@ public class MapEditorMapData
     /// 构造地图编辑器的地图数据类
     /// </summary>
     /// <param name="mapData"></param>
-    public MapEditorMapData(MapData mapData)
+    public MapEditorMapData(MapDataInfo mapData)
     {
         m_row = mapData.Row;
         m_col = mapData.Column;
@@ -237,7 +237,7 @@ public class MapEditorMapData
     /// 将商城数据转化为编辑器数据
     /// </summary>
     /// <returns></returns>
-    public MapEditorMapData MapDataToMapEditorMapData(MapData mapData)
+    public MapEditorMapData MapDataToMapEditorMapData(MapDataInfo mapData)
     {
         MapEditorMapData mapEditorMapData = new MapEditorMapData(mapData);
         return mapEditorMapData;
@@ -248,9 +248,9 @@ public class MapEditorMapData
     /// SpecialTile. If several tiles are marked, the last one in list order wins; if none is
     /// marked, the point stays unset.
     /// </summary>
-    public MapData MapEditorMapDataToMapData()
+    public MapDataInfo MapEditorMapDataToMapData()
     {
-        MapData mapData = new MapData();
+        MapDataInfo mapData = new MapDataInfo();
         mapData.Row = m_row;
         mapData.Column = m_col;
         mapData.MapName = m_mapName;

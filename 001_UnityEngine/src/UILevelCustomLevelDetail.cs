@@ -23,7 +23,7 @@ public class UILevelCustomLevelDetail : UIBase
     public UIButton m_likeBtn;
 	public DaldanexLabel  m_likenum;
     public DaldanexLabel m_remainFreeMatch;
-    MapData m_mapData;
+    MapDataInfo m_mapData;
     ObjMap m_mapObj;
     UILevelCustomRankType m_curRankType;
 
@@ -280,7 +280,7 @@ public class UILevelCustomLevelDetail : UIBase
                 Singleton<GameSaver>.Instance.Recoder.Bag.UpdateItem((int)itemSend.id, (int)itemSend.count);
                 GameSystem.EventMgr.TriggerEvent(new GameEvent((int)EGameEventID.ShowAssetChange));
             }
-            MapData serverMapData = body.EnterCustomLevel.mapData;
+            MapDataInfo serverMapData = body.EnterCustomLevel.mapData;
             if (serverMapData != null)
             {
 
@@ -422,5 +422,5 @@ public class CustomLevelDetailInfo
     public int m_remainMatchTime;
     public int m_maxMatchTime;
     public int m_matchPrice;
-    public MapData m_mapData;
+    public MapDataInfo m_mapData;
 }

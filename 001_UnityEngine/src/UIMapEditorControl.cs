@@ -112,7 +112,7 @@ public class UIMapEditorControl : MonoBehaviour
     }
 
 
-    public void LoadMap(MapData mapData, string mapID)
+    public void LoadMap(MapDataInfo mapData, string mapID)
     {
         // Wraps the runtime MapData in editor data. The id is kept so SaveMap can hand it to
         // BattleMapController.
@@ -1214,7 +1214,7 @@ public class UIMapEditorControl : MonoBehaviour
         if (m_mapData != null)
         {
             // The screenshot is taken under the map file name before saving.
-            MapData data = m_mapData.MapEditorMapDataToMapData();
+            MapDataInfo data = m_mapData.MapEditorMapDataToMapData();
             MapEditorTools.CaptrueWithCamera(data.FileName);
 
             BattleMapController bc = new BattleMapController();

@@ -92,7 +92,7 @@ public class UIMapEditorCreate : UIBase
             // An empty input falls back to the rolled name kept in defaultText.
             mapName = m_ci.m_mapNameInput.defaultText;
         }
-        MapData newMap = new MapData(mapWidth, mapHeight, defaultTileID);
+        MapDataInfo newMap = new MapDataInfo(mapWidth, mapHeight, defaultTileID);
         // Every tile of a new map starts rotated 270 degrees on Y.
         newMap.Tiles.ForEach(tile => tile.Rotation_Y = 270);
         newMap.MapName = mapName;

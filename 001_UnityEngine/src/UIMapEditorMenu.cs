@@ -109,7 +109,7 @@ public class UIMapEditorMenu : UIBase {
             return;
         }
 
-        MapData mapData = m_control.m_mapData.MapEditorMapDataToMapData();
+        MapDataInfo mapData = m_control.m_mapData.MapEditorMapDataToMapData();
 
         BattleMapController battleMapCtrl = new BattleMapController();
         battleMapCtrl.SetMapData(mapData);//保存当前地图数据

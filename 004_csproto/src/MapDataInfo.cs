@@ -7,7 +7,7 @@ using ProtoBuf;
 /// 地图模型数据
 /// </summary>
 [ProtoContract]
-public class MapData
+public class MapDataInfo
 {
     /// <summary>
     /// 行数
@@ -77,14 +77,14 @@ public class MapData
     /// Has no ProtoMember, so it is not serialized and is None after every deserialization.
     /// </summary>
     public MapDesignerType MapDesignerType = MapDesignerType.None;
-    public MapData()
+    public MapDataInfo()
     {
     }
 
     /// <summary>
     /// 默认生成一个指定行列的地图
     /// </summary>
-    public MapData(int row, int column,int prefabID)
+    public MapDataInfo(int row, int column,int prefabID)
     {
         // Fills the grid row by row, all at level 0 with the same prefab. For example, 3 rows by 4
         // columns gives 12 tiles, ordered (0,0),(0,1)...(2,3). A row or column of zero or less

@@ -1,0 +1,12 @@
+using TelmeDex;
+using System.Collections.Generic;
+
+
+public class DICT_Z_LANGUAGE_NPC_NAME
+{
+	public static Dictionary<int, Z_LANGUAGE_NPC_NAME_DATA> Para;
+	static DICT_Z_LANGUAGE_NPC_NAME()
+	{
+		Para = DataLoader.Load<Z_LANGUAGE_NPC_NAME>().Para;
+	}
+}

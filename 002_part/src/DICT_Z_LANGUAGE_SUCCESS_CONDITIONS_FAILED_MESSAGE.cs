@@ -1,0 +1,12 @@
+using TelmeDex;
+using System.Collections.Generic;
+
+
+public class DICT_Z_LANGUAGE_SUCCESS_CONDITIONS_FAILED_MESSAGE
+{
+	public static Dictionary<int, Z_LANGUAGE_SUCCESS_CONDITIONS_FAILED_MESSAGE_DATA> Para;
+	static DICT_Z_LANGUAGE_SUCCESS_CONDITIONS_FAILED_MESSAGE()
+	{
+		Para = DataLoader.Load<Z_LANGUAGE_SUCCESS_CONDITIONS_FAILED_MESSAGE>().Para;
+	}
+}
