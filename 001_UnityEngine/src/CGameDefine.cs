@@ -66,6 +66,16 @@ public enum EGameStateType
     MainHome = 200,
     Bag = 201,
     Shop = 202,
+    LevelMap = 203,
+    LevelCustomRank = 204,
+    LevelCustom = 205,
+    StoryBattle = 206,
+    RankBattle = 207,
+    RoleRank = 208,
+    EditorBattle = 209,
+    HandBook = 210,
+    Achievement = 211,
+    ExchangeShop = 212,
 }
 
 public enum ENetStateType

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public struct SysEventData
@@ -42,5 +43,60 @@ class EventManagerData
         m_objRelate = true;
         m_handle = handle;
         m_gameObj = gameObj;
+    }
+}
+
+/// <summary>
+/// The event bus: listeners are kept per int key and called in the order they were added. A
+/// listener tied to a GameObject is dropped once that object is destroyed.
+/// </summary>
+public class EventManager : GameSystem
+{
+    Dictionary<int, List<EventManagerData>> m_listeners = new Dictionary<int, List<EventManagerData>>();
+
+    List<EventManagerData> Listeners(int key)
+    {
+        List<EventManagerData> list;
+        if (!m_listeners.TryGetValue(key, out list))
+        {
+            list = new List<EventManagerData>();
+            m_listeners.Add(key, list);
+        }
+        return list;
+    }
+
+    public void AddListener(int key, GameEventHandle handle)
+    {
+        Listeners(key).Add(new EventManagerData(handle));
+    }
+
+    public void AddListener(int key, GameEventHandle handle, GameObject gameObj)
+    {
+        Listeners(key).Add(new EventManagerData(handle, gameObj));
+    }
+
+    public void AddListener(EEventType key, GameEventHandle handle)
+    {
+        AddListener((int)key, handle);
+    }
+
+    public void DetachListener(int key, GameEventHandle handle)
+    {
+        Listeners(key).RemoveAll(data => data.m_handle == handle);
+    }
+
+    public void DetachListener(EEventType key, GameEventHandle handle)
+    {
+        DetachListener((int)key, handle);
+    }
+
+    public void TriggerEvent(IEvent evt)
+    {
+        List<EventManagerData> list = Listeners(evt.GetKey());
+        list.RemoveAll(data => data.m_objRelate && data.m_gameObj == null);
+        foreach (EventManagerData data in list.ToArray())
+        {
+            data.m_handle(evt);
+        }
     }
 }

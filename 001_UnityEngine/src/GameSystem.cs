@@ -95,6 +95,14 @@ public class GameSystem : MonoBehaviour
         }
     }
 
+    static LevelBattleSys m_levelBattleSys;
+    public static LevelBattleSys LevelBattleSys
+    {
+        get
+        {
+            return m_levelBattleSys ?? (m_levelBattleSys = _GetGameSystem<LevelBattleSys>());
+        }
+    }
 
     string m_name;
     public string Name
