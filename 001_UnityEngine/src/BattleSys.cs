@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
+using csproto;
 
 /// <summary>
 /// Battle system: loads the battle scene additively, builds the state machine once the scene's

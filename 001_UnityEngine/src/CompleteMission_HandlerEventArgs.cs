@@ -5,9 +5,9 @@ using System.Collections.Generic;
     /// </summary>
     public class CompleteMission_HandlerEventArgs
     {
-        public List<CSGameItemTT2> m_rewards;
+        public List<CSGameItem> m_rewards;
 
-        public CompleteMission_HandlerEventArgs(List<CSGameItemTT2> rewards)
+        public CompleteMission_HandlerEventArgs(List<CSGameItem> rewards)
         {
             m_rewards = rewards;
         }

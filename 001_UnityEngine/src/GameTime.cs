@@ -33,7 +33,7 @@ public class GameTime : GameSystem
     bool OnNetResponse_AccountLogin(IEvent evt)
     {
         NetEvent ne = evt as NetEvent;
-        csproto.CSResAccountLogin res = ((csproto.CSMsgResponse)ne.GetParam1()).Body.AccLogin;
+        csproto.CSResAccountLogin res = ((CSMsgResponse)ne.GetParam1()).Body.AccLogin;
         if (res.Result != 0)
         {
             return false;
@@ -44,7 +44,7 @@ public class GameTime : GameSystem
     bool OnNetResponse_Hello(IEvent evt)
     {
         NetEvent ne = evt as NetEvent;
-        var res = ((csproto.CSMsgResponse)ne.GetParam1()).Body.Hello;
+        var res = ((CSMsgResponse)ne.GetParam1()).Body.Hello;
         RefreshDelta(res.SvrTime);
         return false;
     }

@@ -31,7 +31,7 @@ public class InitialGameSys : GameSystem
         
     }
 
-    public void LoadAccount(CSGamePlayer playerInfo)
+    public void LoadAccount(CSGamePlayerInfo playerInfo)
     {
     }
     #region System Arch

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using csproto;
 
 public class LoginBase : Singleton<LoginBase>, ILoginSDKInterface
 {
@@ -213,7 +214,7 @@ public class LoginBase : Singleton<LoginBase>, ILoginSDKInterface
     {
         NetEvent ne = evt as NetEvent;
         Debugger.Log("NetEvent {0}", ne.GetKey());
-        csproto.CSMsgResBody resp = ((csproto.CSMsgResponse)ne.GetParam1()).Body;
+        csproto.CSMsgResBody resp = ((CSMsgResponse)ne.GetParam1()).Body;
         csproto.CSResAccountLogin res = resp.AccLogin;
 
         // Payment is set up with the current login parameters before the account is loaded and the
@@ -228,7 +229,7 @@ public class LoginBase : Singleton<LoginBase>, ILoginSDKInterface
 
     private bool AccountBinded(IEvent evt)
     {
-        csproto.CSMsgResBody resp = ((csproto.CSMsgResponse)evt.GetParam1()).Body;
+        csproto.CSMsgResBody resp = ((CSMsgResponse)evt.GetParam1()).Body;
 
         Debugger.Log("bind account res {0}", resp.ResBindAccount.Result);
         // A result of 0 leads to the message that the account is already bound.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using csproto;
 
 /// <summary>
 /// Button that asks the server to raise the achievement level. It is clickable only while

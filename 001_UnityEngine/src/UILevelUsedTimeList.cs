@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using csproto;
 
 /// <summary>
 /// Level best-time ranking: asks the server for the list when shown and lays the answers out as

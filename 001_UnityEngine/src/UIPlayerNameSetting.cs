@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using UnityEngine;
+using csproto;
 
 public class UIPlayerNameSetting : UIBase {
 

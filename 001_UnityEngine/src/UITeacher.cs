@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
+using csproto;
 
 /// <summary>
 /// Click step: waits for the configured target to exist, points the finger at it, and advances when

@@ -542,6 +542,27 @@ namespace csproto {
       set { _OpenAllLevels = value; }
     }
 
+    // Requests the game sends that the envelope lacked; each takes the next free tag of its range
+    // (10070 on, 1000207 on after the main-line levels, 1000631 on after the custom levels).
+    [global::ProtoBuf.ProtoMember(10070, IsRequired = false, Name=@"Sign", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqSign Sign { get; set; }
+    [global::ProtoBuf.ProtoMember(10072, IsRequired = false, Name=@"SaveGameRecord", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqSaveGameRecord SaveGameRecord { get; set; }
+    [global::ProtoBuf.ProtoMember(10074, IsRequired = false, Name=@"StartLevelGame", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqStartLevelGame StartLevelGame { get; set; }
+    [global::ProtoBuf.ProtoMember(10076, IsRequired = false, Name=@"UpdateMilestone", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqUpdateMilestone UpdateMilestone { get; set; }
+    [global::ProtoBuf.ProtoMember(10078, IsRequired = false, Name=@"UpdateLevelRecord", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqUpdateLevelRecord UpdateLevelRecord { get; set; }
+    [global::ProtoBuf.ProtoMember(10080, IsRequired = false, Name=@"LevelUseTimeList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqLevelUseTimeList LevelUseTimeList { get; set; }
+    [global::ProtoBuf.ProtoMember(1000207, IsRequired = false, Name=@"PassStoryLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqPassStoryLevel PassStoryLevel { get; set; }
+    [global::ProtoBuf.ProtoMember(1000209, IsRequired = false, Name=@"SpendCoinGetAnswer", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqSpendCoinsGetAnswer SpendCoinGetAnswer { get; set; }
+    [global::ProtoBuf.ProtoMember(1000631, IsRequired = false, Name=@"CustomMapCapture", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public CSReqCustomMapCapture CustomMapCapture { get; set; }
+
     #region Extensibility
     /// <summary>
     /// Holds fields that protobuf-net reads but does not know, so they are kept rather than lost.

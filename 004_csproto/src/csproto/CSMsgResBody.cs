@@ -621,6 +621,29 @@ public class CSMsgResBody : global::ProtoBuf.IExtensible
 			set { _CreateBotCustomMap = value; }
 		}
 
+		// Replies the game reads that the envelope lacked: each is its request's tag + 1; ResBindAccount,
+		// whose request the client does not send, takes 10083 and leaves 10082 to that request.
+		[global::ProtoBuf.ProtoMember(10071, IsRequired = false, Name=@"Sign", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResSign Sign { get; set; }
+		[global::ProtoBuf.ProtoMember(10073, IsRequired = false, Name=@"SaveGameRecord", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResSaveGameRecord SaveGameRecord { get; set; }
+		[global::ProtoBuf.ProtoMember(10075, IsRequired = false, Name=@"StartLevelGame", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResStartLevelGame StartLevelGame { get; set; }
+		[global::ProtoBuf.ProtoMember(10077, IsRequired = false, Name=@"UpdateMilestone", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResUpdateMilestone UpdateMilestone { get; set; }
+		[global::ProtoBuf.ProtoMember(10079, IsRequired = false, Name=@"UpdateLevelRecord", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResUpdateLevelRecord UpdateLevelRecord { get; set; }
+		[global::ProtoBuf.ProtoMember(10081, IsRequired = false, Name=@"LevelUseTimeList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResLevelUseTimeList LevelUseTimeList { get; set; }
+		[global::ProtoBuf.ProtoMember(10083, IsRequired = false, Name=@"ResBindAccount", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResBindAccount ResBindAccount { get; set; }
+		[global::ProtoBuf.ProtoMember(1000208, IsRequired = false, Name=@"PassStoryLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResPassStoryLevel PassStoryLevel { get; set; }
+		[global::ProtoBuf.ProtoMember(1000210, IsRequired = false, Name=@"SpendCoinGetAnswer", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResSpendCoinsGetAnswer SpendCoinGetAnswer { get; set; }
+		[global::ProtoBuf.ProtoMember(1000632, IsRequired = false, Name=@"CustomMapCapture", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public CSResCustomMapCapture CustomMapCapture { get; set; }
+
 		/// <summary>
 		/// Explicit IExtensible implementation that protobuf-net calls while reading and writing.
 		/// With createIfMissing false it may return null when no unknown fields were seen. With

@@ -103,7 +103,7 @@ namespace csproto
 		}
 
 		// class type.
-		public static int GetProtocolID(Type msg_type)
+		public static int GetProtocolID(this Type msg_type)
 		{
 			int protocol;
 			// Only response types are looked up here. A request type gives -1.

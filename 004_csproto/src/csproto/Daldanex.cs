@@ -32,11 +32,11 @@ namespace csproto
 
 		private uint _SvrTime;
 		/// <summary>
-		/// ZigZag on a uint makes protobuf-net use the signed zigzag varint encoding. The server's
-		/// schema must declare this field as sint32 to decode it. A plain uint32 there would read a
-		/// doubled value.
+		/// TwosComplement writes the uint as a plain varint, so the server's schema declares this
+		/// field as uint32. ZigZag (sint32) is for signed types only: protobuf-net 2.4.4 throws on it
+		/// for a uint.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"SvrTime", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"SvrTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint SvrTime
 		{
 			get { return _SvrTime; }
@@ -59,10 +59,10 @@ namespace csproto
 
 		private uint _ActivityID;
 		/// <summary>
-		/// ActivityID is a uint sent as ZigZag. As with SvrTime, the peer must treat the field as
-		/// zigzag-encoded.
+		/// ActivityID is a uint sent as a plain varint. As with SvrTime, the peer must treat the field
+		/// as uint32.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"ActivityID", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+		[global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name=@"ActivityID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint ActivityID
 		{
 			get { return _ActivityID; }
@@ -131,10 +131,10 @@ namespace csproto
 		}
 		private uint _PackageReward;
 		/// <summary>
-		/// PackageReward is a uint sent as ZigZag, like the other unsigned fields in these
+		/// PackageReward is a uint sent as a plain varint, like the other unsigned fields in these
 		/// contracts.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true, Name=@"PackageReward", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+		[global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true, Name=@"PackageReward", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint PackageReward
 		{
 			get { return _PackageReward; }
@@ -243,9 +243,9 @@ namespace csproto
 		}
 		private uint _Memory;
 		/// <summary>
-		/// Memory is a uint sent as ZigZag. The peer must decode it as zigzag.
+		/// Memory is a uint sent as a plain varint. The peer must decode it as uint32.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = true, Name=@"Memory", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+		[global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = true, Name=@"Memory", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public uint Memory
 		{
 			get { return _Memory; }

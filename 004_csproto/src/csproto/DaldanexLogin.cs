@@ -7,8 +7,8 @@ using csproto;
 namespace csproto
 {
     /// <summary>
-    /// Login request. Fields 1 to 8 are required. U8ID is the only optional field in these
-    /// contracts.
+    /// Login request. Fields 1 to 8 are required. U8ID, U8Name and ReConnection (9 to 11) are the
+    /// only optional fields in these contracts.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContractAttribute(Name = @"CSReqAccountLogin")]
     public class CSReqAccountLogin : global::ProtoBuf.IExtensible
@@ -17,10 +17,10 @@ namespace csproto
 
         private uint _ProtocolVersion;
         /// <summary>
-        /// The uint is sent as ZigZag, so the server must decode it as sint32 to get the same
-        /// version number back.
+        /// The uint is sent as a plain varint (TwosComplement), so the server decodes it as uint32
+        /// to get the same version number back.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"ProtocolVersion", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"ProtocolVersion", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint ProtocolVersion
         {
             get { return _ProtocolVersion; }
@@ -89,6 +89,11 @@ namespace csproto
             get { return _U8ID; }
             set { _U8ID = value; }
         }
+        // Set by LoginBase.ConnectCallBack: the login SDK's user name, and the connect status.
+        [global::ProtoBuf.ProtoMemberAttribute(10, IsRequired = false, Name = @"U8Name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string U8Name { get; set; }
+        [global::ProtoBuf.ProtoMemberAttribute(11, IsRequired = false, Name = @"ReConnection", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int ReConnection { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -172,10 +177,10 @@ namespace csproto
 
         private ulong _AccountGID;
         /// <summary>
-        /// ZigZag on a ulong makes protobuf-net use the sint64 zigzag encoding. The peer must
-        /// declare this field as sint64.
+        /// TwosComplement on a ulong makes protobuf-net write a plain varint. The peer must
+        /// declare this field as uint64.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"AccountGID", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"AccountGID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public ulong AccountGID
         {
             get { return _AccountGID; }
@@ -190,9 +195,9 @@ namespace csproto
         }
         private uint _CltMsgSeq;
         /// <summary>
-        /// CltMsgSeq is a uint and uses the same ZigZag encoding as the other unsigned fields.
+        /// CltMsgSeq is a uint and uses the same plain varint encoding as the other unsigned fields.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name = @"CltMsgSeq", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name = @"CltMsgSeq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint CltMsgSeq
         {
             get { return _CltMsgSeq; }
@@ -206,28 +211,28 @@ namespace csproto
             set { _CharInfo = value; }
         }
         private uint _SvrTime;
-        [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true, Name = @"SvrTime", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(5, IsRequired = true, Name = @"SvrTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint SvrTime
         {
             get { return _SvrTime; }
             set { _SvrTime = value; }
         }
         private uint _CreateTime;
-        [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true, Name = @"CreateTime", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true, Name = @"CreateTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint CreateTime
         {
             get { return _CreateTime; }
             set { _CreateTime = value; }
         }
         private uint _LastLoginTime;
-        [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = true, Name = @"LastLoginTime", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(7, IsRequired = true, Name = @"LastLoginTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint LastLoginTime
         {
             get { return _LastLoginTime; }
             set { _LastLoginTime = value; }
         }
         private uint _NewbieStartTime;
-        [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = true, Name = @"NewbieStartTime", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(8, IsRequired = true, Name = @"NewbieStartTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint NewbieStartTime
         {
             get { return _NewbieStartTime; }
@@ -290,7 +295,7 @@ namespace csproto
         }
 
         private uint _id;
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"id", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint id
         {
             get { return _id; }
@@ -307,9 +312,9 @@ namespace csproto
         /// Readonly list without a setter. Deserialization adds to it, and it is never replaced. An
         /// empty list writes no entries.
         /// </summary>
-        private readonly global::System.Collections.Generic.List<CSGameCharInfo> _GameChars = new global::System.Collections.Generic.List<CSGameCharInfo>();
+        private readonly global::System.Collections.Generic.List<CSGameChar> _GameChars = new global::System.Collections.Generic.List<CSGameChar>();
         [global::ProtoBuf.ProtoMemberAttribute(3, Name = @"GameChars", DataFormat = global::ProtoBuf.DataFormat.Default)]
-        public global::System.Collections.Generic.List<CSGameCharInfo> GameChars
+        public global::System.Collections.Generic.List<CSGameChar> GameChars
         {
             get { return _GameChars; }
         }
@@ -320,7 +325,7 @@ namespace csproto
 
     /// <summary>
     /// Reply to CSReqAccountLogin. Player is a required message field. The flags are uints sent as
-    /// ZigZag.
+    /// plain varints.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContractAttribute(Name = @"CSResAccountLogin")]
     public class CSResAccountLogin : global::ProtoBuf.IExtensible
@@ -328,7 +333,7 @@ namespace csproto
         public CSResAccountLogin() { }
 
         private uint _Result;
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint Result
         {
             get { return _Result; }
@@ -342,14 +347,14 @@ namespace csproto
             set { _Player = value; }
         }
         private uint _isNewAccount;
-        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name = @"isNewAccount", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true, Name = @"isNewAccount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint isNewAccount
         {
             get { return _isNewAccount; }
             set { _isNewAccount = value; }
         }
         private uint _isEmptyName;
-        [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true, Name = @"isEmptyName", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true, Name = @"isEmptyName", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint isEmptyName
         {
             get { return _isEmptyName; }
@@ -387,7 +392,7 @@ namespace csproto
         public CSResAccountUpload() { }
 
         private uint _Result;
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint Result
         {
             get { return _Result; }
@@ -442,7 +447,7 @@ namespace csproto
         public CSResAccountLogout() { }
 
         private uint _Result;
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint Result
         {
             get { return _Result; }
@@ -476,7 +481,7 @@ namespace csproto
         public CSResAccountRegister() { }
 
         private uint _Result;
-        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, Name = @"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint Result
         {
             get { return _Result; }

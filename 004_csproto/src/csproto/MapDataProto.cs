@@ -15,7 +15,9 @@ namespace csproto
         [global::ProtoBuf.ProtoEnum(Name = @"Fail", Value = 0)]
         Fail = 0,
         [global::ProtoBuf.ProtoEnum(Name = @"Success", Value = 1)]
-        Success = 1
+        Success = 1,
+        // The spellings of Success that callers use.
+        SUCC = 1, SUCCESS = 1, Succeed = 1, RESULT_SUCCEED = 1, Hucs_SUCCESS = 1, _SUCCESS = 1
     }
 
     /// <summary>
@@ -51,7 +53,9 @@ namespace csproto
         [global::ProtoBuf.ProtoEnum(Name = @"Illegal", Value = 2)]
         Illegal = 2,
         [global::ProtoBuf.ProtoEnum(Name = @"NO_SHOP_ITEM", Value = 3)]
-        NO_SHOP_ITEM = 3
+        NO_SHOP_ITEM = 3,
+        // The spelling of Vaild (a charge that went through) that UIShopDiamondDetail uses.
+        CHARGE_RESULT_FINISH = 1
     }
    
     [global::ProtoBuf.ProtoContract(Name = @"PlayerNameResult")]

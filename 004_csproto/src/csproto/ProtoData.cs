@@ -320,7 +320,7 @@ namespace csproto {
   {
     private int _index;
     private int _iconId;
-    private readonly global::System.Collections.Generic.List<CSGameItemTT2> _needItems = new global::System.Collections.Generic.List<CSGameItemTT2>();
+    private readonly global::System.Collections.Generic.List<CSGameItem> _needItems = new global::System.Collections.Generic.List<CSGameItem>();
     private int _startOffTimeStamp;
     private int _arriveTimeStamp;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name=@"index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -338,7 +338,7 @@ namespace csproto {
       set { _iconId = value; }
     }
     [global::ProtoBuf.ProtoMemberAttribute(3, Name=@"needItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CSGameItemTT2> needItems
+    public global::System.Collections.Generic.List<CSGameItem> needItems
     {
       get { return _needItems; }
     }
@@ -396,8 +396,8 @@ namespace csproto {
     private int _result;
     private int _businessmanIndex;
     private readonly global::System.Collections.Generic.List<CSGameBusinessmanData> _newBusinessmans = new global::System.Collections.Generic.List<CSGameBusinessmanData>();
-    private readonly global::System.Collections.Generic.List<CSGameItemTT2> _curItems = new global::System.Collections.Generic.List<CSGameItemTT2>();
-    private readonly global::System.Collections.Generic.List<CSGameItemTT2> _rewards = new global::System.Collections.Generic.List<CSGameItemTT2>();
+    private readonly global::System.Collections.Generic.List<CSGameItem> _curItems = new global::System.Collections.Generic.List<CSGameItem>();
+    private readonly global::System.Collections.Generic.List<CSGameItem> _rewards = new global::System.Collections.Generic.List<CSGameItem>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int result
@@ -419,13 +419,13 @@ namespace csproto {
     }
   
     [global::ProtoBuf.ProtoMemberAttribute(4, Name=@"curItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CSGameItemTT2> curItems
+    public global::System.Collections.Generic.List<CSGameItem> curItems
     {
       get { return _curItems; }
     }
   
     [global::ProtoBuf.ProtoMemberAttribute(5, Name=@"rewards", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CSGameItemTT2> rewards
+    public global::System.Collections.Generic.List<CSGameItem> rewards
     {
       get { return _rewards; }
     }
@@ -526,8 +526,8 @@ namespace csproto {
     /// appends to them instead of replacing them.
     /// </summary>
     private readonly global::System.Collections.Generic.List<CSGameItem> _Items = new global::System.Collections.Generic.List<CSGameItem>();
-    private readonly global::System.Collections.Generic.List<CSGamePet> _Pets = new global::System.Collections.Generic.List<CSGamePet>();
-    private readonly global::System.Collections.Generic.List<CSGameAchievement> _Achievements = new global::System.Collections.Generic.List<CSGameAchievement>();
+    private readonly global::System.Collections.Generic.List<CSGamePetInfo> _Pets = new global::System.Collections.Generic.List<CSGamePetInfo>();
+    private readonly global::System.Collections.Generic.List<CSGameAchievementInfo> _Achievements = new global::System.Collections.Generic.List<CSGameAchievementInfo>();
     private readonly global::System.Collections.Generic.List<CSBuyRecord> _BuyRecords = new global::System.Collections.Generic.List<CSBuyRecord>();
     /// <summary>
     /// The required uint members are written on every serialize, zero included, so a receiver
@@ -570,13 +570,13 @@ namespace csproto {
     }
   
     [global::ProtoBuf.ProtoMemberAttribute(7, Name=@"Pets", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CSGamePet> Pets
+    public global::System.Collections.Generic.List<CSGamePetInfo> Pets
     {
       get { return _Pets; }
     }
   
     [global::ProtoBuf.ProtoMemberAttribute(8, Name=@"Achievements", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CSGameAchievement> Achievements
+    public global::System.Collections.Generic.List<CSGameAchievementInfo> Achievements
     {
       get { return _Achievements; }
     }
@@ -677,8 +677,8 @@ namespace csproto {
     /// offlineComsumeItems keeps its spelling in both the property and the contract name. Renaming
     /// only the property leaves the wire unchanged, because the tag (6) is what is matched.
     /// </summary>
-    private readonly global::System.Collections.Generic.List<CSGameItemTT2> _offlineProduction = new global::System.Collections.Generic.List<CSGameItemTT2>();
-    private readonly global::System.Collections.Generic.List<CSGameItemTT2> _offlineComsumeItems = new global::System.Collections.Generic.List<CSGameItemTT2>();
+    private readonly global::System.Collections.Generic.List<CSGameItem> _offlineProduction = new global::System.Collections.Generic.List<CSGameItem>();
+    private readonly global::System.Collections.Generic.List<CSGameItem> _offlineComsumeItems = new global::System.Collections.Generic.List<CSGameItem>();
     private int _businessmanCount;
     private int _buffBuildingCount;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -700,13 +700,13 @@ namespace csproto {
     /// with member is what matters, not source order.
     /// </summary>
     [global::ProtoBuf.ProtoMemberAttribute(5, Name=@"offlineProduction", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CSGameItemTT2> offlineProduction
+    public global::System.Collections.Generic.List<CSGameItem> offlineProduction
     {
       get { return _offlineProduction; }
     }
   
     [global::ProtoBuf.ProtoMemberAttribute(6, Name=@"offlineComsumeItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<CSGameItemTT2> offlineComsumeItems
+    public global::System.Collections.Generic.List<CSGameItem> offlineComsumeItems
     {
       get { return _offlineComsumeItems; }
     }

@@ -20,7 +20,9 @@ namespace csproto
         Normal = 2,
 
         [global::ProtoBuf.ProtoEnum(Name = @"Difficulty", Value = 3)]
-        Difficulty = 3
+        Difficulty = 3,
+        // The spellings of Normal and Difficulty that LevelBattleSys uses.
+        GAME_NORMAL = 2, GAME_DIFFICULTY = 3
     }
 
     [global::ProtoBuf.ProtoContract(Name = @"CSResult")]
