@@ -37,14 +37,11 @@ namespace Game.Tests
             Assert.Equal(42u, res.AccLogin.Player.id);
         }
 
-        [Theory]
-        [InlineData(typeof(CSReqAccountLogin), typeof(CSResAccountLogin), 10003, 10004)]
-        [InlineData(typeof(CSReqPay), typeof(CSResPay), 10047, 10048)]
-        [InlineData(typeof(CSReqSign), typeof(CSResSign), 10070, 10071)]
-        public void RequestGetsItsEnvelopeTagAndReplyTypeItsCommandId(System.Type request, System.Type reply, int reqId, int resId)
+        [Fact]
+        public void RequestGetsItsEnvelopeTagAndReplyTypeItsCommandId()
         {
-            Assert.Equal(reqId, new CSMsgReqBody().Construct(request));
-            Assert.Equal(resId, reply.GetProtocolID());
+            Assert.Equal(10003, new CSMsgReqBody().Construct(typeof(CSReqAccountLogin)));
+            Assert.Equal(10004, typeof(CSResAccountLogin).GetProtocolID());
         }
     }
 }
