@@ -1,4 +1,8 @@
-// Stand-in for Unity's Resources/TextAsset: assets are files under Application.dataPath + "/Resources".
+// Stand-in for Unity's Resources and TextAsset: assets are the files under Application.dataPath + "/Resources".
+// Text-like files load as TextAsset, images as Texture2D (or Sprite), audio as AudioClip; prefabs, scenes and other
+// engine assets do not exist here, so those loads give null, as Unity does for a missing asset.
+using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -6,32 +10,93 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly byte[] m_bytes;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { m_bytes = System.Text.Encoding.UTF8.GetBytes(text); }
         public TextAsset(byte[] bytes) { m_bytes = bytes; }
         public byte[] bytes { get { return m_bytes; } }
         public string text { get { return System.Text.Encoding.UTF8.GetString(m_bytes); } }
+        public override string ToString() { return text; }
     }
 
     public static class Resources
     {
-        /// <summary>The file that stands for the asset at path (no extension), or null.</summary>
-        public static string FindFile(string path)
+        static readonly string[] TextExt = { ".bytes", ".txt", ".json", ".xml", ".csv", ".html", ".htm", ".yaml", ".fnt" };
+        static readonly string[] ImageExt = { ".png", ".jpg", ".jpeg", ".tga", ".bmp", ".psd", ".gif", ".tif", ".exr" };
+        static readonly string[] AudioExt = { ".wav", ".mp3", ".ogg", ".aif", ".aiff" };
+
+        static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
+
+        /// <summary>The files that stand for the asset at path (no extension).</summary>
+        static IEnumerable<string> Files(string path)
         {
-            string full = Path.Combine(Application.dataPath, "Resources", path.Replace('\\', '/'));
+            string full = Path.Combine(Root, path.Replace('\\', '/').Trim('/'));
             string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
-            if (!Directory.Exists(dir)) return null;
+            if (!Directory.Exists(dir)) yield break;
             foreach (string f in Directory.GetFiles(dir, name + ".*"))
-                if (Path.GetFileNameWithoutExtension(f) == name) return f;
+                if (Path.GetFileNameWithoutExtension(f) == name) yield return f;
+        }
+
+        /// <summary>The asset a file stands for, if it is of the wanted type; else null.</summary>
+        static Object FromFile(string file, Type type)
+        {
+            string ext = Path.GetExtension(file).ToLowerInvariant(), name = Path.GetFileNameWithoutExtension(file);
+            Object asset = null;
+            if (Array.IndexOf(TextExt, ext) >= 0) asset = new TextAsset(File.ReadAllBytes(file));
+            else if (Array.IndexOf(ImageExt, ext) >= 0)
+            {
+                var tex = new Texture2D(2, 2) { name = name };
+                tex.LoadImage(File.ReadAllBytes(file));
+                asset = type == typeof(Sprite) ? Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f)) : tex;
+            }
+            else if (Array.IndexOf(AudioExt, ext) >= 0) asset = new AudioClip();
+            if (asset == null || !type.IsInstanceOfType(asset)) return null;
+            asset.name = name;
+            return asset;
+        }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+        public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            foreach (string f in Files(path))
+            {
+                Object o = FromFile(f, systemTypeInstance);
+                if (o != null) return o;
+            }
             return null;
         }
 
-        public static Object Load(string path)
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+        public static T[] LoadAll<T>(string path) where T : Object { return Array.ConvertAll(LoadAll(path, typeof(T)), o => (T)o); }
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
         {
-            string file = FindFile(path);
-            if (file == null) return null;
-            string ext = Path.GetExtension(file);
-            if (ext == ".bytes" || ext == ".txt" || ext == ".json" || ext == ".xml" || ext == ".csv")
-                return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) };
-            return null;
+            var list = new List<Object>();
+            string dir = Path.Combine(Root, path.Replace('\\', '/').Trim('/'));
+            if (Directory.Exists(dir))
+                foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+                {
+                    Object o = FromFile(f, systemTypeInstance);
+                    if (o != null) list.Add(o);
+                }
+            else if (Load(path, systemTypeInstance) is Object single) list.Add(single);
+            return list.ToArray();
         }
+
+        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var r = new ResourceRequest { asset = Load(path, type) };
+            r.Finish();
+            return r;
+        }
+
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Finish(); return op; }
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
     }
 }

@@ -1,0 +1,65 @@
+// Stand-in for Unity's Component and Behaviour: a part of a GameObject; Behaviour adds enabled/isActiveAndEnabled.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_gameObject;
+
+        public GameObject gameObject { get { return m_gameObject; } }
+        public Transform transform { get { return m_gameObject == null ? null : m_gameObject.m_transform; } }
+        internal override string GetName() { return m_gameObject == null ? base.GetName() : m_gameObject.name; }
+        internal override void SetName(string value) { if (m_gameObject == null) base.SetName(value); else m_gameObject.name = value; }
+        public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
+        public bool CompareTag(string t) { return m_gameObject.tag == t; }
+
+        public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
+        public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
+        public bool TryGetComponent<T>(out T component) { return m_gameObject.TryGetComponent(out component); }
+        public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
+        public void GetComponents<T>(List<T> results) { m_gameObject.GetComponents(results); }
+        public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
+        public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(false); }
+        public T GetComponentInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentInChildren<T>(includeInactive); }
+        public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
+        public Component GetComponentInChildren(Type type, bool includeInactive) { return m_gameObject.GetComponentInChildren(type, includeInactive); }
+        public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
+        public void GetComponentsInChildren<T>(List<T> results) { m_gameObject.GetComponentsInChildren(false, results); }
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { m_gameObject.GetComponentsInChildren(includeInactive, results); }
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_gameObject.GetComponentsInChildren(type, includeInactive); }
+        public T GetComponentInParent<T>() { return m_gameObject.GetComponentInParent<T>(); }
+        public T GetComponentInParent<T>(bool includeInactive) { return m_gameObject.GetComponentInParent<T>(includeInactive); }
+        public Component GetComponentInParent(Type type) { return m_gameObject.GetComponentInParent(type); }
+        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInParent<T>(includeInactive); }
+
+        public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
+        public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
+        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.BroadcastMessage(methodName, value, options); }
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool m_enabled = true;
+
+        /// <summary>A disabled MonoBehaviour gets no Update calls; OnEnable/OnDisable run on change while the object is active.</summary>
+        public bool enabled
+        {
+            get { return m_enabled; }
+            set
+            {
+                if (m_enabled == value) return;
+                m_enabled = value;
+                if (this is MonoBehaviour mb && m_gameObject != null && m_gameObject.activeInHierarchy)
+                {
+                    if (value) Engine.Activate(mb); else Engine.Deactivate(mb, false);
+                }
+            }
+        }
+        public bool isActiveAndEnabled { get { return m_enabled && m_gameObject != null && m_gameObject.activeInHierarchy; } }
+    }
+}
