@@ -5,4 +5,7 @@
 	{
 		None = 0,
 		BottomCenter = 1,
+		// the names 005_part's combat code uses for these values
+		根节点 = None,
+		脚底 = BottomCenter,
 	}

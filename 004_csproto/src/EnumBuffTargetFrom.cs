@@ -6,4 +6,8 @@
 		None = 0,
 		FromCharacter = 1,
 		SelfSelection = 2,
+		// the names 005_part's combat code uses for these values
+		FromPrevBuff = FromCharacter,
+		NewSelectTarget = SelfSelection,
+		CreaterItSelf = 3,
 	}

@@ -8,4 +8,12 @@
 		Archer = 2,
 		Caster = 3,
 		Assister = 4,
+		// the names 005_part's combat code uses for these values
+		Default = None,
+		BattleGirl = None,
+		Soldier = Warrior,
+		Arrow = Archer,
+		Prince = 5,
+		CavalryFar = 6,
+		CavalryClose = 7,
 	}

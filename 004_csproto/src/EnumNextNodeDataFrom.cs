@@ -6,4 +6,10 @@
 		None = 0,
 		Inheirt = 1,
 		UseSkillDefault = 2,
+		// the names 005_part's combat code uses for these values
+		Parent = Inheirt,
+		Last = Inheirt,
+		Event = Inheirt,
+		SkillInitialValue = UseSkillDefault,
+		Child = 3,
 	}

@@ -7,4 +7,13 @@
 		Self = 1,
 		Friends = 2,
 		Enemy = 3,
+		// the names 005_part's combat code uses for these values
+		SelectSelf = Self,
+		FriendOnly = Friends,
+		EnemyOnly = Enemy,
+		Hostile = Enemy,
+		TargetMonster = Enemy,
+		TouchToATeam = Enemy,
+		SelectAll = 4,
+		ExcludeMyself = 5,
 	}

@@ -6,4 +6,11 @@
 		None = 0,
 		IncludeSelf = 1,
 		ExcludeSelf = 2,
+		// the names 005_part's combat code uses for these values
+		MustHaveSelf = IncludeSelf,
+		NoSelf = ExcludeSelf,
+		AttackAll = 3,
+		ByAllCharacter = AttackAll,
+		Characther = AttackAll,
+		FromNearest = 4,
 	}

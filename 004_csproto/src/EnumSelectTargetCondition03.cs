@@ -7,4 +7,12 @@
 		Range = 1,
 		Angle = 2,
 		RangeAndAngel = 3,
+		// the names 005_part's combat code uses for these values
+		RangeSort = Range,
+		Nearest = Range,
+		RecentDistance = Range,
+		AngleSort = Angle,
+		RangeAngleSort = RangeAndAngel,
+		Normal = 4,
+		TarAndEnemy = 5,
 	}

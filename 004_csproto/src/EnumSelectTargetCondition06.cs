@@ -6,4 +6,11 @@
 		None = 0,
 		Death = 1,
 		NoDeath = 2,
+		// the names 005_part's combat code uses for these values
+		Default = None,
+		OnlyDie = Death,
+		NoDie = NoDeath,
+		OverlapDoNotCount = NoDeath,
+		Enemy = NoDeath,
+		Random = None,
 	}

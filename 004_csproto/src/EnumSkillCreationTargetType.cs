@@ -7,4 +7,7 @@
 		Character = 1,
 		Position = 2,
 		Direction = 3,
+		// the names 005_part's combat code uses for these values
+		Invalid = None,
+		Target = Character,
 	}

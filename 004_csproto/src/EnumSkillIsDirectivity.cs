@@ -6,4 +6,8 @@
 		None = 0,
 		True = 1,
 		False = 2,
+		// the names 005_part's combat code uses for these values
+		Invalid = None,
+		Directivity = True,
+		NonDirectivity = False,
 	}

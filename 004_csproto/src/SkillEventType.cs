@@ -8,4 +8,6 @@
 		PlayAnimation = 2,
 		CreateCreation = 3,
 		CreateBuff = 4,
+		// the names 005_part's combat code uses for these values
+		Invilid = None,
 	}

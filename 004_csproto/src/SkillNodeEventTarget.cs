@@ -6,4 +6,7 @@
 		None = 0,
 		Self = 1,
 		Target = 2,
+		// the names 005_part's combat code uses for these values
+		Invalid = None,
+		Launcher = Self,
 	}

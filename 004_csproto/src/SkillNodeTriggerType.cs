@@ -6,4 +6,6 @@
 		None = 0,
 		Time = 1,
 		Event = 2,
+		// the names 005_part's combat code uses for these values
+		Invilid = None,
 	}

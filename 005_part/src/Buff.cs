@@ -1,4 +1,3 @@
-using User;
 using UnityEngine;
 using TelmeDex;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using User;
 
 /// <summary>
 /// Spawns and parents the visual effect of one buff.

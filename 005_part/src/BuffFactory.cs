@@ -6,7 +6,7 @@ using UnityEngine;
 public class BuffFactory
 {
     // 创建Buff
-    public static void CreateBuff(string buffId, int createrId, int[] targetArr)
+    public static void CreateBuff(string buffId, int createrId, params int[] targetArr)
     {
         // A null or empty id creates nothing.
         if (Helper.IsStringNull(buffId))

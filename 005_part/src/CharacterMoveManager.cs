@@ -1,4 +1,3 @@
-using Daldanex.MyStrive.Data;
 using UnityEngine;
 using UnityEngine.AI;
 

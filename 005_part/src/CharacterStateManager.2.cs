@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Daldanex.MyStrive.Data;
-using MyStrive.Data;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Daldanex.MyStrive.Data;
 
 /// <summary>
 /// 找到目标，但是目标在射程之外

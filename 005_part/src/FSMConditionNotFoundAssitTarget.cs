@@ -1,4 +1,3 @@
-using Daldanex.MyStrive.Data;
 
 /// <summary>
 /// 条件：没有找到候补护卫

@@ -1,4 +1,3 @@
-using Daldanex.MyStrive.Data;
 using System.Collections.Generic;
 
 /// <summary>

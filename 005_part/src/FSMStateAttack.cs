@@ -1,4 +1,3 @@
-using Daldanex.MyStrive.Data;
 
 /// <summary>
 /// 攻击状态

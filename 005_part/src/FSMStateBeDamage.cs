@@ -1,4 +1,3 @@
-using Daldanex.MyStrive.Data;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using MyStrive.Core;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Daldanex.MyStrive.Data;
 
 /// <summary>
 /// 死亡状态

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameConstType;
-using SkillConstType;
 
 public delegate void OnSkillEnd();
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameConstType;
-using SkillConstType;
 
 /// <summary>
 /// 技能弹道MonoBehaviour部分

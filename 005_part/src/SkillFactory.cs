@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using Daldanex.Client.Data;
-using GameConstType;
-using SkillConstType;
 
 
 public class SkillFactory

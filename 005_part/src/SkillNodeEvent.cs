@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameConstType;
-using SkillConstType;
 
 /// <summary>
 /// 技能事件节点工厂

@@ -18,7 +18,8 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit; the frame in which it was set ends with Quit().</summary>
         public static bool QuitRequested { get; internal set; }
 
-        /// <summary>One frame: time; Starts; FixedUpdate; Update; coroutines; scene operations; LateUpdate;
+        /// <summary>One frame: time; Starts; FixedUpdate; Update; coroutines; the engine's own components (animation,
+        /// navigation); scene operations; LateUpdate;
         /// end-of-frame coroutines; Invokes; deferred Destroys.</summary>
         public static void Step()
         {
@@ -29,6 +30,7 @@ namespace UnityEngine
             Engine.ResumeCoroutines(Engine.Phase.Fixed);
             Engine.Broadcast("Update");
             Engine.ResumeCoroutines(Engine.Phase.Update);
+            Engine.UpdateBuiltIn();
             SceneManager.ProcessOperations();
             Engine.Broadcast("LateUpdate");
             Engine.ResumeCoroutines(Engine.Phase.EndOfFrame);
@@ -129,6 +131,20 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
                 if (!mb.m_destroyed && mb.m_awoken && mb.m_gameObject.activeInHierarchy) Send(mb, message, arg, argType);
+        }
+
+        /// <summary>An engine component that does its own work each frame (animation, navigation).</summary>
+        internal interface IBuiltInUpdate { void BuiltInUpdate(float deltaTime); }
+
+        /// <summary>The per-frame work of the engine's own components, on enabled ones of active objects.</summary>
+        internal static void UpdateBuiltIn()
+        {
+            foreach (GameObject go in s_objects.ToArray())
+            {
+                if (go.m_destroyed || !go.activeInHierarchy) continue;
+                foreach (Component c in go.m_components.ToArray())
+                    if (c is IBuiltInUpdate u && !c.m_destroyed && ((Behaviour)c).enabled) u.BuiltInUpdate(Time.deltaTime);
+            }
         }
 
         // ---------- coroutines ----------
