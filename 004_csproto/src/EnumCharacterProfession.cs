@@ -8,7 +8,7 @@
 		Archer = 2,
 		Caster = 3,
 		Assister = 4,
-		// the names 005_part's combat code uses for these values
+		// the names 005_part's combat code uses; Default and BattleGirl (the AI's enemy search) take any profession
 		Default = None,
 		BattleGirl = None,
 		Soldier = Warrior,

@@ -6,7 +6,7 @@
 		None = 0,
 		Inheirt = 1,
 		UseSkillDefault = 2,
-		// the names 005_part's combat code uses for these values
+		// the names 005_part's combat code uses; Last and Event hand on the node's own values, as Parent
 		Parent = Inheirt,
 		Last = Inheirt,
 		Event = Inheirt,

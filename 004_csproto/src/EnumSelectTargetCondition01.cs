@@ -7,7 +7,7 @@
 		Self = 1,
 		Friends = 2,
 		Enemy = 3,
-		// the names 005_part's combat code uses for these values
+		// the names 005_part's combat code uses; TouchToATeam, Hostile and TargetMonster (AI and skill searches) pick enemies
 		SelectSelf = Self,
 		FriendOnly = Friends,
 		EnemyOnly = Enemy,

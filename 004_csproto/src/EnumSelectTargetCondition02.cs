@@ -6,7 +6,7 @@
 		None = 0,
 		IncludeSelf = 1,
 		ExcludeSelf = 2,
-		// the names 005_part's combat code uses for these values
+		// the names 005_part's combat code uses; ByAllCharacter and Characther (AI searches) keep every candidate
 		MustHaveSelf = IncludeSelf,
 		NoSelf = ExcludeSelf,
 		AttackAll = 3,

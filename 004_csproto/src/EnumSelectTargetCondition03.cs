@@ -7,7 +7,7 @@
 		Range = 1,
 		Angle = 2,
 		RangeAndAngel = 3,
-		// the names 005_part's combat code uses for these values
+		// the names 005_part's combat code uses; RecentDistance and Nearest (AI searches) sort by distance
 		RangeSort = Range,
 		Nearest = Range,
 		RecentDistance = Range,

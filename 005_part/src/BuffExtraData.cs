@@ -16,15 +16,15 @@ public class BuffExtraData
     }
     public void ExtraSub(float value)
     {
-        m_extraAdd += value;
+        m_extraSub += value;
     }
     public void PerAdd(float value)
     {
-        m_extraAdd += value;
+        m_perAdd += value;
     }
     public void PerSub(float value)
     {
-        m_extraAdd += value;
+        m_perSub += value;
     }
     public void ResetValue()
     {

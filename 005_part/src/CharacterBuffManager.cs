@@ -88,8 +88,9 @@ public class CharacterBuffManager
     {
         for (int i = 0; i < BuffList.Count; i++)
         {
-            // -1 as the first argument; all buffs are pointed at the single given character.
-            BuffList[i].SetTarget(-1, new int[] { character });
+            // The holder stays this character (Buff.OnEnd removes the buff from its list); all buffs are pointed at the
+            // single given character.
+            BuffList[i].SetTarget(m_owner.CharacterGameId, new int[] { character });
         }
     }
 

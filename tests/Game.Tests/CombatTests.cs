@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class CombatTests
+    {
+        /// <summary>A scene with GameControl ticking the combat managers, and no character left from another test.</summary>
+        static void NewScene()
+        {
+            EngineLoop.Reset();
+            GameCharacterManager characters = Singleton<GameCharacterManager>.Instance;
+            foreach (Character c in characters.GetAllCharacter()) characters.RemoveCharacter(c);
+            new GameObject("GameControl").AddComponent<GameControl>();
+        }
+
+        /// <summary>A warrior of the side tag, made the way the demo scenes make one. Its model stands in for the pig
+        /// prefab (art, not shipped): an object with blank clips of the names it plays, put in the pool the models are
+        /// taken from.</summary>
+        static Character Warrior(string tag, float x)
+        {
+            var model = new GameObject("p_pig_1_first");
+            var anim = model.AddComponent<Animation>();
+            CharacterAnimationParams clips = CharacterAnimationParams.ExamplePig();
+            foreach (string clip in new[] { clips.m_idle, clips.m_run, clips.m_attack, clips.m_skill, clips.m_beDamage, clips.m_death })
+            {
+                bool loop = clip == clips.m_idle || clip == clips.m_run;
+                anim.AddClip(new AnimationClip { name = clip, wrapMode = loop ? WrapMode.Loop : WrapMode.ClampForever }, clip);
+            }
+            anim.clip = anim.GetClip(clips.m_idle);
+            Singleton<ObjectPool>.Instance.Add(model);
+            return Singleton<GameCharacterManager>.Instance.CreateCharacterWarrior(tag, new Vector3(x, 0, 0),
+                FSMFactory.CreateDefaultData(), clips, model.name);
+        }
+
+        static List<FSMStateId> States(Character character)
+        {
+            var states = new List<FSMStateId>();
+            character.StateManager.m_changeState += state => states.Add(state.m_stateId);
+            return states;
+        }
+
+        [Fact]
+        public void TwoWarriorsFightUntilOneDies_TheSkillHitsAndItsBuffEndsOnTime()
+        {
+            NewScene();
+            Character p1 = Warrior("Player01", 0f);
+            Character p2 = Warrior("Player02", 100f);
+            p1.AddSkill(SkillFactory.LoadAllSkill());
+            List<FSMStateId> p2States = States(p2);
+            var p2Hp = new List<float>();
+            p2.DataManager.HpCurCallback += hp => p2Hp.Add(hp);
+
+            // After three blows p1 casts skill 1001: 40 damage to p2 (buff 2001) and +10 attack to itself for 5 s (2002).
+            Assert.True(EngineLoop.RunUntil(() => p1.BuffManager.GetBuff("2002") != null, 1000));
+            float buffStart = Time.time;
+            Assert.Equal(25f, p1.AttackTotal);
+            Assert.Contains(40f, p2Hp.Zip(p2Hp.Skip(1), (before, after) => before - after));
+            Assert.True(EngineLoop.RunUntil(() => p1.BuffManager.GetBuff("2002") == null, 200));
+            Assert.InRange(Time.time - buffStart, 5f, 5.1f);
+            Assert.Equal(15f, p1.AttackTotal);
+
+            Assert.True(EngineLoop.RunUntil(() => !Singleton<GameCharacterManager>.Instance.IsCharacterExist(p2), 3000));
+            Assert.True(p2.IsDeath);
+            Assert.Equal(0f, p2.HpCur);
+            Assert.Equal(new[] { FSMStateId.Pursue, FSMStateId.Attack }, p2States.Take(2));
+            Assert.Equal(new[] { FSMStateId.Death, FSMStateId.CharacterOver }, p2States.Skip(p2States.Count - 2));
+            Assert.False(p1.IsDeath);
+        }
+
+        [Theory]
+        [InlineData("Player02", 15f, FSMStateId.Attack)]
+        [InlineData("Player02", 100f, FSMStateId.Pursue)]
+        [InlineData("Player01", 15f, FSMStateId.Idle)]
+        public void IdleAttacksAnEnemyInReach_PursuesOneBeyond_AndLeavesItsOwnSideAlone(string otherTag, float distance, FSMStateId next)
+        {
+            NewScene();
+            Character me = Warrior("Player01", 0f);
+            Warrior(otherTag, distance);
+            List<FSMStateId> states = States(me);
+
+            EngineLoop.Step();
+
+            Assert.Equal(next, states.Count > 0 ? states[0] : FSMStateId.Idle);
+        }
+    }
+}
