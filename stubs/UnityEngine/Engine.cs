@@ -278,6 +278,7 @@ namespace UnityEngine
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.m_gameObject;
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            if (original is Material mat) return new Material(mat) { name = mat.name + "(Clone)" };
             if (src == null)
             {
                 Object copy = original.ShallowCopy();
@@ -360,7 +361,7 @@ namespace UnityEngine
                      && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(Transform); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(AnyInstance))
                     {
-                        if (f.IsNotSerialized || f.IsInitOnly || f.IsLiteral) continue;
+                        if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || f.IsLiteral) continue;
                         bool engineOwn = t.Assembly == typeof(Object).Assembly;
                         if (!engineOwn && !f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) continue;
                         if (IsSerializable(f.FieldType)) list.Add(f);
@@ -375,7 +376,7 @@ namespace UnityEngine
             if (t.IsArray) return t.GetArrayRank() == 1 && !t.GetElementType().IsArray && IsSerializable(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializable(t.GetGenericArguments()[0]);
             if (t.Namespace != null && t.Namespace.StartsWith("System")) return false;
-            return t.IsSerializable;
+            return (t.Attributes & TypeAttributes.Serializable) != 0;
         }
         static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
         {
