@@ -18,7 +18,7 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit; the frame in which it was set ends with Quit().</summary>
         public static bool QuitRequested { get; internal set; }
 
-        /// <summary>One frame: time; Starts; FixedUpdate; Update; coroutines; scene operations; LateUpdate;
+        /// <summary>One frame: time; Starts; FixedUpdate; Update; coroutines; nav agents; scene operations; LateUpdate;
         /// end-of-frame coroutines; Invokes; deferred Destroys.</summary>
         public static void Step()
         {
@@ -29,6 +29,7 @@ namespace UnityEngine
             Engine.ResumeCoroutines(Engine.Phase.Fixed);
             Engine.Broadcast("Update");
             Engine.ResumeCoroutines(Engine.Phase.Update);
+            AI.NavMeshAgent.MoveAll(Time.deltaTime);
             SceneManager.ProcessOperations();
             Engine.Broadcast("LateUpdate");
             Engine.ResumeCoroutines(Engine.Phase.EndOfFrame);
@@ -71,6 +72,7 @@ namespace UnityEngine
         {
             Engine.DestroyAll(go => true);
             Engine.Clear();
+            AI.NavMeshAgent.s_agents.Clear();
             Time.Reset();
             SceneManager.Reset();
             PlayerPrefs.ResetCache();

@@ -12,7 +12,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] m_shared = new Material[0];
-        bool m_instanced;
+        [System.NonSerialized] bool m_instanced;
 
         public bool enabled { get; set; } = true;
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
