@@ -17,7 +17,7 @@ namespace Game.Tests
         }
 
         /// <summary>A warrior of the side tag, made the way the demo scenes make one. Its model stands in for the pig
-        /// prefab (art, not shipped): an object with blank clips of the names it plays, put in the pool the models are
+        /// prefab (art, not shipped): an object with half-second clips of the names it plays, put in the pool the models are
         /// taken from.</summary>
         static Character Warrior(string tag, float x)
         {
@@ -27,7 +27,7 @@ namespace Game.Tests
             foreach (string clip in new[] { clips.m_idle, clips.m_run, clips.m_attack, clips.m_skill, clips.m_beDamage, clips.m_death })
             {
                 bool loop = clip == clips.m_idle || clip == clips.m_run;
-                anim.AddClip(new AnimationClip { name = clip, wrapMode = loop ? WrapMode.Loop : WrapMode.ClampForever }, clip);
+                anim.AddClip(new AnimationClip { name = clip, length = 0.5f, wrapMode = loop ? WrapMode.Loop : WrapMode.ClampForever }, clip);
             }
             anim.clip = anim.GetClip(clips.m_idle);
             Singleton<ObjectPool>.Instance.Add(model);

@@ -1,49 +1,76 @@
-// Stand-in for Unity's navigation (UnityEngine.AI: NavMeshAgent, NavMeshObstacle): there is no baked NavMesh, the
-// ground is open, so an enabled agent walks straight to its destination at its speed, turning to face its way.
-// Obstacles carve nothing.
+// Stand-in for Unity's navigation (UnityEngine.AI): NavMeshAgent and NavMeshObstacle. There is no baked nav mesh
+// here; an agent heads straight for its destination, moved by the frame loop at its speed.
+using System.Collections.Generic;
+
 namespace UnityEngine.AI
 {
-    public enum NavMeshObstacleShape { Capsule = 0, Box = 1 }
+    public enum NavMeshObstacleShape { Capsule, Box }
+    public enum ObstacleAvoidanceType { NoObstacleAvoidance, LowQualityObstacleAvoidance, MedQualityObstacleAvoidance, GoodQualityObstacleAvoidance, HighQualityObstacleAvoidance }
 
-    public sealed class NavMeshAgent : Behaviour, Engine.IBuiltInUpdate
+    public class NavMeshAgent : Behaviour
     {
-        bool m_hasPath;
+        internal static readonly List<NavMeshAgent> s_agents = new List<NavMeshAgent>();
         Vector3 m_destination;
-        public float speed { get; set; } = 3.5f;
-        public float angularSpeed { get; set; } = 120f;
-        public float acceleration { get; set; } = 8f;
-        public bool isStopped { get; set; }
 
-        /// <summary>Sets the point to walk to; false (and an error) when the agent is disabled.</summary>
+        public float speed { get; set; } = 3.5f;
+        public float acceleration { get; set; } = 8f;
+        public float angularSpeed { get; set; } = 120f;
+        public float stoppingDistance { get; set; }
+        public float radius { get; set; } = 0.5f;
+        public float height { get; set; } = 2f;
+        public float baseOffset { get; set; }
+        public bool updatePosition { get; set; } = true;
+        public bool updateRotation { get; set; } = true;
+        public bool autoBraking { get; set; } = true;
+        public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
+        public int avoidancePriority { get; set; } = 50;
+        public bool isStopped { get; set; }
+        public bool hasPath { get; private set; }
+        public bool pathPending { get { return false; } }
+        public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
+        public Vector3 velocity { get; set; }
+        public Vector3 nextPosition { get { return transform.position; } set { transform.position = value; } }
+        public Vector3 destination { get { return m_destination; } set { SetDestination(value); } }
+        public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, m_destination) : 0f; } }
+
+        /// <summary>Sets the goal; the agent then moves towards it each frame (straight line) until within stoppingDistance.</summary>
         public bool SetDestination(Vector3 target)
         {
-            if (!isActiveAndEnabled)
-            {
-                Debug.LogError("\"SetDestination\" can only be called on an active agent that has been placed on a NavMesh.");
-                return false;
-            }
+            if (!isOnNavMesh) return false;
             m_destination = target;
-            m_hasPath = true;
+            hasPath = true;
+            if (!s_agents.Contains(this)) s_agents.Add(this);
             return true;
         }
+        public void ResetPath() { hasPath = false; velocity = Vector3.zero; }
+        public bool Warp(Vector3 newPosition) { transform.position = newPosition; hasPath = false; return true; }
+        public void Stop() { isStopped = true; }
+        public void Resume() { isStopped = false; }
 
-        void Engine.IBuiltInUpdate.BuiltInUpdate(float deltaTime)
+        internal static void MoveAll(float dt)
         {
-            if (!m_hasPath || isStopped) return;
-            Transform t = transform;
-            Vector3 way = m_destination - t.position;
-            way.y = 0f;
-            if (way.sqrMagnitude == 0f) { m_hasPath = false; return; }
-            t.rotation = Quaternion.RotateTowards(t.rotation, Quaternion.LookRotation(way), angularSpeed * deltaTime);
-            t.position = Vector3.MoveTowards(t.position, new Vector3(m_destination.x, t.position.y, m_destination.z), speed * deltaTime);
+            s_agents.RemoveAll(a => a == null || !a.hasPath);
+            foreach (NavMeshAgent a in s_agents.ToArray())
+            {
+                if (!a.enabled || !a.gameObject.activeInHierarchy || a.isStopped) { a.velocity = Vector3.zero; continue; }
+                Vector3 to = a.m_destination - a.transform.position;
+                if (to.magnitude <= Mathf.Max(a.stoppingDistance, 1e-4f)) { a.velocity = Vector3.zero; a.hasPath = false; continue; }
+                Vector3 step = Vector3.ClampMagnitude(to, a.speed * dt);
+                a.velocity = dt > 0f ? step / dt : Vector3.zero;
+                if (a.updatePosition) a.transform.position += step;
+                if (a.updateRotation && new Vector3(step.x, 0f, step.z).sqrMagnitude > 1e-8f) a.transform.rotation = Quaternion.LookRotation(new Vector3(step.x, 0f, step.z));
+            }
         }
     }
 
-    public sealed class NavMeshObstacle : Behaviour
+    public class NavMeshObstacle : Behaviour
     {
-        public NavMeshObstacleShape shape { get; set; }
+        public bool carving { get; set; }
         public Vector3 center { get; set; }
         public float radius { get; set; } = 0.5f;
-        public bool carving { get; set; }
+        public float height { get; set; } = 2f;
+        public Vector3 size { get; set; } = Vector3.one;
+        public NavMeshObstacleShape shape { get; set; } = NavMeshObstacleShape.Box;
+        public Vector3 velocity { get; set; }
     }
 }
