@@ -23,6 +23,11 @@ namespace UnityEngine
 
     public static class Application
     {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        /// <summary>Every Debug message, on the thread that logged it (tests may listen for errors and exceptions).</summary>
+        public static event LogCallback logMessageReceived;
+        internal static void RaiseLog(string condition, string stackTrace, LogType type) { logMessageReceived?.Invoke(condition, stackTrace, type); }
+
         static string s_dataPath, s_persistentDataPath, s_temporaryCachePath;
 
         /// <summary>The game's Assets folder: the nearest "Assets" folder above the program, unless set.</summary>

@@ -15,7 +15,7 @@ namespace UnityEngine
         public static float DeltaTime { get; set; } = 1f / 30f;
         /// <summary>Real time each frame sleeps (default 0), so that threads (network replies) can make progress.</summary>
         public static int FrameSleepMilliseconds { get; set; }
-        /// <summary>Set by Application.Quit; the frame in which it was set ends with Quit().</summary>
+        /// <summary>Set by Application.Quit: the current (or next) frame ends with Quit().</summary>
         public static bool QuitRequested { get; internal set; }
 
         /// <summary>One frame: time; Starts; FixedUpdate; Update; coroutines; nav agents; scene operations; LateUpdate;
@@ -38,16 +38,18 @@ namespace UnityEngine
             if (QuitRequested && Application.isPlaying) Quit();
         }
 
+        /// <summary>Runs that many frames, fewer if the application quits.</summary>
         public static void Run(int frames)
         {
-            for (int i = 0; i < frames && !QuitRequested; i++) Step();
+            for (int i = 0; i < frames && Application.isPlaying; i++) Step();
         }
 
-        /// <summary>Steps until the condition holds (checked before the first frame and after each) or maxFrames have run.</summary>
+        /// <summary>Steps until the condition holds (checked before the first frame and after each), maxFrames have run,
+        /// or the application has quit; returns whether the condition holds.</summary>
         public static bool RunUntil(Func<bool> condition, int maxFrames)
         {
             if (condition()) return true;
-            for (int i = 0; i < maxFrames && !QuitRequested; i++)
+            for (int i = 0; i < maxFrames && Application.isPlaying; i++)
             {
                 Step();
                 if (condition()) return true;
@@ -161,8 +163,11 @@ namespace UnityEngine
                 if (!more)
                 {
                     co.m_stack.Pop();
-                    if (co.m_stack.Count == 0) co.m_done = true;
-                    continue;
+                    if (co.m_stack.Count > 0) continue;
+                    co.m_done = true;
+                    // a coroutine waiting for this one goes on at once, as in Unity
+                    foreach (Coroutine w in s_coroutines.ToArray()) if (w.m_wait == co && !w.m_done) Advance(w);
+                    return;
                 }
                 object y = top.Current;
                 if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.m_stack.Push(nested); continue; }
