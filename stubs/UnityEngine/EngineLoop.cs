@@ -166,7 +166,7 @@ namespace UnityEngine
                     if (co.m_stack.Count > 0) continue;
                     co.m_done = true;
                     // a coroutine waiting for this one goes on at once, as in Unity
-                    foreach (Coroutine w in s_coroutines.ToArray()) if (w.m_wait == co && !w.m_done) Advance(w);
+                    foreach (Coroutine waiter in s_coroutines.ToArray()) if (waiter.m_wait == co && !waiter.m_done) Advance(waiter);
                     return;
                 }
                 object y = top.Current;
