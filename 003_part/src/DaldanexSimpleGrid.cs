@@ -84,7 +84,7 @@ public class DaldanexSimpleGrid : VeldaDexBase
 
     public void CleanChildren()
     {
-        m_grid.transform.DestroyChildren();
+        NGUITools.DestroyChildren(m_grid.transform);
         m_children.Clear();
     }
 

@@ -258,8 +258,3 @@ public class DaldanexTab : VeldaDexBase
     }
 
 }
-public enum LayoutType
-{
-    Horizontal,
-    Vertical,
-}
