@@ -18,7 +18,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-        public bool TryGetComponent<T>(out T component) { return m_gameObject.TryGetComponent(out component); }
         public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
         public void GetComponents<T>(List<T> results) { m_gameObject.GetComponents(results); }
         public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
@@ -39,7 +38,6 @@ namespace UnityEngine
         public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.BroadcastMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component

@@ -282,7 +282,7 @@ namespace UnityEngine
             if (src == null)
             {
                 Object copy = original.ShallowCopy();
-                foreach (FieldInfo f in DataFields(original.GetType(), typeof(Object)))
+                foreach (FieldInfo f in DataFields(original.GetType()))
                     f.SetValue(copy, CopyValue(f.GetValue(original), map, 0));
                 copy.name = original.name + "(Clone)";
                 return copy;
@@ -292,7 +292,7 @@ namespace UnityEngine
             foreach (var p in pairs)
             {
                 if (p.Key is Behaviour b) ((Behaviour)p.Value).m_enabled = b.m_enabled;
-                foreach (FieldInfo f in DataFields(p.Key.GetType(), null))
+                foreach (FieldInfo f in DataFields(p.Key.GetType()))
                     f.SetValue(p.Value, CopyValue(f.GetValue(p.Key), map, 0));
             }
             root.name = src.name + "(Clone)";
@@ -351,13 +351,13 @@ namespace UnityEngine
         static readonly Dictionary<Type, FieldInfo[]> s_fields = new Dictionary<Type, FieldInfo[]>();
         /// <summary>The fields Unity would serialize: public or [SerializeField] (all, for the engine's own types),
         /// not [NonSerialized] or readonly, of a serializable type; declared below the engine base classes.</summary>
-        static FieldInfo[] DataFields(Type type, Type stop)
+        static FieldInfo[] DataFields(Type type)
         {
             lock (s_fields)
             {
                 if (s_fields.TryGetValue(type, out FieldInfo[] cached)) return cached;
                 var list = new List<FieldInfo>();
-                for (Type t = type; t != null && t != stop && t != typeof(object) && t != typeof(Object) && t != typeof(Component)
+                for (Type t = type; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(Component)
                      && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(Transform); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(AnyInstance))
                     {
@@ -399,7 +399,7 @@ namespace UnityEngine
             if (depth > 10) return t.IsValueType ? v : null;
             object copy = t.IsValueType || t.GetConstructor(AnyInstance & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) == null
                 ? RuntimeHelpers.GetUninitializedObject(t) : Activator.CreateInstance(t, true);
-            foreach (FieldInfo f in DataFields(t, null)) f.SetValue(copy, CopyValue(f.GetValue(v), map, depth + 1));
+            foreach (FieldInfo f in DataFields(t)) f.SetValue(copy, CopyValue(f.GetValue(v), map, depth + 1));
             return copy;
         }
     }

@@ -6,9 +6,6 @@ namespace UnityEngine
 {
     public sealed class RectTransform : Transform
     {
-        public enum Edge { Left, Right, Top, Bottom }
-        public enum Axis { Horizontal, Vertical }
-
         [SerializeField] Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
         [SerializeField] Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
         [SerializeField] Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
@@ -38,12 +35,6 @@ namespace UnityEngine
             get { return (Vector2)m_localPosition - AnchorReference; }
             set { Vector2 p = AnchorReference + value; m_localPosition = new Vector3(p.x, p.y, m_localPosition.z); }
         }
-        public Vector3 anchoredPosition3D
-        {
-            get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, m_localPosition.z); }
-            set { anchoredPosition = value; m_localPosition.z = value.z; }
-        }
-
         /// <summary>The rectangle in local space (relative to the pivot).</summary>
         public Rect rect
         {
@@ -74,30 +65,6 @@ namespace UnityEngine
                 m_SizeDelta += d;
                 anchoredPosition += Vector2.Scale(d, m_Pivot);
             }
-        }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Rect pr = ParentRect;
-            int i = (int)axis;
-            float parentSize = i == 0 ? pr.width : pr.height;
-            Vector2 sd = m_SizeDelta;
-            sd[i] = size - parentSize * (m_AnchorMax[i] - m_AnchorMin[i]);
-            m_SizeDelta = sd;
-        }
-
-        public void GetLocalCorners(Vector3[] corners)
-        {
-            Rect r = rect;
-            corners[0] = new Vector3(r.xMin, r.yMin, 0f);
-            corners[1] = new Vector3(r.xMin, r.yMax, 0f);
-            corners[2] = new Vector3(r.xMax, r.yMax, 0f);
-            corners[3] = new Vector3(r.xMax, r.yMin, 0f);
-        }
-        public void GetWorldCorners(Vector3[] corners)
-        {
-            GetLocalCorners(corners);
-            for (int i = 0; i < 4; i++) corners[i] = TransformPoint(corners[i]);
         }
 
         internal void CopyRectFrom(RectTransform o) { m_AnchorMin = o.m_AnchorMin; m_AnchorMax = o.m_AnchorMax; m_Pivot = o.m_Pivot; m_SizeDelta = o.m_SizeDelta; }
