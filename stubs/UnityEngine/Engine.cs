@@ -66,7 +66,7 @@ namespace UnityEngine
         }
 
         // ---------- components and activation ----------
-        internal static Component AddComponent(GameObject go, Type t, bool lifecycle)
+        internal static Component AddComponent(GameObject go, Type t)
         {
             if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface)
             {
@@ -85,7 +85,7 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in t.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type r in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (r != null && go.GetComponent(r) == null) AddComponent(go, r, lifecycle);
+                    if (r != null && go.GetComponent(r) == null) AddComponent(go, r);
             Component c;
             try { c = (Component)Activator.CreateInstance(t, true); }
             catch (TargetInvocationException e) { LogException(e.InnerException); return null; }
@@ -94,7 +94,7 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
             {
                 s_behaviours.Add(mb);
-                if (lifecycle && go.activeInHierarchy) Activate(mb);
+                if (go.activeInHierarchy) Activate(mb);
             }
             return c;
         }

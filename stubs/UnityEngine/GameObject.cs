@@ -56,7 +56,7 @@ namespace UnityEngine
         public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-        public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType, true); }
+        public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType); }
 
         public T GetComponent<T>() { foreach (Component c in m_components) if (c is T t) return t; return default(T); }
         public Component GetComponent(Type type) { foreach (Component c in m_components) if (type.IsInstanceOfType(c)) return c; return null; }

@@ -25,6 +25,8 @@ namespace UnityEngine
         static readonly string[] AudioExt = { ".wav", ".mp3", ".ogg", ".aif", ".aiff" };
 
         static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
+        // loaded assets by file and type, so that loading again gives the same object (until unloaded)
+        static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
 
         /// <summary>The files that stand for the asset at path (no extension).</summary>
         static IEnumerable<string> Files(string path)
@@ -39,6 +41,13 @@ namespace UnityEngine
         /// <summary>The asset a file stands for, if it is of the wanted type; else null.</summary>
         static Object FromFile(string file, Type type)
         {
+            lock (s_loaded) return Read(file, type);
+        }
+        static Object Read(string file, Type type)
+        {
+            string key = file + "|" + (type == typeof(Sprite) ? "sprite" : "");
+            if (s_loaded.TryGetValue(key, out Object cached) && cached != null)
+                return type.IsInstanceOfType(cached) ? cached : null;
             string ext = Path.GetExtension(file).ToLowerInvariant(), name = Path.GetFileNameWithoutExtension(file);
             Object asset = null;
             if (Array.IndexOf(TextExt, ext) >= 0) asset = new TextAsset(File.ReadAllBytes(file));
@@ -49,9 +58,10 @@ namespace UnityEngine
                 asset = type == typeof(Sprite) ? Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f)) : tex;
             }
             else if (Array.IndexOf(AudioExt, ext) >= 0) asset = new AudioClip();
-            if (asset == null || !type.IsInstanceOfType(asset)) return null;
+            if (asset == null) return null;
             asset.name = name;
-            return asset;
+            s_loaded[key] = asset;
+            return type.IsInstanceOfType(asset) ? asset : null;
         }
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
@@ -91,8 +101,13 @@ namespace UnityEngine
             return r;
         }
 
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Finish(); return op; }
+        public static void UnloadAsset(Object assetToUnload)
+        {
+            lock (s_loaded)
+                foreach (var kv in new List<KeyValuePair<string, Object>>(s_loaded))
+                    if (ReferenceEquals(kv.Value, assetToUnload)) s_loaded.Remove(kv.Key);
+        }
+        public static AsyncOperation UnloadUnusedAssets() { lock (s_loaded) s_loaded.Clear(); var op = new AsyncOperation(); op.Finish(); return op; }
     }
 
     public class ResourceRequest : AsyncOperation
