@@ -68,8 +68,8 @@ namespace UnityEngine
         /// <summary>OnApplicationPause(paused) on every behaviour.</summary>
         public static void Pause(bool paused) { Engine.SendAll("OnApplicationPause", paused, typeof(bool)); }
 
-        /// <summary>Destroys every object and scene, clears coroutines, timers and scene operations, resets time and
-        /// PlayerPrefs' cache, and recreates the boot scene: a clean start for a test.</summary>
+        /// <summary>Destroys every object and scene, clears coroutines, timers and scene operations, resets time, the
+        /// loaded-asset cache and PlayerPrefs' cache, and recreates the boot scene: a clean start for a test.</summary>
         public static void Reset()
         {
             Engine.DestroyAll(go => true);
@@ -78,6 +78,7 @@ namespace UnityEngine
             Time.Reset();
             SceneManager.Reset();
             PlayerPrefs.ResetCache();
+            Resources.UnloadUnusedAssets();
             Application.isPlaying = true;
             QuitRequested = false;
         }

@@ -48,21 +48,22 @@ namespace UnityEngine
 
         static Vector3 ToEuler(Quaternion q)
         {
-            float sinX = 2f * (q.w * q.x - q.y * q.z);
-            float ex, ey, ez;
-            if (Math.Abs(sinX) > 0.99999f)
+            double x = q.x, y = q.y, z = q.z, w = q.w, rad2deg = 180.0 / Math.PI;
+            double sinX = 2.0 * (w * x - y * z), ex, ey, ez;
+            if (Math.Abs(sinX) > 0.999999)
             {
-                ex = Math.Sign(sinX) * 90f;
-                ey = (float)Math.Atan2(2f * (q.w * q.y - q.x * q.z), 1f - 2f * (q.y * q.y + q.z * q.z)) * Mathf.Rad2Deg;
-                ez = 0f;
+                // looking straight up or down: only y + z (or y - z) is defined; put it all in y
+                ex = Math.Sign(sinX) * 90.0;
+                ey = Math.Atan2(2.0 * (w * y - x * z), 1.0 - 2.0 * (y * y + z * z)) * rad2deg;
+                ez = 0.0;
             }
             else
             {
-                ex = (float)Math.Asin(sinX) * Mathf.Rad2Deg;
-                ey = (float)Math.Atan2(2f * (q.w * q.y + q.x * q.z), 1f - 2f * (q.x * q.x + q.y * q.y)) * Mathf.Rad2Deg;
-                ez = (float)Math.Atan2(2f * (q.w * q.z + q.x * q.y), 1f - 2f * (q.x * q.x + q.z * q.z)) * Mathf.Rad2Deg;
+                ex = Math.Asin(sinX) * rad2deg;
+                ey = Math.Atan2(2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y)) * rad2deg;
+                ez = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z)) * rad2deg;
             }
-            return new Vector3(Mathf.Repeat(ex, 360f), Mathf.Repeat(ey, 360f), Mathf.Repeat(ez, 360f));
+            return new Vector3(Mathf.Repeat((float)ex, 360f), Mathf.Repeat((float)ey, 360f), Mathf.Repeat((float)ez, 360f));
         }
 
         public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
