@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityTimer;
 
 [Serializable]
 public class ObjRandombuildingCardCount : ISaveData, IPauseGame

@@ -8,7 +8,7 @@ public class Popout_LuckyDrawAdTips : PopoutBase {
     base.OnStarted();
 
     // Listener added once at start so repeated shows do not stack handlers.
-    m_watchAdBtn.m_button.onClick.AddListener(OnClick_WatchAd);
+    EventDelegate.Add(m_watchAdBtn.m_button.onClick, OnClick_WatchAd);
   }
 
   private void OnClick_WatchAd() {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 using System.Collections.Generic;
 
 public class ShopItem

@@ -5,7 +5,7 @@ using csproto;
 public class UIAccount : UIBase
 {
     #region view
-    public DaldanexPopupFrame          m_accountPopFrame;
+    public DaldanexPopFrameSimple          m_accountPopFrame;
     public DaldanexInput               m_accountInput;
     public DaldanexInput               m_passwordInput;
     public DaldanexButton              m_loginBtn;
@@ -56,7 +56,7 @@ public class UIAccount : UIBase
 
     void UIEvents()
     {
-        m_loginBtn.m_button.onClick.AddListener(OnClicked_Login);
+        EventDelegate.Add(m_loginBtn.m_button.onClick, OnClicked_Login);
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class UIClientUpgrade : UIBase
 {
-    public DaldanexPopupFrame      m_popupFrame;
+    public DaldanexPopFrameSimple      m_popupFrame;
     public Text                 m_title;
     public Text                 m_content;
     public Text                 m_btnText;

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class UIDrawPrize : PopoutBase
 {
     public DaldanexButton m_startBtn;
-    public DaldanexText m_drawNumTx;
+    public DaldanexLabel m_drawNumTx;
     public Text m_remainTimeTx;
 
     public GameObject m_watchAdTips;
@@ -82,7 +82,7 @@ public class UIDrawPrize : PopoutBase
     protected override void OnStarted()
     {
         m_closeBtn.onClick.AddListener(OnClick_Close);
-        m_startBtn.m_button.onClick.AddListener(OnClick_BeginToDraw);
+        EventDelegate.Add(m_startBtn.m_button.onClick, OnClick_BeginToDraw);
     }
 
     private void OnClick_Close()

@@ -3,8 +3,6 @@
 using System.Collections.Generic;
 using csproto;
 using UnityEngine;
-using EventDelegate = JalretecUnity.EventDelegate;
-using UIButton = JalretecUnity.UIButton;
 
 #endregion
 

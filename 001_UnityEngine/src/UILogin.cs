@@ -66,7 +66,7 @@ public class UILogin : UIBase
 	void UIEvents ()
 	{
 		//在这里添加UI事件绑定
-		m_enterGameBtn.m_button.onClick.AddListener (OnClicked_EnterGame);
+		EventDelegate.Add(m_enterGameBtn.m_button.onClick, OnClicked_EnterGame);
 	}
 
 	/// <summary>

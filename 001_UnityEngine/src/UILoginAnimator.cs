@@ -13,10 +13,10 @@ public class UILoginAnimator : UIBase
             case LANGUAGE.ENGLISH:
                 index = 1;
                 break;
-            case LANGUAGE.TRADITIONALCHINESE:
+            case LANGUAGE.TRADITIONAL_CHINESE:
                 index = 2;
                 break;
-            case LANGUAGE.SIMPLIFIEDCHINESE:
+            case LANGUAGE.SIMPLIFIED_CHINESE:
                 index = 3;
                 break;
         }

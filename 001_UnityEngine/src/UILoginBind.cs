@@ -7,7 +7,7 @@ public class UILoginBind : UIBase
 {
 	#region Components
 
-	public DaldanexPopupFrame m_loginBindPopFrame;
+	public DaldanexPopFrameSimple m_loginBindPopFrame;
 	public DaldanexButton m_facebookBtn;
 	public DaldanexButton m_wechatBtn;
 
@@ -80,8 +80,8 @@ public class UILoginBind : UIBase
 	void UIEvents ()
 	{
 		//在这里添加UI事件绑定
-		m_facebookBtn.m_button.onClick.AddListener (OnClicked_FaceBookBind);
-		m_wechatBtn.m_button.onClick.AddListener (OnClicked_WeChatBind);
+		EventDelegate.Add(m_facebookBtn.m_button.onClick, OnClicked_FaceBookBind);
+		EventDelegate.Add(m_wechatBtn.m_button.onClick, OnClicked_WeChatBind);
 	}
 
 	/// <summary>
@@ -109,7 +109,7 @@ public class UILoginBind : UIBase
 		// ShowBindTips must carry its message as the first parameter; a null parameter makes
 		// ToString throw.
 		string text = evt.GetParam1 ().ToString ();
-		m_tips.Tips = text;
+		m_tips.TipsText = text;
 		m_tips.Show ();
 		return true;
 	}

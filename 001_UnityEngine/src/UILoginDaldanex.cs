@@ -86,15 +86,15 @@ public class UILoginDaldanex : UIBase
 	void UIEvents ()
 	{
 		//在这里添加UI事件绑定
-		m_registerBtn.m_button.onClick.AddListener (OnClicked_Register);
+		EventDelegate.Add(m_registerBtn.m_button.onClick, OnClicked_Register);
 
-		m_accountBtn.m_button.onClick.AddListener (OnClicked_Account);
+		EventDelegate.Add(m_accountBtn.m_button.onClick, OnClicked_Account);
 
-		m_guestBtn.m_button.onClick.AddListener (OnClicked_Guest);
+		EventDelegate.Add(m_guestBtn.m_button.onClick, OnClicked_Guest);
 
-		m_facebookBtn.m_button.onClick.AddListener (OnClicked_FaceBook);
+		EventDelegate.Add(m_facebookBtn.m_button.onClick, OnClicked_FaceBook);
 
-		m_wechatBtn.m_button.onClick.AddListener (OnClicked_WeChat);
+		EventDelegate.Add(m_wechatBtn.m_button.onClick, OnClicked_WeChat);
 	}
 
 	/// <summary>

@@ -7,10 +7,10 @@ public class UILoginNotice : UIBase
 {
 	#region Components
 
-	public DaldanexPopupFrame m_noticePopFrame;
+	public DaldanexPopFrameSimple m_noticePopFrame;
 
-	public DaldanexText m_title;
-	public DaldanexText m_content;
+	public DaldanexLabel m_title;
+	public DaldanexLabel m_content;
 	#endregion
 
 	#region Values

@@ -1,7 +1,6 @@
 using UnityEngine;
 using IxneNo;
 using UnityEngine.UI;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class UILoginScene : UIPrefab {
 

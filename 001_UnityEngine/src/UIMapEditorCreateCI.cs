@@ -103,13 +103,13 @@ public class UIMapEditorCreateCI : MonoBehaviour
         int language = 1;
         switch (DaldanexLabelLocalization.LANGUAGE)
         {
-            case LANGUAGE.CN:
+            case LANGUAGE.SIMPLIFIED_CHINESE:
                 language = 1;
                 break;
-            case LANGUAGE.EN:
+            case LANGUAGE.ENGLISH:
                 language = 2;
                 break;
-            case LANGUAGE.JA:
+            case LANGUAGE.JAPANESE:
                 language = 3;
                 break;
         }

@@ -1,7 +1,4 @@
-using JalretecUnity;
 using csproto;
-using EventDelegate=JalretecUnity.EventDelegate;
-using UIButton=JalretecUnity.UIButton;
 using UnityEngine;
 
 /// <summary>

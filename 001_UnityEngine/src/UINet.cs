@@ -77,21 +77,21 @@ public class UINet : UIBase
 		// Each network event shows the screen and then overwrites the tip, so the most recent
 		// event's message is the one displayed.
 		Show (null);
-		m_tips.Tips = "网络已断开";
+		m_tips.TipsText = "网络已断开";
 		m_tips.Show ();
 		return true;
 	}
 	bool NetConnecting (IEvent evt)
 	{
 		Show (null);
-		m_tips.Tips = "正在重新连接";
+		m_tips.TipsText = "正在重新连接";
 		m_tips.Show ();
 		return true;
 	}
 	bool NetConnected (IEvent evt)
 	{
 		Show (null);
-		m_tips.Tips = "连接服务器成功";
+		m_tips.TipsText = "连接服务器成功";
 		m_tips.Show ();
 		return true;
 	}

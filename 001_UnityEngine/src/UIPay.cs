@@ -78,9 +78,9 @@ public class UIPay : UIBase
 	void UIEvents ()
 	{
 		//在这里添加UI事件绑定
-		m_payBtn.m_button.onClick.AddListener (OnClicked_Pay);
+		EventDelegate.Add(m_payBtn.m_button.onClick, OnClicked_Pay);
 
-		m_submitRoleDataBtn.m_button.onClick.AddListener (OnClicked_SubmitRoleData);
+		EventDelegate.Add(m_submitRoleDataBtn.m_button.onClick, OnClicked_SubmitRoleData);
 	}
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class UIPayItem : DaldanexScrollGridItem
+public class UIPayItem : ScrollGridItem
 {
 	#region Components
 
@@ -16,7 +16,7 @@ public class UIPayItem : DaldanexScrollGridItem
 	{
 		m_Payitem = (PAY_DATA)datas[index];
 		// For example, RMB 6 shows as "￥ 6". No click listener is added here.
-		m_payItemBtn.m_buttonText.Text = string.Format ("￥ {0}", m_Payitem.RMB);
+		m_payItemBtn.m_label.Text = string.Format ("￥ {0}", m_Payitem.RMB);
 	}
 
 }

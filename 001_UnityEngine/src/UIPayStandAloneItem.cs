@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class UIPayStandAloneItem : DaldanexScrollGridItem
+public class UIPayStandAloneItem : ScrollGridItem
 {
 	#region Components
 
@@ -18,9 +18,9 @@ public class UIPayStandAloneItem : DaldanexScrollGridItem
 		// The data list must hold PAY_STANDALONE_DATA; the cast throws otherwise.
 		m_Payitem = (PAY_STANDALONE_DATA)datas[index];
 		// For example, RMB 6 shows as "￥ 6".
-		m_payItemBtn.m_buttonText.Text = string.Format ("￥ {0}",m_Payitem.RMB);
+		m_payItemBtn.m_label.Text = string.Format ("￥ {0}",m_Payitem.RMB);
 	
-		m_payItemBtn.m_button.onClick.AddListener (OnClick_Item);
+		EventDelegate.Add(m_payItemBtn.m_button.onClick, OnClick_Item);
 
 	}
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GameSystem;
 using DG.Tweening;
-using MEC;
 /// <summary>
 /// Draws people, jobs and working people as three fills on one slider, with the current area's
 /// unlock count as the goal, and spawns population reward pickups.

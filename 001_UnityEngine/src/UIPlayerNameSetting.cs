@@ -186,13 +186,13 @@ public class UIPlayerNameSetting : UIBase {
 
         switch (DaldanexLabelLocalization.LANGUAGE)
         {
-            case LANGUAGE.ZH_CN:
+            case LANGUAGE.SIMPLIFIED_CHINESE:
                 name = 1;
                 break;
-            case LANGUAGE.TW:
+            case LANGUAGE.TRADITIONAL_CHINESE:
                 name = 2;
                 break;
-            case LANGUAGE.EN:
+            case LANGUAGE.ENGLISH:
                 name = 3;
                 break;
         }

@@ -1,4 +1,3 @@
-using MEC;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -7,7 +7,7 @@ public class UIRegister : UIBase
 {
 	#region Components
 
-	public DaldanexPopupFrame m_registerPopFrame;
+	public DaldanexPopFrameSimple m_registerPopFrame;
 	public DaldanexInput m_accountInput;
 	public DaldanexInput m_passwordInput;
 	public DaldanexButton m_registerBtn;
@@ -68,7 +68,7 @@ public class UIRegister : UIBase
 	void UIEvents ()
 	{
 		//在这里添加UI事件绑定
-		m_registerBtn.m_button.onClick.AddListener (OnClicked_Register);
+		EventDelegate.Add(m_registerBtn.m_button.onClick, OnClicked_Register);
 	}
 
 	/// <summary>

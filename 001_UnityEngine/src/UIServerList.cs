@@ -41,9 +41,9 @@ public class UIServerListContent : MonoBehaviour
 public class UIServerList : UIBase
 {
 	#region Components
-	public DaldanexTab m_zoneTab;
+	public DaldanexTabSimple m_zoneTab;
 	public UIServerListContent m_serverListContent;
-	public DaldanexPopupFrame m_popup;
+	public DaldanexPopFrameSimple m_popup;
 	#endregion
 
 	#region Values

@@ -3,14 +3,14 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-public class UIServerListItem : DaldanexScrollGridItem
+public class UIServerListItem : ScrollGridItem
 {
 	#region Components
 	public DaldanexButton m_button;
 
-	public DaldanexText m_descText;
+	public DaldanexLabel m_descText;
 
-	public DaldanexText m_valueText;
+	public DaldanexLabel m_valueText;
 
 	#endregion
 	int m_zoneId;
@@ -22,7 +22,7 @@ public class UIServerListItem : DaldanexScrollGridItem
 		m_server = (GameServer)datas[index];
 		m_descText.Text = m_server.Address;
 		m_valueText.Text = m_server.Name;
-		m_button.m_button.onClick.AddListener (OnClicked_GameServerSelected);
+		EventDelegate.Add(m_button.m_button.onClick, OnClicked_GameServerSelected);
 
 	}
 

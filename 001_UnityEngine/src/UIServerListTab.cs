@@ -6,7 +6,7 @@ public class UIServerListTab : DaldanexTabItem
 {
 	#region Components
 	
-	public DaldanexText m_zoneName;
+	public DaldanexLabel m_zoneName;
 
 	#endregion
 

@@ -9,7 +9,7 @@ public class UISetting : UIBase
     public Toggle m_traditionalChineseBtn;
     public Toggle m_englishBtn;
 
-    public DaldanexPopupFrame m_pf;
+    public DaldanexPopFrameSimple m_pf;
     public Slider m_musicVolume;
     public Slider m_BgmVolume;
     public DaldanexSwitch m_BgmSwitch;
@@ -223,31 +223,31 @@ public class UISetting : UIBase
         m_simpleChineseBtn.onValueChanged.AddListener((bool isSelected) =>
         {
             if (isSelected == true)
-                OnChangeLanguage(LANGUAGE.SimpleChinese);
+                OnChangeLanguage(LANGUAGE.SIMPLIFIED_CHINESE);
         });
 
         m_traditionalChineseBtn.onValueChanged.AddListener((bool isSelected) =>
         {
             if (isSelected == true)
-                OnChangeLanguage(LANGUAGE.TraditionalChinese);
+                OnChangeLanguage(LANGUAGE.TRADITIONAL_CHINESE);
         });
 
         m_englishBtn.onValueChanged.AddListener((bool isSelected) =>
         {
             if (isSelected == true)
-                OnChangeLanguage(LANGUAGE.English);
+                OnChangeLanguage(LANGUAGE.ENGLISH);
         });
 
         // Applied after the listeners are added, so turning a toggle on re-applies the current
         // language.
-        m_simpleChineseBtn.isOn = DaldanexTextLocalization.LANGUAGE == LANGUAGE.SimpleChinese;
-        m_traditionalChineseBtn.isOn = DaldanexTextLocalization.LANGUAGE == LANGUAGE.TraditionalChinese;
-        m_englishBtn.isOn = DaldanexTextLocalization.LANGUAGE == LANGUAGE.English;
+        m_simpleChineseBtn.isOn = DaldanexLabelLocalization.LANGUAGE == LANGUAGE.SIMPLIFIED_CHINESE;
+        m_traditionalChineseBtn.isOn = DaldanexLabelLocalization.LANGUAGE == LANGUAGE.TRADITIONAL_CHINESE;
+        m_englishBtn.isOn = DaldanexLabelLocalization.LANGUAGE == LANGUAGE.ENGLISH;
     }
 
     void OnChangeLanguage(LANGUAGE language)
     {
-        DaldanexTextLocalization.LANGUAGE = language;
+        DaldanexLabelLocalization.LANGUAGE = language;
     }
 
     private void ChangeQualitySetting(QualityLevel qualityLevel)

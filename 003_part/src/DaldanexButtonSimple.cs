@@ -7,7 +7,7 @@ using UnityEngine;
 public class DaldanexButtonSimple : VeldaDexBase
 {
 
-    UIButton m_button;
+    public UIButton m_button;
 
     public UIButton Button {
         get { return m_button; }
@@ -35,6 +35,14 @@ public class DaldanexButtonSimple : VeldaDexBase
         m_button.hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 255f / 255f);
         m_button.pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 255f / 255f);
         m_button.disabledColor = Color.grey;
+    }
+
+    /// <summary>
+    /// Tints the button in its normal state from now on.
+    /// </summary>
+    public void SetDefaultColor(Color color)
+    {
+        m_button.defaultColor = color;
     }
 
     void OnEnable()

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class DaldanexLabelLocalization
 {
-    public static string DataDllName = "TelmeDexLoader";
+    public static string DataDllName = typeof(DaldanexLabelLocalization).Assembly.GetName().Name;
     private static LANGUAGE m_language = LANGUAGE.NONE;
 
     /// <summary>
