@@ -14,6 +14,9 @@ public class UIInput : MonoBehaviour
 
     public string defaultText { get { return mDefaultText; } set { mDefaultText = value ?? ""; } }
 
+    /// <summary>The older name of value.</summary>
+    public string text { get { return value; } set { this.value = value; } }
+
     public string value
     {
         get { return mValue; }

@@ -35,6 +35,9 @@ public abstract class UIRect : MonoBehaviour
 
     public Transform cachedTransform { get { return transform; } }
 
+    /// <summary>The nearest UIRect above this one.</summary>
+    public UIRect parent { get { return NGUITools.FindInParents<UIRect>(transform.parent); } }
+
     public bool isAnchored
     {
         get { return leftAnchor.target != null || rightAnchor.target != null || bottomAnchor.target != null || topAnchor.target != null; }
