@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class WidgetKitTests
+    {
+        static UILanguageButton LanguageButton(string name, LANGUAGE language)
+        {
+            var go = new GameObject(name);
+            var button = go.AddComponent<UILanguageButton>();
+            button.m_btn = go.AddComponent<UIButton>();
+            button.m_icon = go.AddComponent<UITexture>();
+            button.m_tag = new GameObject(name + " tag").AddComponent<DaldanexLabel>();
+            button.m_language = language;
+            return button;
+        }
+
+        [Fact]
+        public void ChoosingALanguageShowsEveryLabelInItFromTheLanguageTables()
+        {
+            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+            EngineLoop.Reset();
+            DaldanexLabelLocalization.LANGUAGE = LANGUAGE.TRADITIONAL_CHINESE;
+
+            var label = new GameObject("ok").AddComponent<DaldanexLabel>();
+            label.Text = "确定";
+
+            var chooserObject = new GameObject("language");
+            chooserObject.SetActive(false);
+            var chooser = chooserObject.AddComponent<DaldanexLanguage>();
+            chooser.m_languagePanel = new GameObject("panel");
+            chooser.m_curLanguageBtn = LanguageButton("current", LANGUAGE.TRADITIONAL_CHINESE);
+            UILanguageButton english = LanguageButton("english", LANGUAGE.ENGLISH);
+            chooser.m_languageBtns = new List<UILanguageButton> { english };
+            chooserObject.SetActive(true);
+            EngineLoop.Step();
+            Assert.Equal("確定", label.GetComponent<UILabel>().text);
+
+            english.gameObject.SendMessage("OnClick");
+
+            Assert.Equal(LANGUAGE.ENGLISH, DaldanexLabelLocalization.LANGUAGE);
+            Assert.Equal("OK", label.GetComponent<UILabel>().text);
+            Assert.Equal(LANGUAGE.ENGLISH, chooser.m_curLanguageBtn.m_language);
+            Assert.Equal((int)LANGUAGE.ENGLISH, PlayerPrefs.GetInt("LANGUAGE"));
+        }
+    }
+}
