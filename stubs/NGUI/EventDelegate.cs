@@ -9,13 +9,9 @@ public class EventDelegate
 
     Callback mCallback;
 
-    public bool oneShot = false;
-
     public EventDelegate() { }
 
     public EventDelegate(Callback call) { mCallback = call; }
-
-    public bool isValid { get { return mCallback != null; } }
 
     public bool Execute()
     {
@@ -34,41 +30,26 @@ public class EventDelegate
         return del;
     }
 
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
-
     /// <summary>Adds the callback unless the list already has it.</summary>
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
         if (list == null) return null;
         foreach (EventDelegate del in list)
             if (del != null && del.mCallback == callback) return del;
-        var added = new EventDelegate(callback) { oneShot = oneShot };
+        var added = new EventDelegate(callback);
         list.Add(added);
         return added;
     }
 
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return false;
-        return list.RemoveAll(del => del != null && del.mCallback == callback) > 0;
-    }
-
-    /// <summary>Calls every delegate of the list in order; one-shot ones are then removed.</summary>
+    /// <summary>Calls every delegate of the list in order.</summary>
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
-        for (int i = 0; i < list.Count; )
+        foreach (EventDelegate del in list.ToArray())
         {
-            EventDelegate del = list[i];
-            if (del != null)
-            {
-                try { del.Execute(); }
-                catch (System.Exception e) { Debug.LogException(e); }
-                if (i >= list.Count) break;
-                if (list[i] != del) continue;
-                if (del.oneShot) { list.RemoveAt(i); continue; }
-            }
-            ++i;
+            if (del == null) continue;
+            try { del.Execute(); }
+            catch (System.Exception e) { Debug.LogException(e); }
         }
     }
 }

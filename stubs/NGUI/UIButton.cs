@@ -1,6 +1,6 @@
-// Stand-in for NGUI's UIButtonColor (tints the target widget by state: normal, hover, pressed, disabled), UIButton
-// (calls its onClick delegates when clicked while enabled) and UIPlayAnimation (plays a clip on click; the game only
-// requires it on its buttons).
+// Stand-in for NGUI's UIButtonColor (tints the widget on its object by state: normal, hover, pressed, disabled),
+// UIButton (calls its onClick delegates when clicked while enabled) and UIPlayAnimation (NGUI's play-a-clip-on-click
+// component; the game only requires it on its buttons, so it is empty here).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,7 +8,6 @@ public class UIButtonColor : UIWidgetContainer
 {
     public enum State { Normal, Hover, Pressed, Disabled }
 
-    public GameObject tweenTarget;
     public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
     public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
     public Color disabledColor = Color.grey;
@@ -34,8 +33,7 @@ public class UIButtonColor : UIWidgetContainer
     {
         if (mInitDone) return;
         mInitDone = true;
-        if (tweenTarget == null) tweenTarget = gameObject;
-        UIWidget widget = tweenTarget.GetComponent<UIWidget>();
+        UIWidget widget = GetComponent<UIWidget>();
         if (widget != null) mDefaultColor = widget.color;
     }
 
@@ -54,7 +52,7 @@ public class UIButtonColor : UIWidgetContainer
 
     void ApplyColor(Color c)
     {
-        UIWidget widget = tweenTarget != null ? tweenTarget.GetComponent<UIWidget>() : null;
+        UIWidget widget = GetComponent<UIWidget>();
         if (widget != null) widget.color = c;
     }
 
@@ -67,7 +65,7 @@ public class UIButtonColor : UIWidgetContainer
 
 public class UIButton : UIButtonColor
 {
-    public static UIButton current;
+    static UIButton current;
 
     public List<EventDelegate> onClick = new List<EventDelegate>();
 

@@ -8,8 +8,6 @@ public class UICamera : MonoBehaviour
 {
     public class MouseOrTouch
     {
-        public Vector2 pos;
-        public Vector2 delta;
         public GameObject last;
         public GameObject current;
         public GameObject pressed;

@@ -7,8 +7,6 @@ public class UIEventListener : MonoBehaviour
     public delegate void VoidDelegate(GameObject go);
     public delegate void BoolDelegate(GameObject go, bool state);
 
-    public object parameter;
-
     public VoidDelegate onClick;
     public BoolDelegate onPress;
 

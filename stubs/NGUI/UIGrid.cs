@@ -20,7 +20,6 @@ public class UIGrid : UIWidgetContainer
     public bool hideInactive = false;
     public bool keepWithinPanel = false;
     public OnReposition onReposition;
-    public System.Comparison<Transform> onCustomSort;
 
     protected bool mReposition = false;
     protected UIPanel mPanel;
@@ -42,7 +41,6 @@ public class UIGrid : UIWidgetContainer
         if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
         else if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
         else if (sorting == Sorting.Vertical) list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-        else if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
         return list;
     }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-    public static UIInput current;
+    static UIInput current;
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
 

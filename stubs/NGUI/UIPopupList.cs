@@ -7,7 +7,7 @@ public class UIPopupList : UIWidgetContainer
 {
     public static UIPopupList current;
 
-    public List<string> items = new List<string>();
+    List<string> items = new List<string>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     string mSelectedItem;

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIProgressBar : UIWidgetContainer
 {
-    public static UIProgressBar current;
+    static UIProgressBar current;
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
 

@@ -10,7 +10,7 @@ public class UIScrollView : MonoBehaviour
 
     public Movement movement = Movement.Horizontal;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    public float scrollWheelFactor = 0.25f;
+    const float scrollWheelFactor = 0.25f;
 
     public UIPanel panel { get { return GetComponent<UIPanel>(); } }
 
@@ -39,10 +39,8 @@ public class UIScrollView : MonoBehaviour
 
     public bool shouldMoveVertically { get { return movement != Movement.Horizontal && panel != null && bounds.size.y > panel.height; } }
 
-    public bool shouldMoveHorizontally { get { return movement != Movement.Vertical && panel != null && bounds.size.x > panel.width; } }
-
     /// <summary>Moves the content (the panel) by this much; the clip region stays.</summary>
-    public void MoveRelative(Vector3 relative)
+    internal void MoveRelative(Vector3 relative)
     {
         transform.localPosition += relative;
         UIPanel p = panel;
@@ -62,7 +60,7 @@ public class UIScrollView : MonoBehaviour
     }
 
     /// <summary>A drag of the content, along the directions it may move in.</summary>
-    public void Drag(Vector2 delta)
+    internal void Drag(Vector2 delta)
     {
         if (movement == Movement.Horizontal) delta.y = 0f;
         else if (movement == Movement.Vertical) delta.x = 0f;
@@ -74,7 +72,7 @@ public class UIScrollView : MonoBehaviour
     public void Scroll(float delta)
     {
         UIPanel p = panel;
-        if (!enabled || p == null || scrollWheelFactor == 0f) return;
+        if (!enabled || p == null) return;
         if (movement == Movement.Horizontal)
         {
             float step = delta * scrollWheelFactor * p.width;
@@ -111,8 +109,6 @@ public class SpringPanel : MonoBehaviour
 {
     public delegate void OnFinished();
 
-    public static SpringPanel current;
-
     public Vector3 target = Vector3.zero;
     public float strength = 10f;
     public OnFinished onFinished;
@@ -132,12 +128,7 @@ public class SpringPanel : MonoBehaviour
         transform.localPosition = after;
         UIPanel panel = GetComponent<UIPanel>();
         if (panel != null) panel.clipOffset = new Vector2(panel.clipOffset.x - (after.x - before.x), panel.clipOffset.y - (after.y - before.y));
-        if (done && onFinished != null)
-        {
-            current = this;
-            onFinished();
-            current = null;
-        }
+        if (done && onFinished != null) onFinished();
     }
 
     /// <summary>Starts easing the object (a panel) to the local position pos.</summary>

@@ -8,12 +8,11 @@ public class UIToggle : UIWidgetContainer
 {
     static readonly List<UIToggle> list = new List<UIToggle>();
 
-    public static UIToggle current;
+    internal static UIToggle current;
 
     public int group = 0;
     public UIWidget activeSprite;
     public bool startsActive = false;
-    public bool optionCanBeNone = false;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     bool mIsActive = true;
@@ -25,7 +24,7 @@ public class UIToggle : UIWidgetContainer
         set
         {
             if (!mStarted) startsActive = value;
-            else if (group == 0 || value || optionCanBeNone) Set(value, true);
+            else if (group == 0 || value) Set(value, true);
         }
     }
 

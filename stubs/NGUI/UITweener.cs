@@ -7,14 +7,10 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public enum Style { Once, Loop, PingPong }
+    static UITweener current;
 
-    public static UITweener current;
-
-    public Style style = Style.Once;
     public float delay = 0f;
     public float duration = 1f;
-    public bool ignoreTimeScale = true;
     public int tweenGroup = 0;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
     public GameObject eventReceiver;
@@ -26,7 +22,7 @@ public abstract class UITweener : MonoBehaviour
     float mAmountPerDelta = 1000f;
     float mFactor = 0f;
 
-    public float amountPerDelta
+    float amountPerDelta
     {
         get
         {
@@ -39,14 +35,13 @@ public abstract class UITweener : MonoBehaviour
         }
     }
 
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
     protected virtual void Start() { Update(); }
 
     void Update()
     {
-        float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-        float time = ignoreTimeScale ? Time.unscaledTime : Time.time;
+        // NGUI tweens run on real time (they ignore the time scale)
+        float delta = Time.unscaledDeltaTime;
+        float time = Time.unscaledTime;
 
         if (!mStarted)
         {
@@ -58,26 +53,7 @@ public abstract class UITweener : MonoBehaviour
 
         mFactor += duration == 0f ? (amountPerDelta > 0f ? 1f : -1f) : amountPerDelta * delta;
 
-        if (style == Style.Loop)
-        {
-            if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
-        }
-        else if (style == Style.PingPong)
-        {
-            if (mFactor > 1f)
-            {
-                mFactor = 1f - (mFactor - Mathf.Floor(mFactor));
-                mAmountPerDelta = -mAmountPerDelta;
-            }
-            else if (mFactor < 0f)
-            {
-                mFactor = -mFactor;
-                mFactor -= Mathf.Floor(mFactor);
-                mAmountPerDelta = -mAmountPerDelta;
-            }
-        }
-
-        if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+        if (duration == 0f || mFactor > 1f || mFactor < 0f)
         {
             mFactor = Mathf.Clamp01(mFactor);
             Sample(mFactor, true);
@@ -97,7 +73,7 @@ public abstract class UITweener : MonoBehaviour
 
     public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
 
-    public void Sample(float factor, bool isFinished) { OnUpdate(Mathf.Clamp01(factor), isFinished); }
+    void Sample(float factor, bool isFinished) { OnUpdate(Mathf.Clamp01(factor), isFinished); }
 
     public void PlayForward() { Play(true); }
 

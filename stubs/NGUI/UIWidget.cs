@@ -6,15 +6,11 @@ using UnityEngine;
 
 public class UIWidget : UIRect
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
-
     protected Color mColor = Color.white;
     protected int mWidth = 100;
     protected int mHeight = 100;
     protected int mDepth = 0;
     protected Material mMat;
-
-    public Pivot pivot = Pivot.Center;
 
     public Color color { get { return mColor; } set { mColor = value; } }
     public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
@@ -43,11 +39,7 @@ public class UIWidgetContainer : MonoBehaviour
 
 public abstract class UIBasicSprite : UIWidget
 {
-    public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-
     protected float mFillAmount = 1f;
-
-    public Type type = Type.Simple;
 
     public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }
 }
