@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-    public static UIInput current;
+    static UIInput current;
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
@@ -13,6 +13,9 @@ public class UIInput : MonoBehaviour
     string mDefaultText = "";
 
     public string defaultText { get { return mDefaultText; } set { mDefaultText = value ?? ""; } }
+
+    /// <summary>The older name of value.</summary>
+    public string text { get { return value; } set { this.value = value; } }
 
     public string value
     {
