@@ -182,13 +182,6 @@ public enum ETimerUpdateType
     Update30NoPursue = UpdateIn30 | NoNeedInPursue,     //30帧更新并且不需要追帧 只属于MainPlane
 }
 
-public enum EPauseType
-{
-    None,
-    Normal,
-    Guide,
-    PreGame,
-}
 
 public enum EIconType
 {
@@ -617,12 +610,6 @@ public enum ETeacherDataState
     Complete,
 }
 
-public enum EUpdateTeacherMissionDataRes
-{
-    None = 0,
-    Update,
-    CanComplete
-}
 
 /// <summary>
 /// These are item ids with fixed numbers, so the declaration order means nothing. For example,
@@ -718,14 +705,3 @@ public enum EPlaceBuildingType
     Compound
 }
 
-public interface IEvent
-{
-    // 获取通知类型的key值
-    int GetKey();
-    // 获取参数1对象
-    System.Object GetParam1();
-    // 获取参数2对象
-    System.Object GetParam2();
-}
-
-public delegate bool GameEventHandle(IEvent evt);

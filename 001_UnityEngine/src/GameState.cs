@@ -34,5 +34,4 @@ public class UsingHelper : IDisposable
 		if (m_onDispose != null) m_onDispose();
 	}
 }
-//无参数、无返回值的委托
-public delegate void DVoid();
+
