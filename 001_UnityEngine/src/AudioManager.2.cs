@@ -1,4 +1,3 @@
-using com.aldebex;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -64,53 +63,4 @@ public enum AudioClipScene {
     DailyMissionComplete = 260, // 完成每日任务
     CharEventSuccessd = 270, // 角色委托成功
     CharEventFailed = 271, // 角色委托失败
-}
-
-public static partial class AudioManager {
-
-    private static AudioSource m_audioSource;
-
-    public static void PlayAudio(AudioClipScene scene) {
-
-        // Maps the scene to a resource name, then plays it by name.
-        var sceneName = TT2Helper.SearchNameInMap(m_AudioClipScene2Res, scene);
-        PlayAudio(sceneName);
-    }
-
-    public static void PlayAudio(string resName) {
-
-        // Finds the first AudioSource in the scene once and caches it. If there is none, the
-        // search repeats on every call.
-        if (m_audioSource == null) {
-            m_audioSource = GameObject.FindObjectOfType<AudioSource>();
-        }
-
-        // With no AudioSource in the scene the sound is silently skipped.
-        if (m_audioSource != null) {
-            var clip = GetClip(resName);
-            m_audioSource.PlayOneShot(clip);
-        }
-    }
-
-    static Dictionary<string, AudioClip> m_resOld2ClipMap = new Dictionary<string, AudioClip>();
-    public static AudioClip GetClip(string resName) {
-
-        AudioClip resAudioClip = null;
-        // Paths under Resources are loaded once and cached. A failed load caches null, so it is
-        // not retried.
-        if (resName.Contains("Resources/")) {
-
-            if (!m_resOld2ClipMap.TryGetValue(resName, out resAudioClip)) {
-
-                resAudioClip = Resources.Load<AudioClip>(resName);
-                m_resOld2ClipMap.Add(resName, resAudioClip);
-            }
-        } else {
-
-            // Other names go to AudioClipRes and are not cached here.
-            resAudioClip = AudioClipRes.GetAudioClip(resName);
-        }
-
-        return resAudioClip;
-    }
 }

@@ -1,5 +1,4 @@
 using System;
-using TT2_GameData;
 
 /// <summary>
 /// Shared building model: grid cell, static table data, and links to the four orthogonal

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using TT2;
-using TT2_GameData;
 using UnityEngine;
 
 /// <summary>

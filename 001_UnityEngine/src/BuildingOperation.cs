@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TT2_GameData;
 using UnityEngine;
 
 

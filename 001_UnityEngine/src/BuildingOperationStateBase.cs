@@ -1,4 +1,3 @@
-using TT2_GameData;
 
 /// <summary>
 /// Base of the building operation states. Entering or changing the building stores it, and exiting

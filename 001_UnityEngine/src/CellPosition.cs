@@ -1,5 +1,6 @@
 using UnityEngine;
 using csproto;
+using GAME;
 
 /// <summary>
 /// 一个地块的位置数据

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SPGame;
 
 /// <summary>
 /// Calls a trigger every m_interval seconds for m_total_count steps after an optional delay, then

@@ -1,4 +1,3 @@
-using IxneNo.MapModuleData;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

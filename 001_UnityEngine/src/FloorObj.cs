@@ -1,5 +1,3 @@
-using DaldanexUtils;
-using TT2.Building;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,16 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-public enum EAtlasType
-{
-    Item,
-    Buff,
-    UICommon,
-    Function,
-    Bussinessman,
-    City,
-    Productions,
-}
-
 public static class IconPath
 {
     public static string GetAtlas(EAtlasType atlas)

@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
-using laya.events;
 using System.Collections.Generic;
+using TelmeDex;
 
 /// <summary>
 /// Game system that drives the level-custom state: it takes the map handed over from the entrance

@@ -6,6 +6,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using GAME;
+using UnityEngine.Developer;
 
 public class MapData : IInitSelf
 {

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using System;
+using UnityEngine.Developer;
 
 /// <summary>
 /// Result of one map operation on a cell; m_res is false until the operation succeeds.

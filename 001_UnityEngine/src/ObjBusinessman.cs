@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Serialization;
-using TT2System;
 
 /// <summary>
 /// The player's merchants, one per series, plus the highest merchant level reached.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
-using TT2System;
 
 /// <summary>
 /// Saved state of one merchant: level, unlock flags, running orders and order product odds.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using GAME;
 
 /// <summary>
 /// 商人订单数据(存档)

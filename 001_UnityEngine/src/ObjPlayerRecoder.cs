@@ -1,6 +1,5 @@
 using System;
 using ProtoBuf;
-using cscode;
 using csproto;
 
 [System.Serializable]

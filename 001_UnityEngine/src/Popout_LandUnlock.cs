@@ -1,5 +1,3 @@
-using Daldanex.ThriftProtocol.Structs;
-using Daldanex.ThriftProtocol.Structs.ForumNotifyResult;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using UnityEngine;
+using UnityEngine.Developer;
 
 //研究机构
 [Serializable]

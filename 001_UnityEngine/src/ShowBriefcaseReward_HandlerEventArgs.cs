@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine.Developer;
 
     /// <summary>
     /// Briefcase reward popout; both lists start empty and are filled by the caller.

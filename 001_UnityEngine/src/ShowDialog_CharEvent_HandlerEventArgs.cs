@@ -1,4 +1,3 @@
-using details;
 
     /// <summary>
     /// CharRandomEvent popout; the constructor takes the event id first and the dialog id second.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DaldanexMap;
 
 public class TT2AppController : UIBase, IInitRoot {
     public TT2ControlCenter m_centorCenter;

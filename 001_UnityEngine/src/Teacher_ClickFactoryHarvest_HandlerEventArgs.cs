@@ -1,4 +1,3 @@
-using csv;
 /// <summary>
 /// Carries the cell position clicked; it does not derive from GameEvent.
 /// </summary>

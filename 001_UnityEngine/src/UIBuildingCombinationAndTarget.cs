@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using GAME;
 /// <summary>
 /// Panel that rotates a set of hints and the current target: each shows for a while, hides, and
 /// after a pause the next check picks what to show.

@@ -2,6 +2,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using UnityEngine.Developer;
 
 /// <summary>
 /// UI card for one building: icon, level, and card progress toward the next upgrade, with a

@@ -1,4 +1,3 @@
-using IxneNo;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using Daldanex;
 using UnityEngine;
 using UnityEngine.UI;
 

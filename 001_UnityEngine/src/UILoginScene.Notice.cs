@@ -1,5 +1,3 @@
-using IxneNo;
-using Daldanex;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -1,5 +1,3 @@
-using Daldanex;
-using IxneNo;
 using UnityEngine;
 using UnityEngine.UI;
 

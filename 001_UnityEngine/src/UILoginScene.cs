@@ -1,5 +1,4 @@
 using UnityEngine;
-using IxneNo;
 using UnityEngine.UI;
 
 public partial class UILoginScene : UIPrefab {

@@ -1,4 +1,4 @@
-using GameSystem;
+using static GameSystem;
 using UnityEngine;
 
 /// <summary>

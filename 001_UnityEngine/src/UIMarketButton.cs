@@ -1,4 +1,4 @@
-using GameSystem;
+using static GameSystem;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;

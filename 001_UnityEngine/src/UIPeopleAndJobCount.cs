@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GameSystem;
+using static GameSystem;
 using DG.Tweening;
 /// <summary>
 /// Draws people, jobs and working people as three fills on one slider, with the current area's

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IxneNo;
 using UnityEngine;
 using UnityEngine.UI;
 

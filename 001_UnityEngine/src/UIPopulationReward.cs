@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameSystem;
+using static GameSystem;
 using System;
 using DG.Tweening;
 

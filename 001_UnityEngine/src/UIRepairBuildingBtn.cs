@@ -1,5 +1,3 @@
-using GameData;
-using TableConfig;
 using UnityEngine;
 
 public class UIRepairBuildingBtn : MonoBehaviour

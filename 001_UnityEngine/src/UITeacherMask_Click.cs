@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using IxneNo;
 
 public class UITeacherMask_Click : UITeacherMask_Base {
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using IxneNo;
 
 /// <summary>
 /// Drag guide from a UI element to another UI element or to a 3D map point. It frames both ends

@@ -1,4 +1,3 @@
-using IxneNo;
 using UnityEngine;
 
 /// <summary>

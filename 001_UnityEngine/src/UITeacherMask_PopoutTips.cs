@@ -1,4 +1,3 @@
-using IxneNo;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

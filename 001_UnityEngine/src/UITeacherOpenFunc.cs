@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using TT2;
-using TT2_GameData;
-using TT2_GameSystem;
 
 /// <summary>
 /// Shows or hides this object (or the given canvas group) depending on whether its teacher function

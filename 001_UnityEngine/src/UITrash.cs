@@ -1,4 +1,3 @@
-using TT2_GameData;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,5 +1,3 @@
-using TT2_GameData;
-using TT2_GameSystem;
 using UnityEngine;
 
 /// <summary>

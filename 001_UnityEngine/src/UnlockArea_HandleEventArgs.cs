@@ -1,4 +1,3 @@
-using csv;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    using static DataTable.DataTableHelper;
     //刷新订单用了哪些道具的数据
     [Serializable]
     public class ObjBusinessmanRefreshData

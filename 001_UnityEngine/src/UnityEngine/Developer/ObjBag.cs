@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Developer
 {
-    using static DataTable.DataTableHelper;
 
     /// <summary>
     /// 背包系统,记录了玩家有的道具

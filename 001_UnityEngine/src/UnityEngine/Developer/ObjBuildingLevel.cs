@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Developer
 {
-    using static DataTable.DataTableHelper;
     //升级建筑系统
     [Serializable]
     public class ObjBuildingLevel : ISaveData

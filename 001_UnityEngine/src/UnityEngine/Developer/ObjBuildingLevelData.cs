@@ -2,7 +2,6 @@ using System;
 
 namespace UnityEngine.Developer
 {
-    using static DataTable.DataTableHelper;
     /// <summary>
     /// Card upgrade progress for one building series.
     /// </summary>

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DataTable;
 
 namespace UnityEngine.Developer
 {
-    using static DataTable.DataTableHelper;
 
     //商人系统总共有商人,订单,订单格子3个系统
     //这个类负责完成商人系统各个系统之间的联动

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using DataTable;
-using DataTable.Define;
 namespace UnityEngine.Developer
 {
-    using static DataTable.DataTableHelper;
     [Serializable]
     public class ObjChar : ISaveData
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using static DataTable.DataTableHelper;
 namespace UnityEngine.Developer
 {
     /// <summary>

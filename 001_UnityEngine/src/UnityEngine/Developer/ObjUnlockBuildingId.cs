@@ -1,6 +1,5 @@
 using System;
 
-using static DataTable.DataTableHelper;
 namespace UnityEngine.Developer
 {
     /// <summary>
