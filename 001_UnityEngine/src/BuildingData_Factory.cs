@@ -106,7 +106,7 @@ public class BuildingData_Factory : BuildingData_Base
         };
         // Finds the equipment series that boosts this factory and the one that raises storage;
         // stops once both are known.
-        foreach (KeyValuePair<int, EQUIPMENT_DATA> keyValuePair in TT2DataBaseManager.DICT_EQUIPMENT.Para)
+        foreach (KeyValuePair<int, EQUIPMENT_DATA> keyValuePair in DICT_EQUIPMENT.Para)
         {
             if (keyValuePair.Value.GO_FACTORY_SERIES_ID == this.m_BUILDING_DATA.m_seriesId)
             {

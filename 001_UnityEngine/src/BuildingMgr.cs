@@ -96,7 +96,7 @@ public class BuildingMgr : UIBase, IInitSelf
                     BuildingObj_Base building = GetBuildingObj(res.m_clickPos);
                     ps.transform.localPosition = building.m_buildingData.m_pos.m_localPosition;
                     float fxTime = ps.main.duration;
-                    new CommonTimer(fxTime, removeDestroy: true, onFinished: delegate
+                    new CommonTimer(fxTime, finish: delegate
                     {
                         UnitySingleton<ObjectManager>.Instance.ReleaseObject(ps.gameObject);
                     });
@@ -228,7 +228,7 @@ public class BuildingMgr : UIBase, IInitSelf
                         ps.transform.localPosition = building.m_buildingData.m_pos.m_localPosition;
                         ps.Play();
                         float fxTime = ps.main.duration;
-                        new CommonTimer(fxTime, removeDestroy: true, onFinished: delegate
+                        new CommonTimer(fxTime, finish: delegate
                         {
                             if (ps != null)
                             {
@@ -276,7 +276,7 @@ public class BuildingMgr : UIBase, IInitSelf
                 ps.transform.localPosition = building.m_buildingData.m_pos.m_localPosition;
                 ps.Play();
                 float fxTime = ps.main.duration;
-                new CommonTimer(fxTime, removeDestroy: true, onFinished: delegate
+                new CommonTimer(fxTime, finish: delegate
                 {
                     // The captured fxGo is released when the timer ends, after one particle-system
                     // duration.

@@ -86,7 +86,7 @@ public class BuildingObj_Wasteland : BuildingObj_Base
         {
             return;
         }
-        PREFAB_WASTELAND_DATA prefab_WASTELAND_DATA = TT2DataBaseManager.DICT_PREFAB_WASTELAND.Para[2];
+        PREFAB_WASTELAND_DATA prefab_WASTELAND_DATA = DICT_PREFAB_WASTELAND.Para[2];
         string text = string.Empty;
         if (prefab_WASTELAND_DATA != null)
         {

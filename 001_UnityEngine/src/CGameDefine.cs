@@ -138,7 +138,10 @@ public enum ETimerType
     /// 4 and falls outside that range. Put new independent timer kinds before Count.
     /// </summary>
     Count,                              //计时器的个体计数（无实际意义）
-    FromParent       //由父系统管理
+    FromParent,       //由父系统管理
+    // town: names of another version for the timers above
+    Logic = MainPlane,
+    BattleActive = BoardAndScene,
 }
 
 public enum EUIBubbleState
@@ -296,6 +299,8 @@ public enum EMiniPeopleStateType
     HoldUpASign = 10,
     HoldUpASignFinish = 11,
     Work = 12,
+    // town
+    MasterMove = 13, // a stroller walking about
 }
 
 public enum EScreenBoundDir
@@ -580,6 +585,8 @@ public enum ESKillBuildingType
     School,
     Hospital,
     Park,
+    // town
+    None, // not a skill building
 }
 
 public enum ESkillBuildingState
@@ -590,6 +597,8 @@ public enum ESkillBuildingState
     Normal = 3, //正常
     SkillOpening = 4,    //技能生效中
     SkillCooling = 5,   //冷却中
+    // town
+    Finish,
 }
 
 // 动画播放阶段

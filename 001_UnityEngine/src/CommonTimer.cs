@@ -11,7 +11,7 @@ public class CommonTimer
     {
 
     }
-    public CommonTimer(float times, Action<int> perSeconds, bool playPerActionStart = true, Action finish = null, Action<int> onEnterForeground = null)
+    public CommonTimer(float times, Action<int> perSeconds = null, bool playPerActionStart = true, Action finish = null, Action<int> onEnterForeground = null)
     {
         m_remainTime = times;
         m_perSeconds = perSeconds;

@@ -160,6 +160,9 @@ public enum EBuildingType {
     Factory,
     Obstacle = 6,
     Skill = 7,
+    // town
+    Wall = 4, // a case the building factory skips
+    Big = Space, // the big plot a building moves onto: an empty Space cell
 }
 
 /// <summary>
@@ -217,6 +220,8 @@ public enum EBuildingOperationState {
     Normal,
     Select,
     Move,
+    // town
+    Move_End,
 }
 
 public enum EFloorType {
@@ -284,6 +289,8 @@ public enum EEnterGameTimeType {
     FirstEnterGame,
     Morrow,
     Today,
+    // town
+    NULL,
 }
 // end#for25 优化 修改类型为组合
 
@@ -493,6 +500,23 @@ public enum EEventType {
 
     UpdateDailyMission, // 更新每日任务
     //end#for31 优化
+
+    // town
+    BuyBuilding, // a random building card was bought (UIBuildingCard)
+    OnBuildingPromotingHintComes, // the merge hint showed buildings to merge
+    LuckyDrawSucceed, // the lucky draw wheel started
+    ChangeLuckyDrawTime, // the lucky draw's ad cooldown changed
+    SroresSystem, // the lucky draw button may show
+    // town: names the town's files use for members above (the value is the member's)
+    OnAdFinished = Advertise_Finished,
+    OnAdSkip = Advertise_Skipped,
+    OnAdFailed = Advertise_Failed,
+    LuckyDrawAdFinished = LuckyDraw_AdFinished,
+    UpdateShopNewStyleItem = UpdateRedPoint_NewBuilding,
+    UpdateCombinationRewardRedPoint = UpdateRedPoint_NewCombinationReward,
+    Market_UpdateMarket = Market_Update,
+    UpdateRoleCount = UpdatePeopleCount,
+    TeacherOpenFunction = OpenNewFunc,
 }
 #endregion
 

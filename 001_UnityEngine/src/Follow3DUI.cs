@@ -572,7 +572,7 @@ public class Follow3DUI : UIBase, IInitSelf
             case EAddItemType.job:
                 // World-space sources are projected into the fly layer's UI space; the other cases
                 // use positions that are already on screen.
-                pos = args.m_pos.Transform3DToUIPosition(m_uiItemFlyParent.gameObject);//物品当前位置
+                pos = TT2Helper.Transform3DToUIPosition(m_uiItemFlyParent.gameObject, args.m_pos);//物品当前位置
                 break;
             case EAddItemType.headIcon:
             case EAddItemType.people:

@@ -62,7 +62,7 @@ public static class Formula
         List<ObjLuckyDrawData> record = Singleton<GameSaver>.Instance.Recoder.m_luckyDraw.m_record;
         List<Formula.LuckyDrawRateData> list = new List<Formula.LuckyDrawRateData>();
         float num = 0f;
-        float rewardNum = TT2DataBaseManager.DICT_SERVER_CONSTANT.Para[11003].VALUE2;
+        float rewardNum = DICT_SERVER_CONSTANT.Para[11003].VALUE2;
         for (int i = 0; i < luckyDrawDatas.Count; i++)
         {
             Formula.LuckyDrawRateData luckyDrawRateData = new Formula.LuckyDrawRateData(luckyDrawDatas[i]);

@@ -5,6 +5,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Threading;
 using csproto;
+using UnityEngine;
 
 public partial class GameSaver : Singleton<GameSaver>
 {

@@ -176,7 +176,7 @@ public class ObjMap : ISaveData, IPauseGame
                                 break;
                             case EBuildingType.Skill:
                                 data = new ObjBuilding_Skill(pos, buildingId, 0f, 0f, 0, 0);
-                                data.m_state = ESkillBuildingState.Lock;
+                                ((ObjBuilding_Skill)data).m_state = ESkillBuildingState.Lock;
                                 break;
                             // Ids with no known type, such as 0 in area 1, leave the cell empty.
                             default:
@@ -236,7 +236,7 @@ public class ObjMap : ISaveData, IPauseGame
                     int skillCoolDown = 0;
                     int skillCoolDownTimeStamp = skillData.GetCoolDownTimeStamp(out skillCoolDown);
                     data = new ObjBuilding_Skill(pos, buildingId, skillData.GetRepairSeconds(), skillData.GetSkillDuration(), skillCoolDown, skillCoolDownTimeStamp);
-                    data.m_state = skillData.m_stateMgr.State;
+                    ((ObjBuilding_Skill)data).m_state = skillData.m_stateMgr.State;
                     break;
                 default:
                     continue;

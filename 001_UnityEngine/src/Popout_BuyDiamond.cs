@@ -41,7 +41,7 @@ public class Popout_BuyDiamond : PopoutBase
             // remaining count reflect this watch.
             Singleton<GameSaver>.Instance.Recoder.m_buyDiamond.OnBuyDiamond(m_buyCount);
             Singleton<GameSaver>.Instance.SaveToMemory();
-            GameSystem.EventMgr.TriggerEvent(new UIItemFly_HandlerEventArgs(m_diamondTrans.position, null, _getItem));
+            GameSystem.EventMgr.TriggerEvent(new UIItemFly_HandlerEventArgs(m_diamondTrans.position, null, _getItem, EAddItemType.ui));
             UnitySingleton<AudioClipManager>.Instance.PlayAudio(AudioClipScene.UpdateResource);
 
             UnitySingleton<GameDataManager>.Instance.OnAddDiamondByAd(m_buyCount);

@@ -37,7 +37,7 @@ public class Popout_DailyMission : PopoutBase
                     // icons.
                     foreach (var item in m_rewardItems)
                     {
-                        GameSystem.EventMgr.TriggerEvent(new UIItemFly_HandlerEventArgs(item.m_icon.transform.position, null, item.m_data));
+                        GameSystem.EventMgr.TriggerEvent(new UIItemFly_HandlerEventArgs(item.m_icon.transform.position, null, item.m_data, EAddItemType.ui));
                         UnitySingleton<AudioClipManager>.Instance.PlayAudio(AudioClipScene.Harvest);
                     }
                 }

@@ -561,7 +561,7 @@ public class ObjShop:ISaveData
                     res.m_res = true;
                     res.m_reduceItem = new ItemData(shopItem.m_price);
                     GameSystem.EventMgr.TriggerEvent(new UpdateCSGameShopItem_HandlerEventArgs(new List<ObjShopItem>() { shopItem }));
-                    ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_buyItems, shopId);
+                    ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_buyItems, shopId, 1);
                 }
                 else
                 {
@@ -643,7 +643,7 @@ public class ObjShop:ISaveData
             }
 
             GameSystem.EventMgr.TriggerEvent(new ShowBriefcaseReward_HandlerEventArgs() { m_brifcaseItemId = itemId, m_rewards = rewards, m_buildingLevelUps = buildingLevelUps });
-            ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_openBriefcase, itemId);
+            ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_openBriefcase, itemId, 1);
         }
     }
 }

@@ -10,7 +10,7 @@ public class ReduceItem_HandlerEventArgs : GameEvent
     public RectTransform m_rectTransform;
 
 
-    public ReduceItem_HandlerEventArgs(CellPosition pos,ItemData data, RectTransform rectTransform) : base(EEventType.UIReduceItem)
+    public ReduceItem_HandlerEventArgs(CellPosition pos,ItemData data, RectTransform rectTransform = null) : base(EEventType.UIReduceItem)
     {
         m_pos = pos;
         m_item = data;

@@ -477,7 +477,7 @@ public class TT2ControlCenter : UIBase, IInitSelf
 				GameSystem.EventMgr.TriggerEvent(new ShowAskDialog_HandlerEventArgs(new ShowAskDialog_HandlerEventArgs.DialogData()
 				{
 					m_content = str,
-				}));
+				}, false));
 			}
 			else if (skillData.m_stateMgr.State == ESkillBuildingState.Lock || skillData.m_stateMgr.State == ESkillBuildingState.Repair)
 			{

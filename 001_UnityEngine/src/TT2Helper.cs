@@ -155,7 +155,7 @@ public static class TT2Helper
 
     #region Common function
     
-    public static EItemType GetItemType(int itemId)
+    public static EItemType GetItemType(this int itemId)
     {
         ITEMS_DATA itemData = null;
         if (DICT_ITEMS.Para.TryGetValue(itemId, out itemData))
@@ -165,7 +165,7 @@ public static class TT2Helper
         return EItemType.None;
     }
 
-    public static EItemId GetItemIdType(int itemId)
+    public static EItemId GetItemIdType(this int itemId)
     {
         switch (itemId)
         {
@@ -251,7 +251,7 @@ public static class TT2Helper
         return path;
     }
 
-    public static EBuildingType GetBuildingType(int prefabId)
+    public static EBuildingType GetBuildingType(this int prefabId)
     {
         // Space is the fallback for ids found in no building table.
         EBuildingType result = EBuildingType.Space;
@@ -324,7 +324,7 @@ public static class TT2Helper
     /// Lookup order matters when an id exists in several tables. Here the type-id table is checked
     /// before items, shops and equipment.
     /// </summary>
-    public static string GetPrefabName(int prefabId)
+    public static string GetPrefabName(this int prefabId)
     {
         string name = string.Empty;
         if (prefabId == WastelandId)
@@ -416,7 +416,7 @@ public static class TT2Helper
 
     public static void ShowTips(string v)
     {
-        BelvoLor.GameSystem.EventMgr.TriggerEvent(new ShowTips_HandlerEventArgs(v));
+        GameSystem.EventMgr.TriggerEvent(new ShowTips_HandlerEventArgs(v));
     }
 
     /// <summary>
@@ -1054,7 +1054,7 @@ public static class TT2Helper
     /// <summary> 获取建筑系列解锁等级 </summary>
     public static int GetBuildingTypeUnlockLevel(int seriesID) { if (seriesID > 0) { foreach (var item in DICT_CHAR_LEVEL.Para) { if (item.Value.UNLOCK_BUILDING_TYPE_ID == seriesID) { return item.Value.LEVEL; } } } return int.MaxValue; }
     /// <summary> 获取一个建筑ID对应的系列ID </summary>
-    public static int GetSeriesId(int buildingId) { foreach (var item in BuildingSeriesIds) { if (item.Value.Contains(buildingId)) { return item.Key; } } return 0; }
+    public static int GetSeriesId(this int buildingId) { foreach (var item in BuildingSeriesIds) { if (item.Value.Contains(buildingId)) { return item.Key; } } return 0; }
     /// <summary> 获取一个建筑ID对应的系列最低级ID </summary>
     public static int GetBuildingLevel1Id(int buildingId) { List<int> ids = GetBuildingIdsByBuildingId(buildingId); if (ids.Count > 0) { return ids[0]; } return buildingId;}
     /// <summary>
@@ -1072,7 +1072,7 @@ public static class TT2Helper
     /// Level is the 1-based position in the series list. An id found in no series reports level 1,
     /// the same as a real level-1 id.
     /// </summary>
-    public static int GetBuildingLevel(int buildingId) { foreach (var item in BuildingSeriesIds.Values) { if (item.Contains(buildingId)) { return item.IndexOf(buildingId) + 1; } } return 1; }
+    public static int GetBuildingLevel(this int buildingId) { foreach (var item in BuildingSeriesIds.Values) { if (item.Contains(buildingId)) { return item.IndexOf(buildingId) + 1; } } return 1; }
     /// <summary> 工人是否能够继续升级 </summary> 
     public static bool CanUpgrade(int buildingId) { return GetNextLevelBuildingId(buildingId) > 0; }
     /// <summary> 获取下一级的建筑ID </summary>

@@ -148,7 +148,7 @@ public class TeacherMgr : UIBase, IInitSelf
                 break;
             }
         }
-        else if (Singleton<GameSaver>.Instance.Recoder.m_teacher.m_teacherData.m_state == ETeacherState.NoComplete)
+        else if (Singleton<GameSaver>.Instance.Recoder.m_teacher.m_teacherData.m_state == ETeacherDataState.Working)
         {
             //之前的新手指引没有做完
                 TEACHER_DATA teacherData = null;
@@ -1464,7 +1464,7 @@ public class TeacherMgr : UIBase, IInitSelf
                 // circle.
                 tips.SetTipsPosition(drag3D.m_circleRect);
             }
-            else if (TT2ControlCenter.Instance.m_buildingOperation.State == EBuildingOperateSate.Browse)
+            else if (TT2ControlCenter.Instance.m_buildingOperation.State == EBuildingOperationState.Normal)
             {
                 if (pointTo3D == null)
                 {

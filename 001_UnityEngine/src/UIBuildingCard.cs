@@ -155,7 +155,7 @@ public class UIBuildingCard : UIPrefab
                     // Green means the tile holds a building slot of kind Building, which is the
                     // only kind BuyBuilding accepts; anything else, including an empty tile, shows
                     // red.
-                    if (m_currentRayFloor.m_data.m_buildinData != null && EBuildingKind.Building == m_currentRayFloor.m_data.m_buildinData.m_BUILDING_DATA.m_type)
+                    if (m_currentRayFloor.m_data.m_buildinData != null && EBuildingType.Space == m_currentRayFloor.m_data.m_buildinData.m_BUILDING_DATA.m_type)
                     {
                         m_currentRayFloorFx.ChangeColor(EShopRayObjColor.green);
                     }
@@ -231,7 +231,7 @@ public class UIBuildingCard : UIPrefab
             BuildingData_Base buildingData = TT2ControlCenter.Instance.m_mapData.GetBuildingData(startPos);
             if (buildingData != null)
             {
-                if (EBuildingKind.Building == buildingData.m_BUILDING_DATA.m_type)
+                if (EBuildingType.Space == buildingData.m_BUILDING_DATA.m_type)
                 {
                     // During a tutorial step that is not a mission, only the taught building type
                     // on the taught cell may be bought; any other drop is silently refused.
@@ -475,7 +475,7 @@ public class UIRandomBuildingCard : UIBuildingCard, IPointerEnterHandler, IPoint
         // In a tutorial the trash is offered only on a drop step or during a mission.
         if (TT2ControlCenter.Instance.m_teacherMgr.IsTeaching)
         {
-            if (TT2ControlCenter.Instance.m_teacherMgr.m_TEACHER.TYPE == ETeacherType.EPT_DROP || TT2ControlCenter.Instance.m_teacherMgr.IsTeacherMission)
+            if ((ETeacherType)TT2ControlCenter.Instance.m_teacherMgr.m_TEACHER.TYPE == ETeacherType.SellBuilding || TT2ControlCenter.Instance.m_teacherMgr.IsTeacherMission)
             {
                 TT2ControlCenter.Instance.m_uiController.ShowTrash();
             }
@@ -779,7 +779,7 @@ public class UIBuildingShopRandomBuilding : UIBase, IInitSelf
         {
             TEACHER_DATA nextTeacher = null;
             if(DICT_TEACHER.Para.TryGetValue(TT2ControlCenter.Instance.m_teacherMgr.m_TEACHER.NEXT_ID, out nextTeacher)
-                && nextTeacher.TYPE == ETeacherType.EPT_SHADOW)
+                && (ETeacherType)nextTeacher.TYPE == ETeacherType.AddRandomCards)
             {
                 return;
             }

@@ -90,7 +90,7 @@ public class UIBuildingHeadIcon_Obstacle : UIBuildingHeadIcon
             {
                 GameSystem.EventMgr.TriggerEvent(new ReduceItem_HandlerEventArgs(m_buildingData.m_pos, new ItemData(EItemId.crystal, diamondCount)));
                 GameSystem.EventMgr.TriggerEvent(new DigFinish_HandlerEventArgs(m_wastelandBuilding));
-                UnitySingleton<GameDataManager>.Instance.OnUnlockCell(m_buildingData.m_pos);
+                UnitySingleton<GameDataManager>.Instance.OnUnlockCell(m_buildingData.m_pos, true);
                 return true;
             }
             else

@@ -216,7 +216,7 @@ public class UIBuildingHeadIcon_Resources : UIBuildingHeadIcon
                 {
                     // Harvesting and the no-worker prompt apply only when no building move or
                     // placement is in progress.
-                    if (TT2ControlCenter.Instance.m_buildingOperation.State == BuildingOperation.EBuildingOperation.None)
+                    if (TT2ControlCenter.Instance.m_buildingOperation.State == EBuildingOperationState.Normal)
                     {
                         // Stock takes priority: the warning about having no workers shows only
                         // when there is nothing to harvest.

@@ -56,7 +56,7 @@ public class UIChar : UIBase, IInitSelf
 	private bool UpdateExp(IEvent args)
 	{
 		this.RefreshUI();
-		UnitySingleton<AudioClipManager>.Instance.PlayAudio(AudioClipScene.UpdateExp, false);
+		UnitySingleton<AudioClipManager>.Instance.PlayAudio(AudioClipScene.UpdateExp);
 		return true;
 	}
 

@@ -64,7 +64,7 @@ public class UICombinationItem : UIPrefab
                 // The button is refreshed to its claimed state before the reward fly effect is
                 // raised.
                 RefreshRewardBtn();
-                GameSystem.EventMgr.TriggerEvent(new UIItemFly_HandlerEventArgs(m_getReward.transform.position, null, res.m_reward));
+                GameSystem.EventMgr.TriggerEvent(new UIItemFly_HandlerEventArgs(m_getReward.transform.position, null, res.m_reward, EAddItemType.ui));
             });
         }
     }
@@ -122,7 +122,7 @@ public class UICombinationItem : UIPrefab
             // 创建加号
             if (i < count - 1)
             {
-                TT2Helper.CreateChild(m_iconParent, m_addSignPrefab);
+                TT2Helper.CreateChild(m_iconParent, m_addSignPrefab, null, 0);
             }
         }
 

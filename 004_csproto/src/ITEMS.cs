@@ -149,6 +149,34 @@ public class ITEMS_DATA
             this.comment = value;
         }
     }
+    // town: the columns the town builder reads
+    private string atlas;
+
+    private int baseCount;
+    [ProtoBuf.ProtoMemberAttribute(11)]
+    public string ATLAS
+    {
+        get
+        {
+            return this.atlas;
+        }
+        set
+        {
+            this.atlas = value;
+        }
+    }
+    [ProtoBuf.ProtoMemberAttribute(12)]
+    public int BASE_COUNT
+    {
+        get
+        {
+            return this.baseCount;
+        }
+        set
+        {
+            this.baseCount = value;
+        }
+    }
 }
 /// <summary>
 /// Item rows keyed by id, serialized as one map; other tables such as EXCHANGE_SHOP refer to these

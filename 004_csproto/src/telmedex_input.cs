@@ -150,6 +150,28 @@ public class SHOP_DATA
 		get{return _COMMENT;}
 		set{_COMMENT = value;}
 	}
+	// town: the columns the town builder reads (tags from 11)
+	private int _ITEM_ID;
+	[ProtoBuf.ProtoMember(11)]
+	public int ITEM_ID
+	{
+		get{return _ITEM_ID;}
+		set{_ITEM_ID = value;}
+	}
+	private int _NEED_ITEM_ID;
+	[ProtoBuf.ProtoMember(12)]
+	public int NEED_ITEM_ID
+	{
+		get{return _NEED_ITEM_ID;}
+		set{_NEED_ITEM_ID = value;}
+	}
+	private int _NEED_ITEM_COUNT;
+	[ProtoBuf.ProtoMember(13)]
+	public int NEED_ITEM_COUNT
+	{
+		get{return _NEED_ITEM_COUNT;}
+		set{_NEED_ITEM_COUNT = value;}
+	}
 }
 
 [ProtoBuf.ProtoContract()]
@@ -204,6 +226,14 @@ public class SHOP_TYPE_DATA
 	{
 		get{return _COMMENT;}
 		set{_COMMENT = value;}
+	}
+	// town: the column the town builder reads
+	private string _ATLAS;
+	[ProtoBuf.ProtoMember(6)]
+	public string ATLAS
+	{
+		get{return _ATLAS;}
+		set{_ATLAS = value;}
 	}
 }
 
@@ -377,6 +407,161 @@ public class TEACHER_DATA
 	{
 		get{return _PRE_ID;}
 		set{_PRE_ID = value;}
+	}
+	// town: the columns the town builder reads (tags from 9)
+	private int _NEXT_ID;
+	[ProtoBuf.ProtoMember(9)]
+	public int NEXT_ID
+	{
+		get{return _NEXT_ID;}
+		set{_NEXT_ID = value;}
+	}
+	private int[] _POSITION;
+	[ProtoBuf.ProtoMember(10)]
+	public int[] POSITION
+	{
+		get{if (_POSITION == null) _POSITION = new int[0];
+			return _POSITION;}
+		set{_POSITION = value;}
+	}
+	private int _TYPE;
+	[ProtoBuf.ProtoMember(11)]
+	public int TYPE
+	{
+		get{return _TYPE;}
+		set{_TYPE = value;}
+	}
+	private int _BUILDING_TYPE_ID;
+	[ProtoBuf.ProtoMember(12)]
+	public int BUILDING_TYPE_ID
+	{
+		get{return _BUILDING_TYPE_ID;}
+		set{_BUILDING_TYPE_ID = value;}
+	}
+	private int _POPOUT_TYPE;
+	[ProtoBuf.ProtoMember(13)]
+	public int POPOUT_TYPE
+	{
+		get{return _POPOUT_TYPE;}
+		set{_POPOUT_TYPE = value;}
+	}
+	private int[] _OPEN_FUNC;
+	[ProtoBuf.ProtoMember(14)]
+	public int[] OPEN_FUNC
+	{
+		get{if (_OPEN_FUNC == null) _OPEN_FUNC = new int[0];
+			return _OPEN_FUNC;}
+		set{_OPEN_FUNC = value;}
+	}
+	private int _OPTION1_NEXT_ID;
+	[ProtoBuf.ProtoMember(15)]
+	public int OPTION1_NEXT_ID
+	{
+		get{return _OPTION1_NEXT_ID;}
+		set{_OPTION1_NEXT_ID = value;}
+	}
+	private string _OPTION1_TXT;
+	[ProtoBuf.ProtoMember(16)]
+	public string OPTION1_TXT
+	{
+		get{return _OPTION1_TXT;}
+		set{_OPTION1_TXT = value;}
+	}
+	private int _OPTION2_NEXT_ID;
+	[ProtoBuf.ProtoMember(17)]
+	public int OPTION2_NEXT_ID
+	{
+		get{return _OPTION2_NEXT_ID;}
+		set{_OPTION2_NEXT_ID = value;}
+	}
+	private string _OPTION2_TXT;
+	[ProtoBuf.ProtoMember(18)]
+	public string OPTION2_TXT
+	{
+		get{return _OPTION2_TXT;}
+		set{_OPTION2_TXT = value;}
+	}
+	private int[] _DIALOG_REWARD_ID;
+	[ProtoBuf.ProtoMember(19)]
+	public int[] DIALOG_REWARD_ID
+	{
+		get{if (_DIALOG_REWARD_ID == null) _DIALOG_REWARD_ID = new int[0];
+			return _DIALOG_REWARD_ID;}
+		set{_DIALOG_REWARD_ID = value;}
+	}
+	private int[] _DIALOG_REWARD_COUNT;
+	[ProtoBuf.ProtoMember(20)]
+	public int[] DIALOG_REWARD_COUNT
+	{
+		get{if (_DIALOG_REWARD_COUNT == null) _DIALOG_REWARD_COUNT = new int[0];
+			return _DIALOG_REWARD_COUNT;}
+		set{_DIALOG_REWARD_COUNT = value;}
+	}
+	private string _MISSION_NAME;
+	[ProtoBuf.ProtoMember(21)]
+	public string MISSION_NAME
+	{
+		get{return _MISSION_NAME;}
+		set{_MISSION_NAME = value;}
+	}
+	private string _MISSION_DESC;
+	[ProtoBuf.ProtoMember(22)]
+	public string MISSION_DESC
+	{
+		get{return _MISSION_DESC;}
+		set{_MISSION_DESC = value;}
+	}
+	private int _MISSION_TYPE;
+	[ProtoBuf.ProtoMember(23)]
+	public int MISSION_TYPE
+	{
+		get{return _MISSION_TYPE;}
+		set{_MISSION_TYPE = value;}
+	}
+	private int _MISSION_PROGRESS;
+	[ProtoBuf.ProtoMember(24)]
+	public int MISSION_PROGRESS
+	{
+		get{return _MISSION_PROGRESS;}
+		set{_MISSION_PROGRESS = value;}
+	}
+	private int _MISSION_BUILDING_ID;
+	[ProtoBuf.ProtoMember(25)]
+	public int MISSION_BUILDING_ID
+	{
+		get{return _MISSION_BUILDING_ID;}
+		set{_MISSION_BUILDING_ID = value;}
+	}
+	private int _MISSION_OPEN_BRIEFCASE_ID;
+	[ProtoBuf.ProtoMember(26)]
+	public int MISSION_OPEN_BRIEFCASE_ID
+	{
+		get{return _MISSION_OPEN_BRIEFCASE_ID;}
+		set{_MISSION_OPEN_BRIEFCASE_ID = value;}
+	}
+	private int[] _MISSION_HARVEST_ITEM;
+	[ProtoBuf.ProtoMember(27)]
+	public int[] MISSION_HARVEST_ITEM
+	{
+		get{if (_MISSION_HARVEST_ITEM == null) _MISSION_HARVEST_ITEM = new int[0];
+			return _MISSION_HARVEST_ITEM;}
+		set{_MISSION_HARVEST_ITEM = value;}
+	}
+	private int[] _MISSION_REWARD_ID;
+	[ProtoBuf.ProtoMember(28)]
+	public int[] MISSION_REWARD_ID
+	{
+		get{if (_MISSION_REWARD_ID == null) _MISSION_REWARD_ID = new int[0];
+			return _MISSION_REWARD_ID;}
+		set{_MISSION_REWARD_ID = value;}
+	}
+	private int[] _MISSION_REWARD_COUNT;
+	[ProtoBuf.ProtoMember(29)]
+	public int[] MISSION_REWARD_COUNT
+	{
+		get{if (_MISSION_REWARD_COUNT == null) _MISSION_REWARD_COUNT = new int[0];
+			return _MISSION_REWARD_COUNT;}
+		set{_MISSION_REWARD_COUNT = value;}
 	}
 }
 
