@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Daldanex;
 
 public interface IInitSelf
 {

@@ -1,4 +1,3 @@
-using IxneNo.MapModuleData; 
 
 #region 1.全局枚举类型
 
@@ -360,6 +359,18 @@ public enum EEventType {
     Advertise_Failed = 37,     // 看广告失败
     LuckyDraw_AdFinished = 38, // 看广告完成
     LuckyDraw_Update=39, //幸运翻牌 界面双倍奖励按钮刷新
+
+    // the connection's events under the names its two transports and screens use
+    NetDropped = Net_Disconnected,
+    NetRetry = Net_Connecting,
+    NetReconnected = Net_Connected,
+    ReconnectStart = Net_Disconnected,
+    Reconnecting = Net_Connecting,
+    ReconnectFinish = Net_Connected,
+    UIAccount_Show = Account_Show,
+    UIAccount_Hide = Account_Hide,
+    UIAccount_UpdateAccountInfo = Account_Update_AccountChanged,
+    OnClientStop = Client_Stop,
 	
     /// <summary>
     /// 42 is listed before 40 and 41; the values, not the order, identify events.

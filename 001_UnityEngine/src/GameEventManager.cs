@@ -99,6 +99,11 @@ public class NetEvent : IEvent
 /// </summary>
 public class SysEvent : IEvent
 {
+    /// <summary>
+    /// The event that shows the new-version tips.
+    /// </summary>
+    public const int ON_SHOW_VERSION_TIPS = 3009;
+
     private EEventType m_eventType;
     private System.Object m_param1 = null;
     private System.Object m_param2 = null;

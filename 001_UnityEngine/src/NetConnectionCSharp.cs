@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
 using csproto;
-using DaldanexUtils;
 using ProtoBuf;
 using UnityEngine;
 

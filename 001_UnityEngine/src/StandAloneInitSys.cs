@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using DaldanexLogin;
-using TelmeDexSerializer;
 
 public class StandAloneInitSys : GameSystem
 {
