@@ -123,6 +123,7 @@ public class LoginBase : Singleton<LoginBase>, ILoginSDKInterface
         m_gameServer = server;
         GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEventID.Login_SetServer, server));
         GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEventID.Login_SetServer_OK));
+        ConnetServer();
     }
 
     public void ServerConfigFailed()
@@ -291,6 +292,8 @@ public class LoginBase : Singleton<LoginBase>, ILoginSDKInterface
         {
             return;
         }
+
+        GameSystem.NetSys.ConnectServer(m_gameServer.Address, int.Parse(m_gameServer.Port), ConnectCallBack);
     }
 
     private void ConnectCallBack(int status)

@@ -45,6 +45,7 @@ public class LoginSys : GameSystem
 
     private void LoadScene()
     {
+        SceneManager.sceneLoaded += this.OnUILoaded;
         UnitySingleton<SceneChangeController>.Instance.m_loadSceneFinish = delegate()
         {
             m_uiLogin           = GameObject.FindObjectOfType<UILogin>();
