@@ -27,7 +27,11 @@ public class GameTime : GameSystem
 
     protected override SysEventData[] GetEventMap()
     {
-        return new SysEventData[0];
+        return new SysEventData[]
+        {
+            new SysEventData(csproto.CSProtoExtension.GetProtocolID(typeof(csproto.CSResHello)), OnNetResponse_Hello),
+            new SysEventData(csproto.CSProtoExtension.GetProtocolID(typeof(csproto.CSResAccountLogin)), OnNetResponse_AccountLogin),
+        };
     }
 
     bool OnNetResponse_AccountLogin(IEvent evt)
