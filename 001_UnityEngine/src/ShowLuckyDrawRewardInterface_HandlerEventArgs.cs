@@ -1,5 +1,3 @@
-using static ActivityManager;
-
 /// <summary>
 /// LuckyDrawReward popout carrying the draw result.
 /// </summary>
