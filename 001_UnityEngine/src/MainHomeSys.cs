@@ -55,6 +55,9 @@ public class MainHomeSys : GameSystem
         base.SysInitial();
         // With no preload step the system enters directly.
         SysNeedReady = false; //不做资源预加载，直接进入
+        // The town's ad rewards (free diamonds, offline x2, lucky draw, businessman refresh) wait for the ad SDK's
+        // results, which Advertising hears once it is initialised.
+        UnitySingleton<Advertising>.Instance.Init();
     }
 
     public override void SysFinalize()
