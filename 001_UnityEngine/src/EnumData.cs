@@ -288,8 +288,6 @@ public enum EEnterGameTimeType {
     FirstEnterGame,
     Morrow,
     Today,
-    // town
-    NULL,
 }
 // end#for25 优化 修改类型为组合
 

@@ -694,7 +694,9 @@ public class ObjTime : ISaveData, IPauseGame
     #region ISaveData
     public void OnFirstEnterGame()
     {
-        if (m_enterGameTimeType == EEnterGameTimeType.NULL)
+        // The first session turns into an ordinary day, as OnMorrowEnterGame does for a new day; left as
+        // FirstEnterGame, the next start on the same day would set the whole town up anew.
+        if (m_enterGameTimeType == EEnterGameTimeType.FirstEnterGame)
         {
             m_enterGameTimeType = EEnterGameTimeType.Today;
         }
