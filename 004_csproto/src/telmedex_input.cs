@@ -150,23 +150,23 @@ public class SHOP_DATA
 		get{return _COMMENT;}
 		set{_COMMENT = value;}
 	}
-	// town: the columns the town builder reads (tags from 11)
+	// town: the columns the town builder reads (tags from 12; 11 is PRODUCT_TYPE of the shop)
 	private int _ITEM_ID;
-	[ProtoBuf.ProtoMember(11)]
+	[ProtoBuf.ProtoMember(12)]
 	public int ITEM_ID
 	{
 		get{return _ITEM_ID;}
 		set{_ITEM_ID = value;}
 	}
 	private int _NEED_ITEM_ID;
-	[ProtoBuf.ProtoMember(12)]
+	[ProtoBuf.ProtoMember(13)]
 	public int NEED_ITEM_ID
 	{
 		get{return _NEED_ITEM_ID;}
 		set{_NEED_ITEM_ID = value;}
 	}
 	private int _NEED_ITEM_COUNT;
-	[ProtoBuf.ProtoMember(13)]
+	[ProtoBuf.ProtoMember(14)]
 	public int NEED_ITEM_COUNT
 	{
 		get{return _NEED_ITEM_COUNT;}
