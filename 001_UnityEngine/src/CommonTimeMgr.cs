@@ -20,6 +20,16 @@ public class CommonTimeMgr : UnitySingleton<CommonTimeMgr>
     bool m_isGamePause = false;
     float m_pauseTime;
 
+    /// <summary>
+    /// The clock is read as soon as the manager exists: the save asks for the time (ObjTime.Init) before the
+    /// first Update, and a stamp of 0 there would make every start a first one.
+    /// </summary>
+    public override void Awake()
+    {
+        base.Awake();
+        UpdateDateTime();
+    }
+
     private void Update()
     {
         UpdateDateTime();

@@ -19,10 +19,30 @@ namespace Game.Tests
         public static ObjPlayer Recoder { get { return Singleton<GameSaver>.Instance.Recoder; } }
         public static MapData Map { get { return TT2ControlCenter.Instance.m_mapData; } }
 
-        /// <summary>A fresh engine and event system, and the save file in a new temp folder.</summary>
-        public static void Boot()
+        public const int Gold = 220001, Exp = 220002, Diamond = 220003, Wood = 230001, Briefcase = 210001;
+        public const int House1 = 100101, House2 = 100102, House3 = 100103, Sawmill1 = 100201, Rubble1 = 100301, Wasteland = 100900;
+
+        public static double Count(int itemId) { return Recoder.m_bag.GetItemCount(itemId); }
+        public static BuildingData_Base At(int x, int z) { return Map.GetBuildingData(new CellPosition(x, z)); }
+        public static int IdAt(int x, int z) { return At(x, z).m_BUILDING_DATA.m_prefabId; }
+
+        /// <summary>Ends the tutorial as its first dialog's "skip" option does: every step done, every feature open.</summary>
+        public static void SkipTutorial()
         {
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+            Center.m_teacherMgr.EndTeacher(Center.m_teacherMgr.m_TEACHER, -1);
+        }
+
+        /// <summary>Buys the shop's card of a building onto a cell, as dropping the card there does.</summary>
+        public static bool Buy(int buildingId, int x, int z)
+        {
+            ObjBuildingCard card = Recoder.m_buildingShop.m_objBuildingCards.Find(c => c.m_buildingID == buildingId);
+            return Center.BuyBuilding(card, new CellPosition(x, z));
+        }
+
+        /// <summary>A fresh engine and event system, and the save file in a new temp folder.</summary>
+        public static void Boot(string folder = null)
+        {
+            Application.persistentDataPath = folder ?? Directory.CreateTempSubdirectory().FullName;
             EngineLoop.Reset();
             var root = new GameObject("GameRoot").AddComponent<GameRoot>();
             root.m_startState = EGameStateType.Root;
@@ -63,7 +83,7 @@ namespace Game.Tests
             go.SetActive(false);
             if (typeof(T) == typeof(TT2UIController)) go.AddComponent<RectTransform>();
             T c = go.AddComponent<T>();
-            Wire(c, 4, unset);
+            Wire(c, 6, unset);
             return c;
         }
 
@@ -130,6 +150,8 @@ namespace Game.Tests
             if (type == typeof(GameObject)) return go;
             if (type == typeof(Transform)) return go.transform;
             Component c = go.GetComponent(type) ?? go.AddComponent(type);
+            // an Animation plays the clip it was given in the editor
+            if (c is Animation anim) anim.clip = new AnimationClip { name = name, length = 0.5f };
             // the engine's and the UI kits' own components keep their defaults
             if (c != null && type.Assembly == typeof(TT2ControlCenter).Assembly) Wire(c, depth);
             return c;
