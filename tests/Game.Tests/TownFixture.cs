@@ -48,6 +48,8 @@ namespace Game.Tests
             root.m_startState = EGameStateType.Root;
             EngineLoop.Step();
             GameSaver.m_savePath = Application.persistentDataPath + "/" + GameSaver.g_identifier;
+            // the program loads once; a test process starts many towns, each from its own save or none
+            typeof(GameSaver).GetProperty("Recoder").SetValue(Singleton<GameSaver>.Instance, null);
         }
 
         /// <summary>Loads the save (a first run makes a new town) and starts the town on it.</summary>
