@@ -484,7 +484,7 @@ public class BattleMapController
                     objMap.DesignerName = Singleton<GameSaver>.Instance.Recoder.PlayerName;
                     objMap.MapID = m_mapID;
                     Singleton<GameSaver>.Instance.Recoder.MapsManager.UpdateMapsDesignedBySelf(objMap);
-                    Singleton<GameSaver>.Instance.Save();
+                    Singleton<GameSaver>.Instance.SaveToFile();
 
                     UnitySingleton<GameDataManager>.Instance.CustomMapCreated(objMap.MapName);
                 }

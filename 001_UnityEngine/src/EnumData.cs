@@ -504,6 +504,28 @@ public enum EEventType {
 
     UpdateDailyMission, // 更新每日任务
     //end#for31 优化
+
+    // puzzle: the code-puzzle screens' events, with values of their own (9000 on) so that they meet neither the
+    // members above nor the event-id holders (EventIdHolders.cs, 1000-2999; SysEvent 3100-3199)
+    MainHome_Hiden = MainHome_Hide,
+    MainHome_ChapterDetailShow = 9000,
+    MainHome_ChapterDetailEnter = 9001,
+    MainHome_ShowTips = 9002,
+    LevelMap_Show = 9003,
+    LevelMap_Hide = 9004,
+    LevelMap_ItemsShow = 9005,
+    LevelMap_ItemsHide = 9006,
+    LevelMap_LevelSelected = 9007,
+    LevelMap_LevelDetail = 9008,
+    LevelMap_LevelLocking = 9009,
+    LevelMap_LevelOnSales = 9010,
+    LevelMap_ShowLevelReward = 9011,
+    LevelMap_ShowCertificate = 9012,
+    LevelMap_ShowPopFrame = 9013,
+    Review_ShowRevivePanel = 9014,
+    TalkData_LevelMap = 9015,
+    MapEditorTips_ShowTips = 9016,
+    MapEditorTips_HideTips = 9017,
 }
 #endregion
 

@@ -447,6 +447,57 @@ public class GameDataManager : UnitySingleton<GameDataManager>
         AddEvent("公文包", eventArgs);
     }
 
+    // puzzle: the code-puzzle version's custom maps
+    public void CustomMapCreated(string mapName)
+    {
+        EventArgs[] eventArgs =
+        {
+            new EventArgs(){m_evtKey = "地图名", m_evtValue = mapName},
+        };
+        AddEvent("创建自制地图", eventArgs);
+    }
+
+    public void CustomMapUploaded(string mapName, uint complexity)
+    {
+        EventArgs[] eventArgs =
+        {
+            new EventArgs(){m_evtKey = "地图名", m_evtValue = mapName},
+            new EventArgs(){m_evtKey = "复杂度", m_evtValue = complexity.ToString()},
+        };
+        AddEvent("上传自制地图", eventArgs);
+    }
+
+    public void CustomMapChallenged(string mapName, int mapLevel, int matchType)
+    {
+        EventArgs[] eventArgs =
+        {
+            new EventArgs(){m_evtKey = "地图名", m_evtValue = mapName},
+            new EventArgs(){m_evtKey = "地图等级", m_evtValue = mapLevel.ToString()},
+            new EventArgs(){m_evtKey = "匹配类型", m_evtValue = matchType.ToString()},
+        };
+        AddEvent("挑战自制地图", eventArgs);
+    }
+
+    public void CustomMapChallengeSuccess(string mapName, int stars)
+    {
+        EventArgs[] eventArgs =
+        {
+            new EventArgs(){m_evtKey = "地图名", m_evtValue = mapName},
+            new EventArgs(){m_evtKey = "星数", m_evtValue = stars.ToString()},
+        };
+        AddEvent("挑战自制地图成功", eventArgs);
+    }
+
+    public void CustomMapChallengeFailed(string mapName, string failedCause)
+    {
+        EventArgs[] eventArgs =
+        {
+            new EventArgs(){m_evtKey = "地图名", m_evtValue = mapName},
+            new EventArgs(){m_evtKey = "失败原因", m_evtValue = failedCause},
+        };
+        AddEvent("挑战自制地图失败", eventArgs);
+    }
+
     private void AddEvent(string eventID, EventArgs[] eventArgs)
     {
         if (string.IsNullOrEmpty(eventID) || eventArgs == null) return;

@@ -134,6 +134,36 @@ public class SysEvent : IEvent
     {
         return m_param2;
     }
+
+    // puzzle: event ids that the code-puzzle files read from SysEvent (see EventIdHolders.cs for the others)
+    public const int UIMapEditorTileType_Show = 3100;
+    public const int UIMapEditorTileType_Hide = 3101;
+    public const int UIMapEditorPreView_Show = 3102;
+    public const int UIMapEditorTileDetailInfo_Show = 3103;
+    public const int UIMapEditorTileDetailInfo_Hide = 3104;
+    public const int UIMapEditorMenu_Show = 3105;
+    public const int UIMapEditorMenu_Hide = 3106;
+    public const int UIMapEditorPopUp_Show = 3107;
+    public const int UIMapEditorPopUp_Hide = 3108;
+    public const int UIMapEditorControl_SaveMap = 3109;
+    public const int RestartGame = GameEventID.UIEvent_RestartGame;
+    public const int MonsterHasKilled = 3110;
+    public const int QuitCustomMap = 3111;
+    public const int FailCue = 3112;
+    public const int HideShowCustomMapCourtin = EventArgs.LCL_Enter;
+    public const int RemakeUICollectableCount = 3113;
+    public const int OnClicked_EnterBattle = SystemEventIDType.EnterEditorBattleSys;
+    public const int PET_CHANGE_DECORATION = 3114;
+    public const int PET_INFO_CHANGE = 3115;
+    public const int PET_BUY_NEW = 3116;
+    public const int PET_EXCHANGE_CHANGE = EGameEvent.EGameEvent_FittingPet;
+    public const int DECORATION_BUY = 3117;
+    public const int DECORATION_COUNT_CHANGE = 3118;
+    public const int DECORATION_INIT_TYPE_CONTENT = 3119;
+    public const int HIDE_DECORATION_DETAIL = 3120;
+    public const int ShowUIBattleShare = GameEventID.UIEvent_ShareGame;
+    public const int GetUIBattleShareCapture = 3121;
+    public const int ShareCompleted = 3122;
 }
 
 public delegate bool GameEventHandle(IEvent evt);

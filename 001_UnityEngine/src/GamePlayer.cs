@@ -1,3 +1,40 @@
+using System.Collections.Generic;
+
 public class GamePlayer : Singleton<GamePlayer>
 {
+    /// <summary>
+    /// Takes the chapters the server reports (after a level is passed) into the player's record: each chapter's
+    /// state and, level by level, stars, pass, unlock, counters and monsters killed.
+    /// </summary>
+    public void UpdateChapterInfo(List<csproto.CSGameChapterInfo> chapters)
+    {
+        ObjPlayer recoder = Singleton<GameSaver>.Instance.Recoder;
+        foreach (csproto.CSGameChapterInfo chapterInfo in chapters)
+        {
+            ObjChapter chapter = recoder.FindChapter((int)chapterInfo.id);
+            if (chapter == null)
+            {
+                Debugger.LogError("[dev] chapter {0} from the server is not in the chapter table", chapterInfo.id);
+                continue;
+            }
+            chapter.Completed = chapterInfo.compeleted != 0;
+            chapter.Unlocked = chapterInfo.unlock != 0;
+            chapter.Bought = chapterInfo.bought != 0;
+
+            foreach (csproto.CSGameLevelInfo levelInfo in chapterInfo.levels)
+            {
+                ObjLevel level = chapter.FindLevel((int)levelInfo.id);
+                level.Stars = (int)levelInfo.star;
+                level.Completed = levelInfo.finish != 0;
+                level.Unlocked = levelInfo.unlock != 0;
+                level.AnswerCount = (int)levelInfo.answerCount;
+                level.FailCount = (int)levelInfo.failCount;
+                foreach (csproto.CSGameMonsterInfo monsterInfo in levelInfo.monsters)
+                {
+                    ObjMonster monster = level.FindMonsterInThisLevel((int)monsterInfo.id) ?? level.AddNewMonster((int)monsterInfo.id);
+                    monster.KillCount = (int)monsterInfo.killCount;
+                }
+            }
+        }
+    }
 }

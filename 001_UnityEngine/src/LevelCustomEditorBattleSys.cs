@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic; 
+using TelmeDex;
 
 /// <summary>
 /// Runs the test-play of a player-made map, records stars and the answer, and saves before going
@@ -78,7 +79,7 @@ public class LevelCustomEditorBattleSys : GameSystem
                 mapObjMap.Stars = 0;
                 mapObjMap.SetMapCanUpload(false);
                 Singleton<GameSaver>.Instance.Recoder.MapsManager.UpdateMapsDesignedBySelf(mapObjMap);
-                Singleton<GameSaver>.Instance.Save();
+                Singleton<GameSaver>.Instance.SaveToFile();
             }  
     }
 
@@ -106,7 +107,7 @@ public class LevelCustomEditorBattleSys : GameSystem
             mapObjMap.Stars = levelSuccessInfo.Stars;
             mapObjMap.SetMapCanUpload(levelSuccessInfo.Stars == 3);
             Singleton<GameSaver>.Instance.Recoder.MapsManager.UpdateMapsDesignedBySelf(mapObjMap);
-            Singleton<GameSaver>.Instance.Save(); 
+            Singleton<GameSaver>.Instance.SaveToFile(); 
         }
         if (m_editorSuccess != null)
         {

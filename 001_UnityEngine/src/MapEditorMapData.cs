@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Editable form of a MapData. Every grid cell at every level has a tile entry, and start and end

@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using System.IO;
 using System.Collections;
+using TelmeDex;
 
 /// <summary>
 /// Static helpers for the editor: prefab and icon loading, render-to-texture previews,

@@ -75,7 +75,7 @@ public class ObjMapsManager : ObjBase
         MapsCaches.Add(map);
         // Every download update is written to disk at once; the self-designed list below is not
         // saved here.
-        Singleton<GameSaver>.Instance.Save();
+        Singleton<GameSaver>.Instance.SaveToFile();
     }
     #endregion
 

@@ -8,7 +8,7 @@ using UnityEngine;
 /// Saved map state: stage, areas, building list and pending offline rewards.
 /// </summary>
 [Serializable]
-public class ObjMap : ISaveData, IPauseGame
+public partial class ObjMap : ISaveData, IPauseGame
 {
     public int m_row = 7;
     public int m_col = 7;

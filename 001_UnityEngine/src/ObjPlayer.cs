@@ -145,4 +145,165 @@ public class ObjPlayer
                 break;
         }
     }
+
+    #region puzzle
+    // The code-puzzle version's record of the player: chapters and levels played, the bag, pets, custom maps,
+    // rank, achievements and shares. Lists are made on first use.
+
+    System.Collections.Generic.List<ObjChapter> m_chapters;
+    PlayerBag m_puzzleBag;
+    ObjMapsManager m_mapsManager;
+    ObjRank m_rank;
+    ObjShare m_share;
+    System.Collections.Generic.List<ObjAchievement> m_achievements;
+    int m_curChapter;
+    int m_currentPetID;
+
+    public int PlayerID { get; set; }
+    public string PlayerName { get; set; }
+    public int CurLevel { get; set; }
+    public int LastSelectedLevel { get; set; }
+    public int AchievementLevel { get; set; }
+    public int DailyChallengeStars { get; set; }
+
+    public System.Collections.Generic.List<ObjChapter> Chapters
+    {
+        get { return m_chapters ?? (m_chapters = new System.Collections.Generic.List<ObjChapter>()); }
+    }
+
+    public PlayerBag Bag
+    {
+        get { return m_puzzleBag ?? (m_puzzleBag = new PlayerBag()); }
+    }
+
+    public ObjMapsManager MapsManager
+    {
+        get { return m_mapsManager ?? (m_mapsManager = new ObjMapsManager()); }
+    }
+
+    public ObjRank Rank
+    {
+        get { return m_rank ?? (m_rank = new ObjRank()); }
+    }
+
+    public ObjShare Share
+    {
+        get { return m_share ?? (m_share = new ObjShare()); }
+    }
+
+    public System.Collections.Generic.List<ObjAchievement> Achievements
+    {
+        get { return m_achievements ?? (m_achievements = new System.Collections.Generic.List<ObjAchievement>()); }
+    }
+
+    /// <summary>
+    /// The chapter being played; until one is chosen, the first chapter (the one that requires none).
+    /// </summary>
+    public int CurChapter
+    {
+        get
+        {
+            if (m_curChapter == 0)
+            {
+                foreach (var pair in DICT_CHAPTER.Para)
+                {
+                    if (pair.Value.REQUIRE == 0)
+                    {
+                        m_curChapter = pair.Key;
+                        break;
+                    }
+                }
+            }
+            return m_curChapter;
+        }
+        set { m_curChapter = value; }
+    }
+
+    /// <summary>
+    /// The pet that plays the levels; until one is chosen, the first pet of the table.
+    /// </summary>
+    public int CurrentPetID
+    {
+        get
+        {
+            if (m_currentPetID == 0)
+            {
+                foreach (int id in DICT_PETS.Para.Keys)
+                {
+                    m_currentPetID = id;
+                    break;
+                }
+            }
+            return m_currentPetID;
+        }
+    }
+
+    /// <summary>
+    /// A chapter of the table that the record lacks is set up (InitChapter) and kept, as ObjChapter.FindLevel does
+    /// for levels; null for an id the table does not have.
+    /// </summary>
+    public ObjChapter FindChapter(int chapterID)
+    {
+        ObjChapter chapter = Chapters.Find(x => x.ID == chapterID);
+        if (chapter == null && DICT_CHAPTER.Para.ContainsKey(chapterID))
+        {
+            chapter = new ObjChapter();
+            chapter.InitChapter(chapterID);
+            Chapters.Add(chapter);
+        }
+        return chapter;
+    }
+
+    public ObjLevel FindLevelInChapter(int chapterID, int levelID)
+    {
+        ObjChapter chapter = FindChapter(chapterID);
+        return chapter == null ? null : chapter.FindLevel(levelID);
+    }
+
+    public ObjItem FindItemInBag(int itemID)
+    {
+        return Bag.FindItem(itemID);
+    }
+
+    public ObjPet FindPet(int petID)
+    {
+        return Bag.FindPet(petID);
+    }
+
+    public void ChangeCurrentPet(int petID)
+    {
+        m_currentPetID = petID;
+    }
+
+    /// <summary>
+    /// An achievement of the table that the record lacks is set up and kept.
+    /// </summary>
+    public ObjAchievement FindAchievement(int achievementID)
+    {
+        ObjAchievement achievement = Achievements.Find(x => x.ID == achievementID);
+        if (achievement == null)
+        {
+            achievement = new ObjAchievement();
+            achievement.InitAchievement(achievementID);
+            Achievements.Add(achievement);
+        }
+        return achievement;
+    }
+
+    /// <summary>
+    /// True while some achievement is finished and its reward not yet taken.
+    /// </summary>
+    public bool CheckAchievementCompletedRecently()
+    {
+        return Achievements.Exists(x => x.State == (int)AchievementState.Finished);
+    }
+
+    /// <summary>
+    /// True while the bag holds an item the player has not looked at in the handbook.
+    /// </summary>
+    public bool CheckNewHandBookItemInBag()
+    {
+        return Bag.Items.Exists(x => x.IsNew);
+    }
+    #endregion
 }

@@ -3,6 +3,7 @@
 /// </summary>
 using System.Collections.Generic;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Lays the pets out in a row, slides the stage so the current pet stays in view, and sends

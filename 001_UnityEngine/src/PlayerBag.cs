@@ -62,3 +62,71 @@ public class ObjItem : ObjBase
         itemInfo.isNew = Convert.ToUInt32(IsNew);
     }
 }
+
+/// <summary>
+/// The code-puzzle player's bag: items (tiles, actions, scenes, currencies …) with their counts, the pets and the
+/// decorations owned.
+/// </summary>
+[System.Serializable]
+public class PlayerBag : ObjBase
+{
+    public System.Collections.Generic.List<ObjItem> Items { get; set; }
+    public System.Collections.Generic.List<ObjPet> Pets { get; set; }
+    public System.Collections.Generic.List<int> Decorations { get; set; }
+
+    public PlayerBag()
+    {
+        Items = new System.Collections.Generic.List<ObjItem>();
+        Pets = new System.Collections.Generic.List<ObjPet>();
+        Decorations = new System.Collections.Generic.List<int>();
+    }
+
+    /// <summary>
+    /// Null when the bag has no such item.
+    /// </summary>
+    public ObjItem FindItem(int id)
+    {
+        return Items.Find(x => x.ID == id);
+    }
+
+    /// <summary>
+    /// Puts a new item (count 0, marked new) in the bag, or gives the one already there.
+    /// </summary>
+    public ObjItem AddNormalItem(int id)
+    {
+        ObjItem item = FindItem(id);
+        if (item == null)
+        {
+            item = new ObjItem();
+            item.InitItem(id);
+            ITEMS_DATA data;
+            if (DICT_ITEMS.Para.TryGetValue(id, out data))
+            {
+                item.Type = data.TYPE;
+            }
+            Items.Add(item);
+        }
+        return item;
+    }
+
+    /// <summary>
+    /// Sets the item's count (the server sends counts, not changes), adding the item first if the bag lacks it.
+    /// </summary>
+    public void UpdateItem(int id, int count)
+    {
+        AddNormalItem(id).UpdateItemCount(count);
+    }
+
+    public int GetPetCount()
+    {
+        return Pets.Count;
+    }
+
+    /// <summary>
+    /// Null when the player does not own the pet.
+    /// </summary>
+    public ObjPet FindPet(int id)
+    {
+        return Pets.Find(x => x.ID == id);
+    }
+}

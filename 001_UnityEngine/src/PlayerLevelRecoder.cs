@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using csproto;
+using TelmeDex;
 
 [System.Serializable]
 public class ObjChapter : ObjBase

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic; 
+using TelmeDex;
 
 /// <summary>
 /// Plays a story level, records stars locally and reports the pass to the server, then applies

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using csproto;
+using TelmeDex;
 
 /// <summary>
 /// Battle screen: builds the success-condition and tool-collection counters, toggles 2x speed, and

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Chapter detail pop-up listing the characters who speak in that chapter's dialogues.

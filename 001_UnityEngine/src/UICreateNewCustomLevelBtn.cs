@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using TelmeDex;
 
 //玩家自定义关卡排行-新建关卡按钮
 public class UICreateNewCustomLevelBtn : MonoBehaviour

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
+using TelmeDex;
 public class UIDialogue : UIBase
 {
     public delegate void DialogueEndDelegate();

@@ -335,7 +335,7 @@ public class UILevelCustomBattleSuccess : UIBase
         if (mapObj != null)
         {
             mapObj.Complexity = complexity;
-            Singleton<GameSaver>.Instance.Save();
+            Singleton<GameSaver>.Instance.SaveToFile();
             m_compelexity.Text = String.Format("{0:F1}", mapObj.Complexity + 0.05);   // 防止显示的数字向下舍去1/10（例如6.25）
         }
 

@@ -165,7 +165,7 @@ public class UILevelCustomLevelDetail : UIBase
             GameSystem.EventMgr.TriggerEvent(new GameEvent((int)EGameEventID.ShowNoticeSmallFrame, "上传异常，当前地图不可上传"));
             // Persists the cannot-upload flag so the button stays hidden on later opens.
             m_mapObj.SetMapCanUpload(false);
-            Singleton<GameSaver>.Instance.Save();
+            Singleton<GameSaver>.Instance.SaveToFile();
         }
     }
 
@@ -194,7 +194,7 @@ public class UILevelCustomLevelDetail : UIBase
             // request is sent either way.
             if (Singleton<GameSaver>.Instance.Recoder.MapsManager.RemoveMapWithFileName(m_mapObj.FileName))
             {
-                Singleton<GameSaver>.Instance.Save();
+                Singleton<GameSaver>.Instance.SaveToFile();
                 string mapPath = string.Format("{0}{1}.bytes", Singleton<CommonConstant>.Instance.MyCustomMapPath, m_mapObj.FileName);
                 string capturePath = string.Format("{0}{1}.jpg", Singleton<CommonConstant>.Instance.CapturePath, m_mapObj.FileName);
                 MapEditorTools.DeleteFile(mapPath);
@@ -385,7 +385,7 @@ public class UILevelCustomLevelDetail : UIBase
         }
         // Opening a map to edit clears its upload permission and saves it.
         m_mapObj.SetMapCanUpload(false);
-        Singleton<GameSaver>.Instance.Save();
+        Singleton<GameSaver>.Instance.SaveToFile();
         BattleMapController customMap = new BattleMapController();
 
         if ( customMap.LoadCustomMapDataFile(fileName) )

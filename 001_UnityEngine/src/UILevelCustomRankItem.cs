@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using csproto;
+using TelmeDex;
 
 
 public class UILevelCustomRankItem : ScrollGridItem

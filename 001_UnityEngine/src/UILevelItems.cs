@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using TelmeDex;
 
 /// <summary>
 /// Fills the fixed level-item children with the current chapter's levels and picks which level

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using TelmeDex;
 
 /// <summary>
 /// Level map frame: shows the chapter title and queues pop-ups (rewards, certificate, review) that

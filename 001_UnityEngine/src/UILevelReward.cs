@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Pop-up listing unlocked actions, tile behaviours and scenes after a level is cleared.

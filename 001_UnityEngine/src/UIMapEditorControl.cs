@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Drives the map editor. Tile objects are rebuilt from MapEditorMapData, and every edit that goes

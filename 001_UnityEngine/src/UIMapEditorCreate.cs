@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using TelmeDex;
 
 /// <summary>
 /// Scene picker panel for creating a new editor map with a chosen background and a name.

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Scroll-view content of the create panel: fills the scene carousel once and tracks the centred

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// One scene card in the circular carousel; centring or clicking it makes its scene the selected

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using csmsg;
 using csproto;
 using Net;
+using TelmeDex;
 
 /// <summary>
 /// UI实现, 逻辑╱UI交互。

@@ -1,4 +1,3 @@
-using DaldanexEvent;
 using UnityEngine;
 
 public class UIResourceItem : MonoBehaviour

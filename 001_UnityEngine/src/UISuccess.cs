@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using csproto;
+using TelmeDex;
 
 /// <summary>
 /// Result screen: shows the stars one at a time, then the tile reward, then each condition message,

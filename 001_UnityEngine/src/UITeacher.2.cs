@@ -269,43 +269,43 @@ public class UITeacher : UIBase {
     {
         switch (sceneType)
         {
-            case ((int)SceneIndexStyle.Combat):
+            case ((int)TeacherScene.UIBattle):
                 UIBattle ub = FindObjectOfType<UIBattle>();
                 if (ub != null && ub.m_uiObj != null)
                     return ub.m_uiObj.GetComponent<TeacherDataList>();
                 else
                     return null;
-            case ((int)SceneIndexStyle.Map):
+            case ((int)TeacherScene.UILevelMap):
                 UILevelMap ul = FindObjectOfType<UILevelMap>();
                 if (ul != null && ul.m_uiObj != null)
                     return ul.m_uiObj.GetComponent<TeacherDataList>();
                 else
                     return null;
-            case ((int)SceneIndexStyle.Home):
+            case ((int)TeacherScene.UIMainHome):
                 UIMainHome um = FindObjectOfType<UIMainHome>();
                 if (um != null && um.m_uiObj != null)
                     return um.m_uiObj.GetComponent<TeacherDataList>();
                 else
                     return null;
-            case ((int)SceneIndexStyle.Rank):
+            case ((int)TeacherScene.UILevelCustomRank):
                 UILevelCustomRank ur = FindObjectOfType<UILevelCustomRank>();
                 if (ur != null && ur.m_uiObj != null)
                     return ur.m_uiObj.GetComponent<TeacherDataList>();
                 else
                     return null;
-            case ((int)SceneIndexStyle.Study):
+            case ((int)TeacherScene.LevelCustomMap):
                 GameObject map = GameObject.FindGameObjectWithTag("Map");
                 if (map != null)
                     return map.GetComponent<TeacherDataList>();
                 else
                     return null;
-            case ((int)SceneIndexStyle.CreateMap):
+            case ((int)TeacherScene.UICreateMap):
                 UIMapEditorCreate um01 = FindObjectOfType<UIMapEditorCreate>();
                 if (um01 != null && um01.m_uiObj != null)
                     return um01.m_uiObj.GetComponent<TeacherDataList>();
                 else
                     return null;
-            case ((int)SceneIndexStyle.Custom):
+            case ((int)TeacherScene.UILevelCustom):
                 UILevelCustom utt = FindObjectOfType<UILevelCustom>();
                 if (utt != null && utt.m_uiObj != null)
                     return utt.m_uiObj.GetComponent<TeacherDataList>();

@@ -84,7 +84,7 @@ public class UploadCustomMapHandler : UnitySingleton<UploadCustomMapHandler>
             // Saving right away keeps the uploaded state on disk even if the game closes before
             // the next save.
             Singleton<GameSaver>.Instance.Recoder.MapsManager.UpdateMapsDesignedBySelf(mapInfo);
-            Singleton<GameSaver>.Instance.Save();
+            Singleton<GameSaver>.Instance.SaveToFile();
             GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.FOLLOW_MESSAGE_PROMPT, "上传成功！"));
             GameDataManager.Instance.CustomMapUploaded(mapInfo.MapName, csInfo.complexity);
         }

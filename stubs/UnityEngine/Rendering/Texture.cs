@@ -49,6 +49,8 @@ namespace UnityEngine
         }
         static int BigEndian(byte[] d, int i) { return d[i] << 24 | d[i + 1] << 16 | d[i + 2] << 8 | d[i + 3]; }
 
+        /// <summary>Copies pixels from the active render target; there are none here, so the texture stays blank.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
         public void Compress(bool highQuality) { }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
