@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DaldanexEvent;
 using UnityEngine;
 
 public class DecorationExhibition : MonoBehaviour

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using csproto;
+using TelmeDex;
 
 #region 玩法UI管理
 

@@ -55,7 +55,7 @@ public class TabAchievementButton : DaldanexTabItem
             if (data.TYPE == m_typeData.ID)
             {
                 var achievementInfo = Singleton<GameSaver>.Instance.Recoder.FindAchievement(data.ID);
-                if (achievementInfo.State == (int)ACHIEVEMENTS_STATE.COMPLETING)
+                if (achievementInfo.State == (int)AchievementState.Finished)
                 {
                     m_redDot.ShowRedDot();
                     // Stops at the first unclaimed achievement, since one is enough to show the

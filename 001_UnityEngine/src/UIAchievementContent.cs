@@ -49,13 +49,13 @@ public class UIAchievementContent : MonoBehaviour
             // Achievements in any other state are left out of the grid.
             switch (achievementInfo.State)
             {
-                case (int)ACHIEVEMENTS_STATE.PROCESSING:
+                case (int)AchievementState.NotFinish:
                     inProgress.Add(data);
                     break;
-                case (int)ACHIEVEMENTS_STATE.COMPLETING:
+                case (int)AchievementState.Finished:
                     completed.Add(data);
                     break;
-                case (int)ACHIEVEMENTS_STATE.RECEIVED:
+                case (int)AchievementState.Received:
                     received.Add(data);
                     break;
             }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using TelmeDex;
 
 /// <summary>
 /// Share popup showing level name and stars, and sharing the app icon as an image.

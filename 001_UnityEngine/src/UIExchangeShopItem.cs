@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using csproto;
+using TelmeDex;
 
 /// <summary>
 /// One shop entry. The button state comes from the save data, and the entry re-evaluates it

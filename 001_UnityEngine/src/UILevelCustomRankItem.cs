@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using csproto;
+using TelmeDex;
 
 
 public class UILevelCustomRankItem : ScrollGridItem
@@ -51,7 +52,7 @@ public class UILevelCustomRankItem : ScrollGridItem
 
         // designerType still holds the value from the previous FillData here, so it may reflect an
         // earlier map.
-        if (designerType != MapDesignerType.FromServer)
+        if (designerType != MapDesignerType.Official)
         {
             m_UILevelCustomRankContent.AddDownloadCaptureList(this);
         }
@@ -81,11 +82,11 @@ public class UILevelCustomRankItem : ScrollGridItem
         }
         else if (m_mapObj.DesignerID == -999)
         {
-            designerType = MapDesignerType.FromServer;
+            designerType = MapDesignerType.Official;
         }
         else
         {
-            designerType = MapDesignerType.Designer;
+            designerType = MapDesignerType.OtherPlayer;
         }
 
         m_mapName.Text = m_mapObj.MapName;

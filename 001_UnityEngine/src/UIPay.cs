@@ -1,8 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using csmsg;
 using csproto;
-using Net;
+using TelmeDex;
 
 /// <summary>
 /// UI实现, 逻辑╱UI交互。

@@ -1,4 +1,5 @@
 using UnityEngine;
+using TelmeDex;
 
 public class UIPlayerInfoBtn : MonoBehaviour {
 	public UIButton   m_playerInfoBtn;

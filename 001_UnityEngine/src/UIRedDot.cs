@@ -1,4 +1,3 @@
-using DaldanexEvent;
 using UnityEngine;
 
 /// <summary>

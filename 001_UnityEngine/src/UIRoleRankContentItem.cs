@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using TelmeDex;
 
 public class UIRoleRankContentItem : ScrollGridItem
 {

@@ -55,7 +55,7 @@ public class UIShopChapterItem : MonoBehaviour {
     {
         switch (m_shopItemData.SELL)
         {
-            case (int)ShopSellType.ForSaleNow:
+            case (int)SellType.OnSell:
                 if (AllChaptersHadBought())
                 {
                     Sold();
@@ -65,7 +65,7 @@ public class UIShopChapterItem : MonoBehaviour {
                     OnSell();
                 }
                 break;
-            case (int)ShopSellType.ForSaleSoon:
+            case (int)SellType.NextSell:
                 NextSell();
                 
                 break;

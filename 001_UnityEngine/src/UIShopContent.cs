@@ -89,16 +89,16 @@ public class UIShopContent : MonoBehaviour
         {
             switch (shopItemData.TYPE)
             {
-                case (int)ShopType.Book:
+                case (int)ShopItemType.Book:
                     CreateShopChapterItem(shopItemData);
                     break;
-                case (int)ShopType.TilePackage:
+                case (int)ShopItemType.TilePackage:
                     CreateShopTilePackageItem(shopItemData);
                     break;
-                case (int)ShopType.Costume:
+                case (int)ShopItemType.Scene:
                     CreateShopSceneItem(shopItemData);
                     break;
-                case (int)ShopType.Diamond:
+                case (int)ShopItemType.Diamond:
                     CreateShopDiamondItem(shopItemData);
                     break;
                 default:

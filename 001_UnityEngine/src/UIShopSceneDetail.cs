@@ -1,6 +1,7 @@
 using csproto;
 using System;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// 展示关卡的详细信息

@@ -1,4 +1,5 @@
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Shop cell for a scene; owned means the scene ID is in the bag. A click raises event 35 with the
