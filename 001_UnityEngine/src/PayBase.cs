@@ -49,6 +49,20 @@ public class PayBase : Singleton<PayBase>, IPaySDKInterface
         m_payCallBack = null;
     }
 
+    // puzzle2: a shop item bought through the store (Purchaser, Unity IAP); the callback gets the result and the
+    // purchase's transaction id
+    public void Purchase(SHOP_DATA shopData, System.Action<bool, string> callBack)
+    {
+        if (Purchaser.Instance == null)
+        {
+            Debugger.LogError("[PayBase] no store");
+            callBack(false, null);
+            return;
+        }
+        Purchaser.Instance.BuyProductID(shopData.ID.ToString(), (result, product) =>
+            callBack(result, product != null ? product.transactionID : null));
+    }
+
     bool Pay(IEvent evt)
     {
         if (m_loginParam == null)

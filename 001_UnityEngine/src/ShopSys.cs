@@ -64,6 +64,11 @@ public class ShopSys : GameSystem
 	
 	public override bool SysEnter()
 	{
+		// The store (Purchaser) is set up once, the first time the shop opens.
+		if (GetComponent<Purchaser>() == null)
+		{
+			gameObject.AddComponent<Purchaser>();
+		}
 		LoadScene();
 		return base.SysEnter();
 	}
