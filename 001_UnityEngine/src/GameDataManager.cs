@@ -346,6 +346,14 @@ public class GameDataManager : UnitySingleton<GameDataManager>
         }
     }
 
+    /// <summary>
+    /// puzzle2: 玩家名 (the code-puzzle version names the player the same way)
+    /// </summary>
+    public void SetPlayerName(string name)
+    {
+        CharNamed(name);
+    }
+
     public void OnCharEventCompleted(string charEventID)
     {
         EventArgs[] eventArgs =
@@ -445,34 +453,6 @@ public class GameDataManager : UnitySingleton<GameDataManager>
             new EventArgs(){m_evtKey = "钻石购买公文包", m_evtValue = isDiamond.ToString()}
         };
         AddEvent("公文包", eventArgs);
-    }
-
-    // puzzle2: the code-puzzle version's player name and custom-map challenges (a challenge is a mission)
-    public void SetPlayerName(string name)
-    {
-        CharNamed(name);
-    }
-
-    public void CustomMapChallenged(string mapName, int mapLevel, int matchType)
-    {
-        MissionBegin(mapName);
-        EventArgs[] eventArgs =
-        {
-            new EventArgs(){m_evtKey = "残局等级", m_evtValue = mapLevel},
-            new EventArgs(){m_evtKey = "匹配类型", m_evtValue = matchType}
-        };
-        AddEvent("挑战残局", eventArgs);
-    }
-
-    public void CustomMapChallengeSuccess(string mapName, int stars)
-    {
-        MissionCompleted(mapName);
-        AddEvent("残局通关", new EventArgs[] { new EventArgs(){m_evtKey = "星数", m_evtValue = stars} });
-    }
-
-    public void CustomMapChallengeFailed(string mapName, string failReason)
-    {
-        MissionFailed(mapName, failReason);
     }
 
     private void AddEvent(string eventID, EventArgs[] eventArgs)
