@@ -16,4 +16,11 @@ public enum AdScene {
     RandomBuilding, // 随机建筑
     BuyDiamonds, // 购买钻石
     DoubleReward, // 双倍奖励
+    // mines
+    BattleRevive, // 复活
+    DoubleCoins, // 双倍金币
+    ExitBattle, // 退出战斗
+    Restart, // 重新开始
+    NextLevel, // 下一关
+    SignActivit, // 签到双倍
 }

@@ -33,7 +33,7 @@ public class BalanceState : BattleState
 
     
 
-    public BalanceState(BattleController ctrl) : base(ctrl)
+    public BalanceState(MineBattleController ctrl) : base(ctrl)
     {
         m_stateID = BattleStateID.Balance;
     }

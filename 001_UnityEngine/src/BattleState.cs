@@ -22,9 +22,9 @@ public class BattleState
     /// <summary>
     /// 控制器
     /// </summary>
-    protected BattleController m_battleCtrl;
+    protected MineBattleController m_battleCtrl;
 
-    public BattleState(BattleController ctrl)
+    public BattleState(MineBattleController ctrl)
     {
         m_battleCtrl = ctrl;
     }

@@ -40,7 +40,7 @@ public class BattleStateSys
         }
     }
 
-    public void MakeStates(BattleController ctrl)
+    public void MakeStates(MineBattleController ctrl)
     {
         AddState(new BattleState(ctrl));
         AddState(new ReadyState(ctrl));   

@@ -6,14 +6,14 @@ using csproto;
 
 /// <summary>
 /// Battle system: loads the battle scene additively, builds the state machine once the scene's
-/// BattleController exists, and exchanges run records, level time ranks and milestone progress with
+/// MineBattleController exists, and exchanges run records, level time ranks and milestone progress with
 /// the server.
 /// </summary>
 public class BattleSys : GameSystem {
 	protected string m_uiBattlePath = "Battle";
 	protected const string m_uiBackground = "Background";
 
-	private BattleController m_battleController;
+	private MineBattleController m_battleController;
     private BattleStateSys m_battleStateSys;
 
 	// 战斗基本信息
@@ -58,7 +58,7 @@ public class BattleSys : GameSystem {
 		// handled here.
 		if(scene.name == m_uiBattlePath)
 		{
-			m_battleController = Object.FindObjectOfType<BattleController>();
+			m_battleController = Object.FindObjectOfType<MineBattleController>();
 			if(m_battleController != null)
 			{
 				// Until this runs, m_battleController may be null and both enter-battle handlers
@@ -73,7 +73,7 @@ public class BattleSys : GameSystem {
 	private void Update()
 	{
         // The state machine exists only after the battle scene finished loading and held a
-        // BattleController.
+        // MineBattleController.
         if(m_battleStateSys != null)
         {
 			m_battleStateSys.Update();

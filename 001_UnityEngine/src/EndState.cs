@@ -1,6 +1,6 @@
 public class EndState : BattleState 
 {
-    public EndState(BattleController ctrl) : base(ctrl)
+    public EndState(MineBattleController ctrl) : base(ctrl)
     {
         m_stateID = BattleStateID.End;
     }

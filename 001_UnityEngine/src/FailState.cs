@@ -3,7 +3,7 @@ public class FailState : BattleState
     bool m_addTimeFinished;
     bool m_addHpFinished;
 
-    public FailState(BattleController ctrl) : base(ctrl)
+    public FailState(MineBattleController ctrl) : base(ctrl)
     {
         m_stateID = BattleStateID.Failed;
     }

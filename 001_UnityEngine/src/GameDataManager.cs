@@ -447,6 +447,17 @@ public class GameDataManager : UnitySingleton<GameDataManager>
         AddEvent("公文包", eventArgs);
     }
 
+    // mines
+    public void Sign(int signedDay, bool isDouble)
+    {
+        EventArgs[] eventArgs =
+        {
+            new EventArgs(){m_evtKey = "签到天数", m_evtValue = signedDay.ToString() },
+            new EventArgs(){m_evtKey = "双倍", m_evtValue = isDouble.ToString() },
+        };
+        AddEvent("签到", eventArgs);
+    }
+
     private void AddEvent(string eventID, EventArgs[] eventArgs)
     {
         if (string.IsNullOrEmpty(eventID) || eventArgs == null) return;

@@ -1,3 +1,3 @@
-public class GamePlayer : Singleton<GamePlayer>
+public partial class GamePlayer : Singleton<GamePlayer>
 {
 }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Drives one round of level or hard mode: builds the board, scores uncovers with combos, tracks
@@ -66,7 +67,7 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
     private bool m_isNewLevel;
     private bool m_moreTimeBounce;
     private BattleActionData m_actionData;
-    private MapData m_mapData;
+    private MineMapData m_mapData;
     private int m_uncoverCount;
     private FailedReason m_failedReason;
     private bool m_isMarkMode;
@@ -229,17 +230,17 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
     /// </summary>
     /// <param name="levelID"></param>
     /// <returns></returns>
-    private MapData LoadLevelData(int levelID) {
+    private MineMapData LoadLevelData(int levelID) {
         // The lookup uses m_curLevel, not levelID; the two match only because CreateNewGame passes
         // m_curLevel.
         Debugger.LogDebug("[kove] 加载普通模式地图 Level {0}", levelID);
-        MapData mapData = null;
+        MineMapData mapData = null;
         // A missing table entry or a load failure returns null. The exception is logged, not
         // rethrown, so the caller must handle a null map.
         if (DICT_LEVELS.Para.TryGetValue(m_curLevel, out LEVELS_DATA mLEVELS)) {
             m_baseLevelTime = mLEVELS.LEVEL_TIME;
             try {
-                mapData = DataLoaderCommon.Load<MapData>("Levels/", mLEVELS.BYTES);
+                mapData = DataLoaderCommon.Load<MineMapData>("Levels/", mLEVELS.BYTES);
                 // The mine count from the table replaces any count stored in the map file.
                 mapData.Mines = mLEVELS.MINE_COUNT;
             } catch (System.Exception e) {
@@ -249,13 +250,13 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
         return mapData;
     }
 
-    private MapData LoadDifficultyLevelData(int levelID) {
+    private MineMapData LoadDifficultyLevelData(int levelID) {
         Debugger.LogDebug("[kove] 加载困难模式地图\tLevel {0}", levelID);
-        MapData mapData = null;
+        MineMapData mapData = null;
         if (DICT_LEVELS_DIFFICULTY.Para.TryGetValue(m_curLevel, out LEVELS_DIFFICULTY_DATA mLEVELS)) {
             m_baseLevelTime = mLEVELS.LEVEL_TIME;
             try {
-                mapData = DataLoaderCommon.Load<MapData>("Levels/", mLEVELS.BYTES);
+                mapData = DataLoaderCommon.Load<MineMapData>("Levels/", mLEVELS.BYTES);
                 mapData.Mines = mLEVELS.MINE_COUNT;
             } catch (System.Exception e) {
                 Debugger.LogError($"文件名:{mLEVELS.BYTES}  错误信息:{e.Message}  堆栈信息:{e.StackTrace}");

@@ -1,4 +1,3 @@
-using com.Alternative.Native;
 using csproto;
 using System;
 using System.Collections;

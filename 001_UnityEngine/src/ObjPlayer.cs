@@ -1,7 +1,7 @@
 using System;
 
 [Serializable]
-public class ObjPlayer
+public partial class ObjPlayer
 {
     public int m_dataVersion = 1;
     public ObjTime m_time = new ObjTime();

@@ -1,6 +1,6 @@
 public class PauseState : BattleState 
 {
-    public PauseState(BattleController ctrl) : base(ctrl)
+    public PauseState(MineBattleController ctrl) : base(ctrl)
     {
         m_stateID = BattleStateID.Pause;
     }

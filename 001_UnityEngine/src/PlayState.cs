@@ -7,7 +7,7 @@ public class PlayState : BattleState
 {
     float m_leftTime;
 
-    public PlayState(BattleController ctrl) : base(ctrl)
+    public PlayState(MineBattleController ctrl) : base(ctrl)
     {
         m_stateID = BattleStateID.Playing;
     }

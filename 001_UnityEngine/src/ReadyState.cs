@@ -13,7 +13,7 @@ public class ReadyState : BattleState
     /// </summary>
     bool m_addTimeFinished;
 
-    public ReadyState(BattleController ctrl) : base(ctrl)
+    public ReadyState(MineBattleController ctrl) : base(ctrl)
     {
         m_stateID = BattleStateID.Ready;
     }

@@ -15,6 +15,13 @@ public class TGSDKAD : ADInterface
         m_adScenes.Add(AdScene.RandomBuilding, "YOUR_RANDOM_BUILDING_SCENE_ID");
         m_adScenes.Add(AdScene.DoubleReward, "YOUR_DOUBLE_REWARD_SCENE_ID");
         m_adScenes.Add(AdScene.BuyDiamonds, "YOUR_BUY_DIAMONDS_SCENE_ID");
+        // mines
+        m_adScenes.Add(AdScene.BattleRevive, "YOUR_BATTLE_REVIVE_SCENE_ID");
+        m_adScenes.Add(AdScene.DoubleCoins, "YOUR_DOUBLE_COINS_SCENE_ID");
+        m_adScenes.Add(AdScene.ExitBattle, "YOUR_EXIT_BATTLE_SCENE_ID");
+        m_adScenes.Add(AdScene.Restart, "YOUR_RESTART_SCENE_ID");
+        m_adScenes.Add(AdScene.NextLevel, "YOUR_NEXT_LEVEL_SCENE_ID");
+        m_adScenes.Add(AdScene.SignActivit, "YOUR_SIGN_ACTIVITY_SCENE_ID");
     }
 
     public void Init()

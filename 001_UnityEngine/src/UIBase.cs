@@ -166,4 +166,19 @@ public class UIBase : MonoBehaviour, IDisposable
     {
 
     }
+
+    // mines: event keys the minesweeper screens name bare (see MinesEvents.cs)
+    public const int START_WATCH_AD_TIPS_SHOW = EventName.OnFailedReasonIndicator;
+    public const int START_WATCH_AD_TIPS_HIDE = 20701;
+    public const int START_BATTLE_ADD_TIP_CANCLE = EventName.AdDisappear;
+    public const int START_BATTLE_REVIVE = EventName.BattleRevival;
+    public const int START_BATTLE_READY = 20702;
+    public const int START_PVE_DOUBLE_COINS_SHOW = 20703;
+    public const int START_PVE_GAME_DOUBLE_COINS = 20704;
+    public const int START_PVE_DOUBLE_TIME_SHOW = 20705;
+    public const int START_PVE_GAME_ADD_LEVEL = 20706;
+    public const int START_PVE_SHOW_FAILED_RESULT = 20707;
+    public const int START_RESET_BATTLE = 20708;
+    public const int START_SHOW_BATTLE_UI = EventName.Exit;
+    public const int START_SHARE_BATTLE_RESULT = EventName.ShareGame;
 }

@@ -1,9 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Daldanex.Template;
-using Daldanex.Template.Table;
 using UnityEngine;
-using Daldanex.Common;
 using System.Linq;
 using System;
 
@@ -13,7 +10,7 @@ using System;
 public class UIBorad : UIBase
 {
     public UIElement m_elementPrefab;
-    public BattleController m_ctrl;
+    public MineBattleController m_ctrl;
     public TweenPosition m_explosion_tp;
     public float m_showMineDuration;
     public UIGrid m_elementGrid;
@@ -124,7 +121,7 @@ public class UIBorad : UIBase
         CreateMines(mineCount);
     }
 
-    public void CreateNewGame(MapData mapData)
+    public void CreateNewGame(MineMapData mapData)
     {
         InitFlag();
 

@@ -33,7 +33,7 @@ public class UIElement : MonoBehaviour {
     public float m_createDelay = 0.01f;
     public float m_endDelay = 0.01f;
 
-    private BattleController m_ctrl;
+    private MineBattleController m_ctrl;
     private UIBorad m_uiBorad;
 
     public int Row { get; private set; }
@@ -72,7 +72,7 @@ public class UIElement : MonoBehaviour {
     {
         Row = row;
         Column = column;
-        m_ctrl =  FindObjectOfType<BattleController>();
+        m_ctrl =  FindObjectOfType<MineBattleController>();
         m_uiBorad = FindObjectOfType<UIBorad>();
         NearMineCount = 0;
         State = ElementState.Cover;
@@ -80,7 +80,7 @@ public class UIElement : MonoBehaviour {
         m_marking.gameObject.SetActive(false);
         m_visited.gameObject.SetActive(false);
 
-        // Input handlers are bound only when a BattleController exists, so cells created without
+        // Input handlers are bound only when a MineBattleController exists, so cells created without
         // one stay inert to clicks.
         if (m_ctrl != null)
         {
@@ -99,15 +99,15 @@ public class UIElement : MonoBehaviour {
 
     void UIEvents()
     {
-        UIButtonEvent.Get(gameObject).onClick = (go)=>
+        UIEventListener.Get(gameObject).onClick = (go)=>
         {
             OnClickElement();
         };
-        UIButtonEvent.Get(gameObject).onPress = (go,pressState) =>
+        UIEventListener.Get(gameObject).onPress = (go,pressState) =>
         {
             OnPressElement();
         };
-        UIButtonEvent.Get(gameObject).onDrag = (go, delta) =>
+        UIEventListener.Get(gameObject).onDrag = (go, delta) =>
         {
             OnDragBorad(new Vector3(delta.x, delta.y, 0));
         };

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using DaldanexUniversalDataAccessSystem;
 
 /// <summary>
 /// A single board cell: holds its grid position, mine flag and neighbour count, handles click,
@@ -129,7 +128,7 @@ public class UIElement2 : MonoBehaviour
     }
     private void UIEvents()
     {
-        UIButtonEvent uiMyEvent = UIButtonEvent.Get(gameObject);
+        UIEventListener uiMyEvent = UIEventListener.Get(gameObject);
         uiMyEvent.onClick = delegate (GameObject go) { OnClickElement(); };
         uiMyEvent.onPress = delegate (GameObject go, bool state) { OnPressElement(); };
         uiMyEvent.onDrag = delegate (GameObject go, Vector2 delta) { OnDragBorad(delta); };

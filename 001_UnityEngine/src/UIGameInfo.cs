@@ -1,4 +1,3 @@
-using DaldanexUniversalDataAccessSystem;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -101,7 +101,7 @@ public class UILevelBorad : UIBase
 
     #region 创建地图
 
-    public void CreateNewGame(MapData mapData, GameType gameType)
+    public void CreateNewGame(MineMapData mapData, GameType gameType)
     {
         InitFlag();
         CreateElements(mapData.Row, mapData.Column, gameType);

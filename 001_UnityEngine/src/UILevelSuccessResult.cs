@@ -1,10 +1,10 @@
-using com.Alternative.Native;
 using csproto;
 using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
+using TelmeDex;
 
 /// <summary>
 /// 结算界面
@@ -291,7 +291,7 @@ public class UILevelSuccessResult : UIBase
         string info;
         foreach (var successInfo in gameResult.m_successInfos)
         {
-            if (successInfo.m_infoType == SuccessInfoType.Level)
+            if (successInfo.m_infoType == ResultType.Level)
             {
                 // The level number comes from the success info string. If parsing fails, m_levelID
                 // becomes 0.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DaldanexUniversalDataAccessSystem;
 
 /// <summary>
 /// Mine graphic inside a cell, showing an explosion, a flagged mine, or a leftover mine in its win

@@ -17,5 +17,13 @@ public enum GameType
     /// <summary>
     /// 瓶颈模式
     /// </summary>
-    DifficultLevel = 3
+    DifficultLevel = 3,
+    // mines: the names the battle files use
+    NoTimeLimit = Unlimit,
+    Normal = NormalLevel,
+    Level = NormalLevel,
+    GAME_NORMAL = NormalLevel,
+    Difficulty = DifficultLevel,
+    Difficult = DifficultLevel,
+    GAME_DIFFICULTY = DifficultLevel,
 }

@@ -24,7 +24,12 @@ public class LevelRecord {
         /// <summary>
         /// 双倍金币
         /// </summary>
-        DoubleCoins = 4
+        DoubleCoins = 4,
+
+        // mines: the names the level controller uses
+        TimeUp = TimesUp,
+        TriggerMine = Revive,
+        GetMoreTime = DoubleTime,
     }
 
     public int LevelID;

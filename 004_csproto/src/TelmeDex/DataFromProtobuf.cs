@@ -259,6 +259,21 @@ namespace TelmeDex{
 			get { return _COMMENT;  } 
 			set { _COMMENT = value; }
 		}
+
+		// mines: the time limit and the mine count of a minesweeper level
+		private int _LEVEL_TIME;
+		[ProtoMember(18, IsRequired=true)]
+		public int LEVEL_TIME {
+			get { return _LEVEL_TIME;  } 
+			set { _LEVEL_TIME = value; }
+		}
+
+		private int _MINE_COUNT;
+		[ProtoMember(19, IsRequired=true)]
+		public int MINE_COUNT {
+			get { return _MINE_COUNT;  } 
+			set { _MINE_COUNT = value; }
+		}
 	}
 
     [ProtoContract]
