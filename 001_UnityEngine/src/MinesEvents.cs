@@ -5,26 +5,6 @@
 /// one name and another listens for it under another name, the two names are given the same key
 /// (written as a reference to the first), so the trigger reaches the listener.
 /// </summary>
-public static class EventName
-{
-    public const int BattleShow = 20001;
-    public const int ShareGame = 20002;
-    public const int BattleRevival = 20003;
-    public const int GetMoreTime = 20004;
-    public const int NextLevel = 20005;
-    public const int ResetGame = 20006;
-    public const int AdDisappear = 20007;
-    public const int GetDoubleCoins = 20008;
-    public const int Exit = 20009;
-    public const int CollectCoins = 20010;
-    public const int ReviveReset = 20011;
-    public const int ReviveExit = 20012;
-    public const int ShowBattleResult = 20013;
-    public const int ShowLevelResult = 20014;
-    public const int OnFailedReasonIndicator = 20015;
-    public const int OnEarnCoins = 20016;
-}
-
 public static class E_GameEvent
 {
     public const int EvtEnterLevelBattle = 20101;

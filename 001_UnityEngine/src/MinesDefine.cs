@@ -1,18 +1,4 @@
 /// <summary>
-/// The states of a minesweeper round (BattleStateSys, LevelBattleStateSys). None is no state.
-/// </summary>
-public enum BattleStateID
-{
-    None,
-    Ready,
-    Playing,
-    Pause,
-    Balance,
-    End,
-    Failed,
-}
-
-/// <summary>
 /// Why a round ended; None while it goes on.
 /// </summary>
 public enum FailedReason
