@@ -1,12 +1,18 @@
 /// <summary>
-/// The minesweeper's view of the player: the record is the program's own (GameSaver.Recoder); the
-/// id and name are the account's.
+/// The minesweeper's view of the player: the record is the program's own (GameSaver.Recoder), with
+/// the id and name it holds.
 /// </summary>
 public partial class GamePlayer
 {
-    public string PlayerID { get; set; }
+    public string PlayerID
+    {
+        get { return PlayerObj.PlayerID.ToString(); }
+    }
 
-    public string PlayerName { get; set; }
+    public string PlayerName
+    {
+        get { return PlayerObj.PlayerName; }
+    }
 
     public ObjPlayer PlayerObj
     {
