@@ -1,12 +1,11 @@
 /// <summary>
 /// The ad wrapper of the minesweeper screens. It hands every ad on to the program's Advertising
-/// (the TGSDK ad SDK); the callback gets whether the ad was watched to its end. An interstitial ad
+/// (the TGSDK ad SDK, set up with the main home system); the callback gets whether the ad was
+/// watched to its end. An interstitial ad
 /// is shown the same way. There is no banner or rating prompt here, so those calls do nothing.
 /// </summary>
 public class Advertise : Singleton<Advertise>
 {
-    bool m_inited;
-
     public void ShowVideoAd(AdScene adScene, System.Action<bool> onFinished)
     {
         ShowAd(adScene, onFinished);
@@ -27,11 +26,6 @@ public class Advertise : Singleton<Advertise>
 
     void ShowAd(AdScene adScene, System.Action<bool> onFinished)
     {
-        if (!m_inited)
-        {
-            UnitySingleton<Advertising>.Instance.Init();
-            m_inited = true;
-        }
         UnitySingleton<Advertising>.Instance.ShowAD(adScene, onFinished, adScene.ToString());
     }
 }
