@@ -1,8 +1,8 @@
 /// <summary>
 /// The ad wrapper of the minesweeper screens. It hands every ad on to the program's Advertising
 /// (the TGSDK ad SDK, set up with the main home system); the callback gets whether the ad was
-/// watched to its end. An interstitial ad
-/// is shown the same way. There is no banner or rating prompt here, so those calls do nothing.
+/// watched to its end. An interstitial ad is shown the same way. There is no banner or rating
+/// prompt here, so those calls do nothing.
 /// </summary>
 public class Advertise : Singleton<Advertise>
 {
