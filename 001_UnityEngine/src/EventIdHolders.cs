@@ -133,8 +133,9 @@ public static class EventID
     // the town raises EEventType.Setting_Show/Setting_Hide; the settings panel listens under these names
     public const int UI_SETTING_SHOW = (int)EEventType.Setting_Show;
     public const int UI_SETTING_HIDE = (int)EEventType.Setting_Hide;
-    public const int 关卡战斗面板显示 = 1202;
-    public const int 有信息面板处于显示状态 = 1203;
+    // mines: the level board shows with the battle and hides when it is left
+    public const int 关卡战斗面板显示 = EventName.BattleShow;
+    public const int 有信息面板处于显示状态 = EventName.Exit;
 }
 
 public static class EGameEvent

@@ -2,7 +2,7 @@ using System;
 using UnityEngine.Developer;
 
 [Serializable]
-public class ObjPlayer
+public partial class ObjPlayer
 {
     public int m_dataVersion = 1;
     public ObjTime m_time = new ObjTime();
