@@ -108,7 +108,7 @@ public class BattleController : MonoBehaviour
                 m_paras.m_currentAction.m_relativeDragItem.SetOutLineBoxVisiable(true);
             }
 
-            if (m_curActionStatus == CodeActionStatus.ActionRunning)
+            if (m_curActionStatus == CodeActionStatus.Running)
             {
                 if (m_paras.m_currentAction is ConditionAction)
                 {

@@ -310,7 +310,7 @@ public class BattleMapController
                 {
                     tileBehavior = tileInstance.gameObject.AddComponent<SnowManTileBehavior>();
                 }
-                else if (type == TileBehaviorType.NormalBlock
+                else if (type == TileBehaviorType.NormalPath
                     || type == TileBehaviorType.StartPoint)
                 {
                     tileBehavior = tileInstance.gameObject.AddComponent<TileBehavior>();

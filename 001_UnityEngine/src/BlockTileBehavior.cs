@@ -49,6 +49,6 @@ public class BlockTileBehavior : SpecialTileBehavior {
     public void UpdateKillMonsterCount()
     {
         // Raises MONSTEROUT with this tile's behaviour ID.
-        GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)EnumGameEvent.MONSTEROUT, m_tileBehaviorData.ID));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(EnumGameEvent.MONSTEROUT, m_tileBehaviorData.ID));
     }
 }

@@ -73,7 +73,7 @@ public abstract class CodeAction
         TILE_PREFAB_DATA prefabData;
 
         if (!parameters.IsOutOfRange(nextRow, nextColumn) && parameters.m_levelTileDatas[nextRow][nextColumn].TryGetValue(nextLevel, out currentTileData)
-            && DICT_TILE_PREFAB.Para.TryGetValue(currentTileData.PrefabID, out prefabData) && prefabData.TYPE == (int)TileTyping.MultiColor)
+            && DICT_TILE_PREFAB.Para.TryGetValue(currentTileData.PrefabID, out prefabData) && prefabData.TYPE == (int)TileType.MultiColor)
         {
             tileData = currentTileData.m_tileTransform.GetComponent<T>();
 

@@ -95,7 +95,9 @@ public enum TileBehaviorType
 public enum TileType
 {
     Decoration = 0,
-    NormalPath = 1
+    NormalPath = 1,
+    // puzzle: a tile of several colours (an action that looks for a tile behaviour steps onto it)
+    MultiColor = 2,
 }
 
 public enum RedDotEvent

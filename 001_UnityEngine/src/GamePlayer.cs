@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public class GamePlayer : Singleton<GamePlayer>
+public partial class GamePlayer : Singleton<GamePlayer>
 {
     /// <summary>
     /// Takes the chapters the server reports (after a level is passed) into the player's record: each chapter's

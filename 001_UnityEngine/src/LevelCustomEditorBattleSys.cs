@@ -270,7 +270,7 @@ public class LevelCustomEditorBattleSys : GameSystem
          m_battleSceneLoader.SetBattleWinDelegate(OnEditorBattleWin);
          m_battleSceneLoader.SetBattleFailDelegate(OnEditorBattleFail);
          m_battleSceneLoader.Init(m_mapController, OnSceneLoaded); 
-         m_battleSceneLoader.LoadScene(m_sceBattlePath, m_editorSuccessPath);
+         m_battleSceneLoader.LoadScene(m_sceBattlePath, m_editorSuccessPath, new string[0]);
          Debugger.LogDebug("[dev] Enter LevelCustomEditorBattleSys Sys");
          return base.SysEnter();
      }

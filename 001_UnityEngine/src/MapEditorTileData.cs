@@ -264,7 +264,7 @@ public class MapEditorTileData
             Rotation_Y = (int)this.m_prefabDirection * 90,
             Hp = this.m_hp
         };
-        data.TileDirection = this.m_prefabDirection;
+        data.TileDirection = SnowManJump(this.m_snowManJumpDirection);
         return data;
     }
 

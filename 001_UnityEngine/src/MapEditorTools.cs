@@ -251,7 +251,7 @@ public class MapEditorTools
         Dictionary<int, int> monstersOnMap = bmc.MonstersOnMap;//杀怪物
         int snowmanInLevel = bmc.SnowManCount;//堆雪人
         Dictionary<int, int> blocksOnMap = bmc.BlocksOnMap;//破开箱子
-        int actionsCount = bmc.ActionsCount; //完成指令
+        int actionsCount = CalculateCount(bmc.ActionsCount); //完成指令
         Dictionary<int, int> bossesOnMap = bmc.BossesOnMap;
 
         // Dictionary-backed counts sum the per-ID values. For example, {a:3, b:2} gives 5.

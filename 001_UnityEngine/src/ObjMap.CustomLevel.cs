@@ -31,7 +31,7 @@ public partial class ObjMap
     /// <summary>
     /// Only a map passed with three stars since its last edit may be uploaded.
     /// </summary>
-    public bool CanUpload { get; private set; }
+    public bool CanUpload { get; set; }
     /// <summary>
     /// Set when a downloaded map's file has been stored again.
     /// </summary>

@@ -1,4 +1,3 @@
-using GameLogic;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -194,7 +193,7 @@ public class PlayerController : MonoBehaviour
 
         if (GameSaver.Instance.Recoder != null)
         {
-            string[] anims = DataLoader.DICT_PETS.Para[GameSaver.Instance.Recoder.CurrentPetID].IDLE_ANIMATIONS;
+            string[] anims = DICT_PETS.Para[GameSaver.Instance.Recoder.CurrentPetID].IDLE_ANIMATIONS;
 
             foreach (string animPath in anims)
             {
@@ -225,7 +224,7 @@ public class PlayerController : MonoBehaviour
     {
         foreach(var id in decorations)
         {
-            var dec = DataLoader.DICT_DECORATIONS.Para[id];
+            var dec = DICT_DECORATIONS.Para[id];
             var socket = TransformHelper.FindChildWithName(transform, dec.PART_SOCKET);
             if (socket != null)
             {

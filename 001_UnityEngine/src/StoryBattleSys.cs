@@ -252,7 +252,7 @@ public class StoryBattleSys : GameSystem
          m_battleSceneLoader = gameObject.AddComponent<BattleSceneLoader>();
          // Result callbacks are set after LoadScene here; a result during loading would find none.
          m_battleSceneLoader.Init(m_mapController, OnSceneLoaded);
-         m_battleSceneLoader.LoadScene(m_sceBattlePath, m_uiSuccessPath);
+         m_battleSceneLoader.LoadScene(m_sceBattlePath, m_uiSuccessPath, new string[0]);
          m_battleSceneLoader.SetBattleWinDelegate(OnStoryBattleWin);
          m_battleSceneLoader.SetBattleFailDelegate(OnStoryBattleFail); 
          Debugger.LogDebug("[dev] Enter Story Battle Sys");

@@ -52,6 +52,19 @@ public class UIBase : MonoBehaviour, IDisposable
 
     public bool Destroyed { get; private set; }
 
+    /// <summary>
+    /// The game systems' event bus and network, as the screens call them.
+    /// </summary>
+    protected static EventManager EventMgr
+    {
+        get { return GameSystem.EventMgr; }
+    }
+
+    protected static NetSys NetSys
+    {
+        get { return GameSystem.NetSys; }
+    }
+
     protected virtual void Release()
     {
         ReleaseTexture();

@@ -36,7 +36,7 @@ public class UIBuyNewChapterTips : UIBase
             bool shouldShowTip = false;
             foreach (var shopData in DICT_SHOP.Para.Values)//遍历能卖的书
             {
-                if (shopData.TYPE == (int)ShopItemType.RewardBook)
+                if (shopData.TYPE == (int)ShopItemType.Book)
                 {
                     int[] chapterIDArray = DICT_BOOKS.Para[shopData.REWARD].CHAPTER_ID;
                     // Only books containing just the next chapter count; bundles of several

@@ -78,7 +78,7 @@ public class UIDragDropButton : MonoBehaviour
             // by one and linked to the new block.
             foreach (SUCCESS_CONDITIONS_DATA starPara in DICT_SUCCESS_CONDITIONS.Para.Values)
             {
-                if (starPara.TYPE == (int)EditorDataType.CodeAction)
+                if (starPara.TYPE == (int)SuccessConditionType.CollectBKND)
                 {
                     GetCollectableData obj = null;
                     if (m_battleController.m_curGetStarDatas.TryGetValue(starPara.ID, out obj))

@@ -54,7 +54,7 @@ public class UILevelCustom : UIBase
         };
         // Argument 0 is passed along with the two callbacks; their order is leave first, then
         // save.
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(EventId.SetLeaveEditState, 0, onLeave, onSave));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(EventId.SetLeaveEditState, new object[] { 0, onLeave, onSave }));
         GameSystem.EventMgr.TriggerEvent(new GameEvent(EventId.MapEditorTileDetailHide));
         GameSystem.EventMgr.TriggerEvent(new GameEvent(EventId.MapEditorTileListPrefabShow));
     }

@@ -624,7 +624,7 @@ public class UIMapEditorControl : MonoBehaviour
             {
                 tb = data.m_statusObjParent.AddComponent<SnowManTileBehavior>();
             }
-            else if (behaviorType == TileBehaviorType.Details ||
+            else if (behaviorType == TileBehaviorType.NormalPath ||
                     behaviorType == TileBehaviorType.StartPoint)
             {
                 tb = data.m_statusObjParent.AddComponent<TileBehavior>();
@@ -1148,7 +1148,7 @@ public class UIMapEditorControl : MonoBehaviour
         {
             tb = data.m_statusObjParent.AddComponent<SnowManTileBehavior>();
         }
-        else if (behaviorType == TileBehaviorType.Details ||
+        else if (behaviorType == TileBehaviorType.NormalPath ||
                 behaviorType == TileBehaviorType.StartPoint)
         {
             tb = data.m_statusObjParent.AddComponent<TileBehavior>();

@@ -30,7 +30,7 @@ public class UIMapEditorHelpTips : UIBase
 
     protected override void OnShowed(IEvent evt)
     {
-        int system_type = (int)ESystemHelpTipsType.MapEditor;
+        int system_type = (int)EGameStateType.LevelCustom;
         List<HELPTIPS_DATA> dataList = new List<HELPTIPS_DATA>();
         //获得待显示帮助列表
         foreach (KeyValuePair<int, HELPTIPS_DATA> data in DICT_HELPTIPS.Para)

@@ -1,4 +1,3 @@
-using Obsanex.JsonContracts;
 using UnityEngine.UI;
 using UnityEngine;
 
@@ -163,7 +162,7 @@ public class UIMapEditorMenu : UIBase {
         string fileName = mapData.m_fileName;
         string capture = mapData.m_capture;
         string authorName = mapData.m_authorName;
-        int mapID = m_control.MapID;
+        string mapID = m_control.MapID;
         // The same size, level, scene, names, capture and designer type are kept while every tile
         // is recreated.
         MapEditorMapData reset_mapData = new MapEditorMapData(row, col, level, sceneID, name, fileName, capture, authorName, mapData.m_mapDesignerType); //创建地图数据

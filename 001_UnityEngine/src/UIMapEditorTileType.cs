@@ -1,8 +1,6 @@
 using System;
-using Obsanex.JsonContracts;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using ObsanexTable;
 using UnityEngine;
 
 /// <summary>

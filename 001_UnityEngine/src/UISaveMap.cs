@@ -1,5 +1,4 @@
 using UnityEngine;
-using laya.events;
 
 /// <summary>
 /// Save dialog. It marks which required fields (name, background scene, start point, end point) are

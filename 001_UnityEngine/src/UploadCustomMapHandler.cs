@@ -39,8 +39,8 @@ public class UploadCustomMapHandler : UnitySingleton<UploadCustomMapHandler>
     /// </summary>
     void OnUploadCustomMapFailed(string message)
     {
-        GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.FOLLOW_MESSAGE_PROMPT, message));
-        GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.DISPLAY_MAP_DESIGN_SWITCH));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.FOLLOW_MESSAGE_PROMPT, message));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.DISPLAY_MAP_DESIGN_SWITCH));
     }
 
 
@@ -54,7 +54,7 @@ public class UploadCustomMapHandler : UnitySingleton<UploadCustomMapHandler>
         // the actual reason was.
         if (resCheck.result == Result.RESULT_SUCCEED)
         {
-            GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.DISPLAY_CUSTOM_UPLOADMAP));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.DISPLAY_CUSTOM_UPLOADMAP));
         }
         else
         {
@@ -85,7 +85,7 @@ public class UploadCustomMapHandler : UnitySingleton<UploadCustomMapHandler>
             // the next save.
             Singleton<GameSaver>.Instance.Recoder.MapsManager.UpdateMapsDesignedBySelf(mapInfo);
             Singleton<GameSaver>.Instance.SaveToFile();
-            GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.FOLLOW_MESSAGE_PROMPT, "上传成功！"));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.FOLLOW_MESSAGE_PROMPT, "上传成功！"));
             GameDataManager.Instance.CustomMapUploaded(mapInfo.MapName, csInfo.complexity);
         }
         else if (retMsg.result == CSResUploadCustomLevel.UploadResult.UPLOAD_RES_STAR_NOT_ENOUGH)

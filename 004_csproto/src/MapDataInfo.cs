@@ -509,6 +509,35 @@ public enum CodeActionType
     /// 向右跳一下
     /// </summary>
     Jump_Right = 15,
+
+    // puzzle: the names the code-puzzle files give these actions
+    FORWARD = Forward,
+    MoveForward = Forward,
+    BACK = Backward,
+    MoveBackward = Backward,
+    LEFT = Left,
+    MoveLeft = Left,
+    RIGHT = Right,
+    MoveRight = Right,
+    IF = If,
+    WHILE = While,
+    ATTACK = Attack,
+    FOR = For,
+    USE_TOOL = UseTool,
+    ToolAction = UseTool,
+    MoveWithDirection = Jump,
+    RANGEDATTACK = Attack_SnowBall,
+    RangedAttack = Attack_SnowBall,
+    FireBall = Attack_SnowBall,
+    DIRECT_JUMP_FORWARD = Jump_Forward,
+    JumpForward = Jump_Forward,
+    DIRECT_JUMP_BACK = Jump_Backward,
+    JumpBack = Jump_Backward,
+    JumpBackward = Jump_Backward,
+    DIRECT_JUMP_LEFT = Jump_Left,
+    JumpLeft = Jump_Left,
+    DIRECT_JUMP_RIGHT = Jump_Right,
+    JumpRight = Jump_Right,
 }
 
 /// <summary>
@@ -548,35 +577,41 @@ public class ActionCount
 /// </summary>
 public enum SuccessConditionType
 {
+    // puzzle: named as the code-puzzle files name them, each type once (the editor walks the members)
     /// <summary>
     /// 到达终点
     /// </summary>
-    EndPoint=0,
+    None=0,
     /// <summary>
     /// 使用代码步数
     /// </summary>
-    Steps=1,
+    CollectBKND=1,
     /// <summary>
     /// 收集道具
     /// </summary>
-    ToolCollection=2,
+    CollectionsOnMap=2,
     /// <summary>
     /// 消灭小怪
     /// </summary>
-    Monsters = 3,
+    MonstersOnMap = 3,
     /// <summary>
     /// 击败Boss
     /// </summary>
-    Boss = 4,
+    BossesOnMap = 4,
     /// <summary>
     /// 清除指定大小的雪堆
     /// </summary>
-    RoadBlocks = 5,
+    BlocksOnMap = 5,
 
     /// <summary>
     /// 堆一个雪人
     /// </summary>
-    SnowMan = 6,
+    SnowManCount = 6,
+    /// <summary>
+    /// The count of the answer's actions (a level made in the editor)
+    /// </summary>
+    ActionsCount = 7,
+    AnswerToCountSteps = 8,
 }
 
 /// <summary>
@@ -636,6 +671,9 @@ public enum TileDirection
     Backward = 1,
     Left = 2,
     Right = 3,
+    // puzzle
+    Up = Forward,
+    Down = Backward,
 }
 /// <summary>
 /// 基础代码图块
@@ -698,5 +736,13 @@ public enum MapDesignerType
     /// <summary>
     /// 官方地图
     /// </summary>
-    Official = 4
+    Official = 4,
+    // puzzle: the main-line levels (edited in story mode, listed from the server) and other players' maps under
+    // the names the code-puzzle files use; coin-tile maps and the level designers' own maps
+    Story = Official,
+    StoryMode = Official,
+    FromServer = Official,
+    Designer = OtherPlayer,
+    COIN_TILE = 5,
+    Designer_1 = 6,
 }
