@@ -309,7 +309,7 @@ public class UIBattle : UIBase
     {
         m_battleController.Stop();
         GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UIEvent_RestartGame));
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(68, "点击停止键"));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(SYS_EVENT.BATTLE_FAIL, "点击停止键"));
     }
     void OnClicked_Close()
     {

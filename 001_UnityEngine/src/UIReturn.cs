@@ -47,8 +47,8 @@ public class UIReturn : UIBase
     {
         if (GameRoot.PreState == EGameStateType.LevelCustomRank)
         {
-            // The rank-list path raises event 139 instead of switching state directly.
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(139));
+            // The rank-list path quits the challenge instead of switching state directly.
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEvent.QuitCustomMap));
         }
         else if (GameRoot.PreState == EGameStateType.LevelMap)
         {

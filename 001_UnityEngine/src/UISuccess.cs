@@ -200,7 +200,7 @@ public class UISuccess : UIBase
         }
         else if (GameRoot.PreState == EGameStateType.LevelCustomRank)
         {
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(109));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
         }
         else
         {
