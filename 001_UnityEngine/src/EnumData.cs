@@ -159,6 +159,9 @@ public enum EBuildingType {
     Factory,
     Obstacle = 6,
     Skill = 7,
+    // town
+    Wall = 4, // a case the building factory skips
+    Big = Space, // the big plot a building moves onto: an empty Space cell
 }
 
 /// <summary>
@@ -216,6 +219,8 @@ public enum EBuildingOperationState {
     Normal,
     Select,
     Move,
+    // town
+    Move_End,
 }
 
 public enum EFloorType {
@@ -505,6 +510,22 @@ public enum EEventType {
     UpdateDailyMission, // 更新每日任务
     //end#for31 优化
 
+    // town
+    BuyBuilding, // a random building card was bought (UIBuildingCard)
+    OnBuildingPromotingHintComes, // the merge hint showed buildings to merge
+    LuckyDrawSucceed, // the lucky draw wheel started
+    ChangeLuckyDrawTime, // the lucky draw's ad cooldown changed
+    SroresSystem, // the lucky draw button may show
+    // town: names the town's files use for members above (the value is the member's)
+    OnAdFinished = Advertise_Finished,
+    OnAdSkip = Advertise_Skipped,
+    OnAdFailed = Advertise_Failed,
+    LuckyDrawAdFinished = LuckyDraw_AdFinished,
+    UpdateShopNewStyleItem = UpdateRedPoint_NewBuilding,
+    UpdateCombinationRewardRedPoint = UpdateRedPoint_NewCombinationReward,
+    Market_UpdateMarket = Market_Update,
+    UpdateRoleCount = UpdatePeopleCount,
+    TeacherOpenFunction = OpenNewFunc,
     // puzzle: the code-puzzle screens' events, with values of their own (9000 on) so that they meet neither the
     // members above nor the event-id holders (EventIdHolders.cs, 1000-2999; SysEvent 3100-3199)
     MainHome_Hiden = MainHome_Hide,

@@ -346,6 +346,14 @@ public class GameDataManager : UnitySingleton<GameDataManager>
         }
     }
 
+    /// <summary>
+    /// puzzle2: 玩家名 (the code-puzzle version names the player the same way)
+    /// </summary>
+    public void SetPlayerName(string name)
+    {
+        CharNamed(name);
+    }
+
     public void OnCharEventCompleted(string charEventID)
     {
         EventArgs[] eventArgs =
@@ -445,6 +453,17 @@ public class GameDataManager : UnitySingleton<GameDataManager>
             new EventArgs(){m_evtKey = "钻石购买公文包", m_evtValue = isDiamond.ToString()}
         };
         AddEvent("公文包", eventArgs);
+    }
+
+    // mines
+    public void Sign(int signedDay, bool isDouble)
+    {
+        EventArgs[] eventArgs =
+        {
+            new EventArgs(){m_evtKey = "签到天数", m_evtValue = signedDay.ToString() },
+            new EventArgs(){m_evtKey = "双倍", m_evtValue = isDouble.ToString() },
+        };
+        AddEvent("签到", eventArgs);
     }
 
     // puzzle: the code-puzzle version's custom maps

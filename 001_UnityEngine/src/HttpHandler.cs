@@ -1,26 +1,28 @@
 using System;
 using System.IO;
 using System.Net.Http;
-using System.Threading;
 using System.Threading.Tasks;
 
 /// <summary>
-/// Receives the body of an HTTP reply that succeeded.
+/// The receiver of an HTTP request made through HttpHandler: the reply body on success, Failed otherwise.
 /// </summary>
 public interface IRequestHandler
 {
     void HandleStream(Stream stream);
+
+    void Failed();
 }
 
 /// <summary>
-/// One HTTP POST to the file server, sent in the background: the reply's body goes to the handler; a refused
-/// request calls the failed callback, one that takes longer than the time limit the time-out callback. The
-/// callbacks run on the background thread.
+/// One HTTP POST to the custom-map file server, on a worker thread: the reply body goes to the handler's
+/// HandleStream; a timeout calls the time-out callback, any other failure the failed one (the handler's
+/// Failed when none was given). The callers hand results to the main thread themselves.
 /// </summary>
 public class HttpHandler
 {
-    const int m_timeOutSeconds = 30;
-    static readonly HttpClient m_client = new HttpClient();
+    static readonly HttpClient s_client = new HttpClient();
+
+    const int TimeOutSeconds = 30;
 
     IRequestHandler m_handler;
     Action m_timeOut;
@@ -29,6 +31,7 @@ public class HttpHandler
     public HttpHandler(IRequestHandler handler)
     {
         m_handler = handler;
+        m_failed = handler.Failed;
     }
 
     public void RequestCallBack(Action timeOut, Action failed)
@@ -37,63 +40,65 @@ public class HttpHandler
         m_failed = failed;
     }
 
+    /// <summary>
+    /// POST with an empty body (a download: the file comes back as the reply).
+    /// </summary>
     public void Post(string url)
     {
-        Send(url, new ByteArrayContent(new byte[0]));
+        Send(url, () => new ByteArrayContent(new byte[0]));
     }
 
     /// <summary>
-    /// Posts the files as a multipart form, each under the field "file" with its own name.
+    /// POST of the files as a multipart form, one part "file" each, named after the file.
     /// </summary>
     public void Post(string url, string[] filesPath)
     {
-        MultipartFormDataContent form = new MultipartFormDataContent();
-        foreach (string path in filesPath)
+        if (filesPath == null || filesPath.Length == 0)
         {
-            form.Add(new ByteArrayContent(File.ReadAllBytes(path)), "file", Path.GetFileName(path));
+            throw new ArgumentException("no file to upload");
         }
-        Send(url, form);
-    }
-
-    void Send(string url, HttpContent content)
-    {
-        Task.Run(async () =>
+        Send(url, () =>
         {
-            using (CancellationTokenSource timeOut = new CancellationTokenSource(TimeSpan.FromSeconds(m_timeOutSeconds)))
+            MultipartFormDataContent form = new MultipartFormDataContent();
+            foreach (string path in filesPath)
             {
-                try
-                {
-                    using (HttpResponseMessage response = await m_client.PostAsync(url, content, timeOut.Token))
-                    {
-                        if (!response.IsSuccessStatusCode)
-                        {
-                            Call(m_failed);
-                            return;
-                        }
-                        using (Stream stream = await response.Content.ReadAsStreamAsync())
-                        {
-                            m_handler.HandleStream(stream);
-                        }
-                    }
-                }
-                catch (OperationCanceledException)
-                {
-                    Call(m_timeOut);
-                }
-                catch (Exception e)
-                {
-                    Debugger.LogError("[dev] http post {0} failed: {1}", url, e.Message);
-                    Call(m_failed);
-                }
+                form.Add(new ByteArrayContent(File.ReadAllBytes(path)), "file", Path.GetFileName(path));
             }
+            return form;
         });
     }
 
-    static void Call(Action callback)
+    void Send(string url, Func<HttpContent> content)
     {
-        if (callback != null)
+        Uri uri = new Uri(url);
+        Task.Run(async () =>
         {
-            callback();
-        }
+            try
+            {
+                using (var cts = new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(TimeOutSeconds)))
+                using (HttpResponseMessage response = await s_client.PostAsync(uri, content(), cts.Token))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        Debugger.LogWarning("[HttpHandler] {0} answered {1}", url, (int)response.StatusCode);
+                        m_failed?.Invoke();
+                        return;
+                    }
+                    using (Stream stream = await response.Content.ReadAsStreamAsync())
+                    {
+                        m_handler.HandleStream(stream);
+                    }
+                }
+            }
+            catch (TaskCanceledException)
+            {
+                if (m_timeOut != null) m_timeOut(); else m_failed?.Invoke();
+            }
+            catch (Exception e)
+            {
+                Debugger.LogWarning("[HttpHandler] {0}: {1}", url, e.Message);
+                m_failed?.Invoke();
+            }
+        });
     }
 }
