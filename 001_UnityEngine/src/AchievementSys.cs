@@ -45,7 +45,7 @@ public class AchievementSys : GameSystem
             // loaded scene.
             if (m_uiAchievement != null)
             {
-                GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.DISPLAY_ACHIEVEMENT));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.DISPLAY_ACHIEVEMENT));
             }
         }
     }

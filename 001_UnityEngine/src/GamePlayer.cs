@@ -37,4 +37,12 @@ public partial class GamePlayer : Singleton<GamePlayer>
             }
         }
     }
+
+    /// <summary>
+    /// puzzle2: the player plays as a guest (no account logged in); a guest may not buy in the shop.
+    /// </summary>
+    public bool IsGuest
+    {
+        get { return Singleton<LoginBase>.Instance.IsGuest; }
+    }
 }

@@ -8,7 +8,7 @@ public partial class GameSaver
 
     public ObjPlayer Recoder
     {
-        get; private set;
+        get; set;
     }
 
     public static string m_savePath;

@@ -159,6 +159,14 @@ public class LoginBase : Singleton<LoginBase>, ILoginSDKInterface
         GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEventID.Login_NoUiLogin));
     }
 
+    /// <summary>
+    /// puzzle2: true unless an account (not the guest) has logged in.
+    /// </summary>
+    public bool IsGuest
+    {
+        get { return m_loginParam == m_guestLoginParam; }
+    }
+
     public void GuestLoginSuccess(LoginParams param)
     {
         m_guestLoginParam = param;

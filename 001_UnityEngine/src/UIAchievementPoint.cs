@@ -40,16 +40,16 @@ public class UIAchievementPoint : UIBase
             if (resMsg.result == csproto.Result.RESULT_SUCCEED)
             {
                 // The refresh event is sent before the bag is updated with the reward counts.
-                GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.REFRESH_ACHIEVEMENT_POINT_REWARD, (int)resMsg.achievementLevel, resMsg.rewards));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.REFRESH_ACHIEVEMENT_POINT_REWARD, (int)resMsg.achievementLevel, resMsg.rewards));
                 foreach (var updateItem in resMsg.rewards)
                 {
                     Singleton<GameSaver>.Instance.Recoder.Bag.UpdateItem((int)updateItem.id, (int)updateItem.count);
                 }
-                GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.SYSMESSAGE_PLAYERINFOCHANGED));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.SYSMESSAGE_PLAYERINFOCHANGED));
             }
             else
             {
-                GameSystem.EventMgr.TriggerEvent(new GameEvent((uint)GameEventID.COMMON_MESSAGE_PROMPT, "领取奖励失败"));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.COMMON_MESSAGE_PROMPT, "领取奖励失败"));
             }
         }
         UpdateAchievementPoint();
