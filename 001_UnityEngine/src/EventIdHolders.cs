@@ -248,7 +248,7 @@ public static class SYS_EVENT
     public const int BATTLE_FAIL = SysEvent.FailCue;
     public const int BATTLE_WIN = GameEventID.UIEvent_BattleWin;
     public const int EXTERNAL_EVENT_HIDE_LOGO_AND_BACKGROUND = 1800;
-    public const int SCREEN_CAPTURING = SysEvent.GetUIBattleShareCapture;
+    public const int SCREEN_CAPTURING = SysEvent.ShareCompleted;
 }
 
 public static class EUiEvents

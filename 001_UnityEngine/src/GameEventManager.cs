@@ -161,8 +161,8 @@ public class SysEvent : IEvent
     public const int DECORATION_COUNT_CHANGE = 3118;
     public const int DECORATION_INIT_TYPE_CONTENT = 3119;
     public const int HIDE_DECORATION_DETAIL = 3120;
-    public const int ShowUIBattleShare = GameEventID.UIEvent_ShareGame;
-    public const int GetUIBattleShareCapture = 3121;
+    public const int ShowUIBattleShare = 3121;
+    public const int GetUIBattleShareCapture = GameEventID.UIEvent_ShareGame;
     public const int ShareCompleted = 3122;
 }
 
