@@ -54,6 +54,21 @@ public partial class ObjMap
     public ObjMap(csproto.CSCustomLevelInfo info) : this()
     {
         Complexity = info.complexity;
+        // puzzle2: the map's figures in the hall; its name comes as it was uploaded (Base64 of UTF-8)
+        MapID = info.mapID ?? string.Empty;
+        MapName = string.IsNullOrEmpty(info.mapName) ? string.Empty : System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(info.mapName));
+        FileName = info.fileName;
+        DesignerID = info.designerID;
+        DesignerName = info.designerName;
+        LikeNum = info.likeCount;
+        Rank = info.rank;
+        MapLevel = info.mapLevel;
+        MatchType = info.matchType;
+        RunTimes = info.runTimes;
+        FailRatio = info.failRatio;
+        Income = info.income;
+        Redesign = info.redesign;
+        Stars = info.stars;
     }
 
     public void SetMapCanUpload(bool canUpload)

@@ -231,6 +231,35 @@ namespace csproto
     {
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"complexity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint complexity { get; set; }
+        // puzzle2: what the custom-level hall shows of a map (the name as uploaded, Base64 UTF-8)
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"mapID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string mapID { get; set; }
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"mapName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string mapName { get; set; }
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"fileName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string fileName { get; set; }
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"designerID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int designerID { get; set; }
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"designerName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string designerName { get; set; }
+        [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"likeCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public uint likeCount { get; set; }
+        [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int rank { get; set; }
+        [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"mapLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int mapLevel { get; set; }
+        [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"matchType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int matchType { get; set; }
+        [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"runTimes", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int runTimes { get; set; }
+        [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"failRatio", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+        public float failRatio { get; set; }
+        [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"income", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int income { get; set; }
+        [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"redesign", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public bool redesign { get; set; }
+        [global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"stars", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int stars { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
