@@ -262,7 +262,7 @@ public class UILevelBattle : UIBase
 
         Show();
         if (m_battleBgm)
-            UnitySingleton<AudioManager>.Instance.PlayBGM(m_battleBgm);
+            UnitySingleton<AudioManager>.Instance.PlayBGM(m_battleBgm.name);
 
         GameSystem.EventMgr.TriggerEvent(new GameEvent((int)Client.GameEventType.BattleReset));
         return false;
