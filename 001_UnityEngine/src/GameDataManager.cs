@@ -346,6 +346,14 @@ public class GameDataManager : UnitySingleton<GameDataManager>
         }
     }
 
+    /// <summary>
+    /// puzzle2: 玩家名 (the code-puzzle version names the player the same way)
+    /// </summary>
+    public void SetPlayerName(string name)
+    {
+        CharNamed(name);
+    }
+
     public void OnCharEventCompleted(string charEventID)
     {
         EventArgs[] eventArgs =

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using UnityEngine;
+using UnityEngine.Developer;
 
 //研究机构
 [Serializable]
@@ -560,7 +561,7 @@ public class ObjShop:ISaveData
                     res.m_res = true;
                     res.m_reduceItem = new ItemData(shopItem.m_price);
                     GameSystem.EventMgr.TriggerEvent(new UpdateCSGameShopItem_HandlerEventArgs(new List<ObjShopItem>() { shopItem }));
-                    ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_buyItems, shopId);
+                    ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_buyItems, shopId, 1);
                 }
                 else
                 {
@@ -642,7 +643,7 @@ public class ObjShop:ISaveData
             }
 
             GameSystem.EventMgr.TriggerEvent(new ShowBriefcaseReward_HandlerEventArgs() { m_brifcaseItemId = itemId, m_rewards = rewards, m_buildingLevelUps = buildingLevelUps });
-            ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_openBriefcase, itemId);
+            ItemDataHelper.AddItem(Singleton<GameSaver>.Instance.Recoder.m_systemValue.m_openBriefcase, itemId, 1);
         }
     }
 }
@@ -693,7 +694,9 @@ public class ObjTime : ISaveData, IPauseGame
     #region ISaveData
     public void OnFirstEnterGame()
     {
-        if (m_enterGameTimeType == EEnterGameTimeType.NULL)
+        // The first session turns into an ordinary day, as OnMorrowEnterGame does for a new day; left as
+        // FirstEnterGame, the next start on the same day would set the whole town up anew.
+        if (m_enterGameTimeType == EEnterGameTimeType.FirstEnterGame)
         {
             m_enterGameTimeType = EEnterGameTimeType.Today;
         }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using csmsg;
 using csproto;
-using Net;
 using TelmeDex;
 
 /// <summary>
