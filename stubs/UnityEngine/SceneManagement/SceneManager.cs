@@ -50,7 +50,7 @@ namespace UnityEngine.SceneManagement
         sealed class Operation
         {
             public AsyncOperation op;
-            public string name;
+            public SceneData scene;
             public LoadSceneMode mode;
             public SceneData unload;
             public bool loaded;
@@ -110,13 +110,15 @@ namespace UnityEngine.SceneManagement
             return new Scene(null);
         }
 
-        /// <summary>Loads in the next frame (as Unity does).</summary>
+        /// <summary>Loads in the next frame (as Unity does). The scene is in the scene list from the call on, not loaded
+        /// until the load completes.</summary>
         public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName, mode); }
         public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
-            var o = new Operation { op = new AsyncOperation(), name = sceneName, mode = mode };
+            var o = new Operation { op = new AsyncOperation(), scene = NewScene(sceneName), mode = mode };
+            s_loaded.Add(o.scene);
             s_ops.Enqueue(o);
             return o.op;
         }
@@ -130,11 +132,13 @@ namespace UnityEngine.SceneManagement
             return o.op;
         }
 
-        /// <summary>Called once a frame by the loop: the first queued operation moves on (loads: to 0.9, then, once
-        /// allowSceneActivation is true, the scene is loaded on a later frame; unloads: done at once).</summary>
+        /// <summary>Called once a frame by the loop: every queued load gets to 0.9, and the first queued operation moves on
+        /// (a load completes once allowSceneActivation is true, on a later frame than its call; an unload is done at once).</summary>
         internal static void ProcessOperations()
         {
             if (s_ops.Count == 0) return;
+            // every waiting load gets ready (0.9) at once; they complete in order
+            foreach (Operation w in s_ops) if (w.unload == null && !w.loaded) { w.loaded = true; w.op.progress = 0.9f; }
             Operation o = s_ops.Peek();
             if (o.unload != null)
             {
@@ -143,14 +147,12 @@ namespace UnityEngine.SceneManagement
                 o.op.Finish();
                 return;
             }
-            if (!o.loaded) { o.loaded = true; o.op.progress = 0.9f; return; }
             if (!o.op.allowSceneActivation) return;
             s_ops.Dequeue();
+            SceneData scene = o.scene;
             if (o.mode == LoadSceneMode.Single)
-                foreach (SceneData s in s_loaded.ToArray()) Unload(s);
-            SceneData scene = NewScene(o.name);
+                foreach (SceneData s in s_loaded.ToArray()) if (s != scene) Unload(s);
             scene.isLoaded = true;
-            s_loaded.Add(scene);
             if (o.mode == LoadSceneMode.Single || s_active == null) { SetActive(scene); Time.levelLoadTime = Time.time; }
             Raise(sceneLoaded, new Scene(scene), o.mode);
             o.op.Finish();
@@ -161,7 +163,7 @@ namespace UnityEngine.SceneManagement
             Engine.DestroyAll(go => go.m_scene == s);
             s.isLoaded = false;
             s_loaded.Remove(s);
-            if (s_active == s) { s_active = null; if (s_loaded.Count > 0) SetActive(s_loaded[0]); }
+            if (s_active == s) { s_active = null; SceneData next = s_loaded.Find(l => l.isLoaded); if (next != null) SetActive(next); }
             Raise(sceneUnloaded, new Scene(s));
         }
 

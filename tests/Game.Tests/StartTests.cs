@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The start: GameRoot on the stand-in engine, through its states.</summary>
+    public class StartTests
+    {
+        /// <summary>A clean engine and game (the systems and singletons the game keeps in statics, as GameRoot lives as
+        /// long as the program in Unity), a save folder of the test's own, and the objects the start's scenes hold
+        /// (scenes are engine assets, so the test plays their part): the loading screen, and the login screens whose
+        /// presence starts the SDK's login.</summary>
+        public static void Boot()
+        {
+            EngineLoop.Reset();
+            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+            foreach (FieldInfo f in typeof(GameSystem).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                f.SetValue(null, null);
+            foreach (Type t in new[] { typeof(LoginBase), typeof(PayBase), typeof(GameSaver) })
+                typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            SceneManager.sceneLoaded += (scene, mode) =>
+            {
+                switch (scene.name)
+                {
+                    case "LoadingScene":
+                        var loading = new GameObject("Loading").AddComponent<ChangeSceneLoaing>();
+                        loading.m_loadSlider = loading.gameObject.AddComponent<Slider>();
+                        break;
+                    case "Login": new GameObject(scene.name).AddComponent<UILogin>(); break;
+                    case "ServerSelect": new GameObject(scene.name).AddComponent<UIServerList>(); break;
+                    case "LoginDaldanex": new GameObject(scene.name).AddComponent<UILoginDaldanex>(); break;
+                    case "LoginSDKNoUI": new GameObject(scene.name).AddComponent<UILoginSDKNoUI>(); break;
+                    case "LoginBind": new GameObject(scene.name).AddComponent<UILoginBind>(); break;
+                }
+            };
+            new GameObject("GameRoot").AddComponent<GameRoot>();
+        }
+
+        [Fact]
+        public void BootLogsInAsAGuestAndEntersMainHomeWithANewSave()
+        {
+            Boot();
+            Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.MainHome && GameSystem.MainHomeSys.SysEnabled, 2000));
+            Assert.Equal(EGameStateType.Login, GameRoot.PreState);
+            Assert.NotNull(Singleton<GameSaver>.Instance.Recoder);
+        }
+
+        [Fact]
+        public void ASwitchAskedForDuringASystemsEnterIsCarriedOutAfterIt()
+        {
+            Boot();
+            // StandAloneInitSys asks for Login while PreInitial is being entered.
+            Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.Login, 10));
+            Assert.Equal(EGameStateType.PreInitial, GameRoot.PreState);
+            var init = GameRoot.GetGameSystem<StandAloneInitSys>();
+            Assert.False(init.SysEnabled);
+            Assert.Equal(EGameStateType.None, init.EnableInState);
+            Assert.True(EngineLoop.RunUntil(() => GameSystem.LoginSys.SysEnabled, 10));
+            Assert.True(GameSystem.EventMgr.SysEnabled);
+        }
+    }
+}
