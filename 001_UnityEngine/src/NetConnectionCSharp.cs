@@ -571,6 +571,13 @@ public class NetConnectionCSharp : NetConnectionBase
 				}
 			}
 		}
-		mTcpClient.EndConnect(asyncresult);
+		try
+		{
+			mTcpClient.EndConnect(asyncresult);
+		}
+		catch (SocketException)
+		{
+			// A refused connect is already ConnectServerError above; an exception left on this thread would end the program.
+		}
 	}
 }

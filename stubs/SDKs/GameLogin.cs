@@ -140,7 +140,8 @@ public class GameLogin
     public CHANNEL_UI ChannelUI { get { return CHANNEL_UI.UI; } }
     public CHANNEL_NAME ChannelName { get { return CHANNEL_NAME.NONE; } }
     public string SHARE_URL { get { return ""; } }
-    public bool EnterGameFlag { get; set; }
+    static bool s_enterGameFlag;
+    public bool EnterGameFlag { get { return s_enterGameFlag; } set { s_enterGameFlag = value; } }
 
     static void Later(Action callback)
     {

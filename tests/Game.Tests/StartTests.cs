@@ -15,7 +15,7 @@ namespace Game.Tests
         /// long as the program in Unity), a save folder of the test's own, and the objects the start's scenes hold
         /// (scenes are engine assets, so the test plays their part): the loading screen, and the login screens whose
         /// presence starts the SDK's login.</summary>
-        public static void Boot()
+        public static GameRoot Boot(bool scenes = true)
         {
             EngineLoop.Reset();
             Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
@@ -23,7 +23,7 @@ namespace Game.Tests
                 f.SetValue(null, null);
             foreach (Type t in new[] { typeof(LoginBase), typeof(PayBase), typeof(GameSaver) })
                 typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            SceneManager.sceneLoaded += (scene, mode) =>
+            if (scenes) SceneManager.sceneLoaded += (scene, mode) =>
             {
                 switch (scene.name)
                 {
@@ -38,7 +38,7 @@ namespace Game.Tests
                     case "LoginBind": new GameObject(scene.name).AddComponent<UILoginBind>(); break;
                 }
             };
-            new GameObject("GameRoot").AddComponent<GameRoot>();
+            return new GameObject("GameRoot").AddComponent<GameRoot>();
         }
 
         [Fact]
