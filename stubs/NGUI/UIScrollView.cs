@@ -3,6 +3,7 @@
 // (eases a panel to a position over the frames, then calls onFinished).
 using UnityEngine;
 
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
     public enum Movement { Horizontal, Vertical, Unrestricted, Custom }

@@ -66,6 +66,14 @@ namespace UnityEngine
         }
 
         // ---------- components and activation ----------
+        /// <summary>A script with only constructors that take arguments is made without running one, as Unity does.</summary>
+        static Component NewComponent(Type t)
+        {
+            if (t.GetConstructor(AnyInstance & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) == null)
+                return (Component)RuntimeHelpers.GetUninitializedObject(t);
+            return (Component)Activator.CreateInstance(t, true);
+        }
+
         internal static Component AddComponent(GameObject go, Type t)
         {
             if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface)
@@ -87,7 +95,7 @@ namespace UnityEngine
                 foreach (Type r in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (r != null && go.GetComponent(r) == null) AddComponent(go, r);
             Component c;
-            try { c = (Component)Activator.CreateInstance(t, true); }
+            try { c = NewComponent(t); }
             catch (TargetInvocationException e) { LogException(e.InnerException); return null; }
             c.m_gameObject = go;
             go.m_components.Add(c);
@@ -332,7 +340,7 @@ namespace UnityEngine
             {
                 if (c is Transform) continue;
                 Component n;
-                try { n = (Component)Activator.CreateInstance(c.GetType(), true); }
+                try { n = NewComponent(c.GetType()); }
                 catch (TargetInvocationException e) { LogException(e.InnerException); continue; }
                 n.m_gameObject = dst;
                 dst.m_components.Add(n);

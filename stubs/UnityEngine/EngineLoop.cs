@@ -79,6 +79,7 @@ namespace UnityEngine
             SceneManager.Reset();
             PlayerPrefs.ResetCache();
             Resources.UnloadUnusedAssets();
+            Resources.ClearStandIns();
             Application.isPlaying = true;
             QuitRequested = false;
         }
