@@ -42,7 +42,7 @@ public class UILevelCustomRankTab : MonoBehaviour
         // The tab index is cast straight to the rank type, so the tab order built in Init must
         // match the enum order.
         var newType = (UILevelCustomRankType)index;
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(108, newType));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_RankTypeChanged, newType));
 		m_content.ChangeRankType(newType);
 	}
 }

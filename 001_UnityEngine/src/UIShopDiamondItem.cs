@@ -22,7 +22,7 @@ public class UIShopDiamondItem : UnityEngine.MonoBehaviour
 
     private void OnShopItemClick()
     {
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(38, m_shopItemData));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UIBase.ShowShopDiamondDetail, m_shopItemData));
     }
 
     public void FillData(SHOP_DATA shopItemData)

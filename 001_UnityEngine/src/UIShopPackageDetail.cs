@@ -37,7 +37,7 @@ public class UIShopPackageDetail : UIBase
     {
         return new SysEventData[]
         {
-            new SysEventData(34, new GameEventHandle(Show)),
+            new SysEventData(GameEventID.UIBase.ShowShopPackageDetail, new GameEventHandle(Show)),
             new SysEventData(CSProtoExtension.GetProtocolID(typeof(CSResBuyShopItem)), new GameEventHandle(OnRespBuyShopItem))
         };
     }
@@ -63,7 +63,7 @@ public class UIShopPackageDetail : UIBase
     {
         // Event 36 raises a waiting message before the request is sent; OnHided raises 37 when the
         // popup closes.
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(36, "正在支付，请稍后"));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UI.ShowPopWaiting, "正在支付，请稍后"));
         CSMsgReqBody cSMsgReqBody = new CSMsgReqBody();
         int protoId = cSMsgReqBody.Construct(typeof(CSReqBuyShopItem));
         cSMsgReqBody.BuyShopItem.productID = (uint)m_shopItemData.ID;
@@ -98,10 +98,10 @@ public class UIShopPackageDetail : UIBase
             Hide(null);
             // Event 31 makes every listening shop cell recheck its owned state; 150 shows the
             // result text as a tip.
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(31));
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(98));
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(150, text));
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(59));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.PlayerData.UpdateSceneInfo));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.PlayerData.UpdateBagInfo));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UI.ShowPopHintMsg, text));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UI.ShowNewResetLayer));
         }
         // Returns false for both outcomes.
         return false;
@@ -163,7 +163,7 @@ public class UIShopPackageDetail : UIBase
     {
         m_shopItemData = null;
         m_giftData = null;
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(37));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UI.UIClose));
     }
 
     private void CreateBehaviorIcons()

@@ -49,7 +49,7 @@ public class UIShopSceneItem : UnityEngine.MonoBehaviour
 
     private void OnShopItemClick()
     {
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(35, m_shopItemData.ID));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UIBase.ShowShopSceneDetail, m_shopItemData.ID));
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ public class UIShopTilePackageItem : UnityEngine.MonoBehaviour
 
     private void OnShopItemClick()
     {
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(34, m_shopItemData.ID));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UIBase.ShowShopPackageDetail, m_shopItemData.ID));
     }
 
     /// <summary>
