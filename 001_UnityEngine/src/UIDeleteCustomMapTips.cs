@@ -12,8 +12,8 @@ public class UIDeleteCustomMapTips : UIBase
     {
         return new SysEventData[]
         {
-            new SysEventData(140, ShowFrame),
-            new SysEventData(141, HideFrame)
+            new SysEventData(EGameEventID.ShowPopFrame, ShowFrame),
+            new SysEventData(EGameEventID.HidePopFremeOfSure, HideFrame)
         };
     }
 

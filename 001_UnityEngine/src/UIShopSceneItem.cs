@@ -39,12 +39,12 @@ public class UIShopSceneItem : UnityEngine.MonoBehaviour
 
     private void SystemAddEvents()
     {
-        GameSystem.EventMgr.AddListener(31, UpdateShopItemInfo);
+        GameSystem.EventMgr.AddListener(GameEventID.PlayerData.UpdateSceneInfo, UpdateShopItemInfo);
     }
 
     private void SystemDetachEvents()
     {
-        GameSystem.EventMgr.DetachListener(31, UpdateShopItemInfo);
+        GameSystem.EventMgr.DetachListener(GameEventID.PlayerData.UpdateSceneInfo, UpdateShopItemInfo);
     }
 
     private void OnShopItemClick()

@@ -11,10 +11,10 @@ public class UITips : UIBase
     {
         return new SysEventData[]
         {
-            new SysEventData(150, ShowTips),
-            new SysEventData(156, Disconnection),
-            new SysEventData(157, NetConnecting),
-            new SysEventData(158, ConnectSuccess),
+            new SysEventData(GameEventID.UI.ShowPopHintMsg, ShowTips),
+            new SysEventData(EEventType.NetDisconnected, Disconnection),
+            new SysEventData(EventArgs.NETWORK_CONNECTING, NetConnecting),
+            new SysEventData(EventArgs.NETWORK_CONNECT_SUCCESS, ConnectSuccess),
         };
     }
 
