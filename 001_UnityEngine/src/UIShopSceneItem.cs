@@ -39,17 +39,17 @@ public class UIShopSceneItem : UnityEngine.MonoBehaviour
 
     private void SystemAddEvents()
     {
-        GameSystem.EventMgr.AddListener(31, UpdateShopItemInfo);
+        GameSystem.EventMgr.AddListener(GameEventID.PlayerData.UpdateSceneInfo, UpdateShopItemInfo);
     }
 
     private void SystemDetachEvents()
     {
-        GameSystem.EventMgr.DetachListener(31, UpdateShopItemInfo);
+        GameSystem.EventMgr.DetachListener(GameEventID.PlayerData.UpdateSceneInfo, UpdateShopItemInfo);
     }
 
     private void OnShopItemClick()
     {
-        GameSystem.EventMgr.TriggerEvent(new GameEvent(35, m_shopItemData.ID));
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UIBase.ShowShopSceneDetail, m_shopItemData.ID));
     }
 
     /// <summary>
