@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using TelmeDex;
 
 /// <summary>
 /// Drives the map editor. Tile objects are rebuilt from MapEditorMapData, and every edit that goes
@@ -623,7 +624,7 @@ public class UIMapEditorControl : MonoBehaviour
             {
                 tb = data.m_statusObjParent.AddComponent<SnowManTileBehavior>();
             }
-            else if (behaviorType == TileBehaviorType.Details ||
+            else if (behaviorType == TileBehaviorType.NormalPath ||
                     behaviorType == TileBehaviorType.StartPoint)
             {
                 tb = data.m_statusObjParent.AddComponent<TileBehavior>();
@@ -1147,7 +1148,7 @@ public class UIMapEditorControl : MonoBehaviour
         {
             tb = data.m_statusObjParent.AddComponent<SnowManTileBehavior>();
         }
-        else if (behaviorType == TileBehaviorType.Details ||
+        else if (behaviorType == TileBehaviorType.NormalPath ||
                 behaviorType == TileBehaviorType.StartPoint)
         {
             tb = data.m_statusObjParent.AddComponent<TileBehavior>();

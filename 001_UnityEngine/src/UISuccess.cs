@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using csproto;
+using TelmeDex;
 
 /// <summary>
 /// Result screen: shows the stars one at a time, then the tile reward, then each condition message,
@@ -199,7 +200,7 @@ public class UISuccess : UIBase
         }
         else if (GameRoot.PreState == EGameStateType.LevelCustomRank)
         {
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(109));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
         }
         else
         {
