@@ -1,6 +1,8 @@
 using UnityEngine;
 
 #region 游戏对象接口
+// Serializable like the records made from it, which the town's save (BinaryFormatter) writes with ObjPlayer
+[System.Serializable]
 public class ObjBase
 {
     /// <summary>

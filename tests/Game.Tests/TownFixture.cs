@@ -44,12 +44,13 @@ namespace Game.Tests
         {
             Application.persistentDataPath = folder ?? Directory.CreateTempSubdirectory().FullName;
             EngineLoop.Reset();
+            // the game keeps its systems and the save in statics (GameRoot lives as long as the program)
+            foreach (FieldInfo f in typeof(GameSystem).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                f.SetValue(null, null);
+            typeof(Singleton<GameSaver>).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             var root = new GameObject("GameRoot").AddComponent<GameRoot>();
             root.m_startState = EGameStateType.Root;
             EngineLoop.Step();
-            GameSaver.m_savePath = Application.persistentDataPath + "/" + GameSaver.g_identifier;
-            // the program loads once; a test process starts many towns, each from its own save or none
-            typeof(GameSaver).GetProperty("Recoder").SetValue(Singleton<GameSaver>.Instance, null);
         }
 
         /// <summary>Loads the save (a first run makes a new town) and starts the town on it.</summary>
