@@ -114,5 +114,35 @@ namespace Game.Tests
             Assert.Equal(EBuildingType.Space, Town.At(1, 0).m_BUILDING_DATA.m_type);
             Assert.Equal(1, ItemDataHelper.GetCount(Town.Recoder.m_systemValue.m_combinateBuildings, Town.House2));
         }
+    
+        /// <summary>A started town past its tutorial, with money, at the given character level.</summary>
+        static void Started(double gold = 5000, int level = 1)
+        {
+            Town.Start();
+            Town.SkipTutorial();
+            Singleton<GameSaver>.Instance.AddItem(Town.Gold, gold);
+            if (level > 1) Singleton<GameSaver>.Instance.AddItem(Town.Exp, level == 2 ? 100 : 400);
+            Play();
+        }
+
+        // A6: a sawmill worked by the people of a house next to it makes wood over its work period; harvesting
+        // moves the wood into the bag and empties the sawmill.
+        [Fact]
+        public void ASawmillWorkedByItsNeighboursMakesWoodThatIsHarvested()
+        {
+            Started(level: 2);
+            Town.Buy(Town.House1, 0, 0);
+            Town.Buy(Town.Sawmill1, 1, 0);
+            Play();
+            var sawmill = (BuildingData_Factory)Town.At(1, 0);
+
+            EngineLoop.Run(61 * 30);
+            Assert.True(sawmill.ProductionCount > 0);
+            double made = sawmill.ProductionCount;
+
+            Town.Center.HarvestAllBuilding();
+            Assert.Equal(made, Town.Count(Town.Wood));
+            Assert.Equal(0, sawmill.ProductionCount);
+        }
     }
 }
