@@ -144,5 +144,79 @@ namespace Game.Tests
             Assert.Equal(made, Town.Count(Town.Wood));
             Assert.Equal(0, sawmill.ProductionCount);
         }
+    
+        // A8: with enough people (and the gold it asks to be held) the next map area opens; with too few people it stays shut.
+        [Fact]
+        public void TheNextAreaOpensForItsPeopleAndPrice()
+        {
+            Started();
+            Town.Buy(Town.House1, -1, -1);
+            Play();
+            var popout = Town.Show<Popout_UnlockMapArea>(new ShowPopout_HandlerEventArgs(EPopoutType.UnlockMapArea));
+            popout.m_comfirmBtn.onClick.Invoke();
+            Assert.False(Town.Recoder.m_map.m_area.AreaIsUnlock(2));
+
+            Town.Buy(Town.House1, 1, 1);
+            Play();
+            popout.m_comfirmBtn.onClick.Invoke();
+            Play();
+
+            Assert.True(Town.Recoder.m_map.m_area.AreaIsUnlock(2));
+            Assert.True(((BuildingData_Wasteland)Town.At(2, 0)).CanUnLock);
+        }
+
+        // A7: a wasteland cell of an open area is dug for its price and turns into open ground, paying its exp.
+        [Fact]
+        public void AWastelandCellOfAnOpenAreaIsDugIntoGround()
+        {
+            Started();
+            Town.Buy(Town.House1, -1, -1);
+            Town.Buy(Town.House1, 1, 1);
+            Play();
+            var cell = new CellPosition(2, 0);
+            Assert.False(Town.Center.UnlockWasteland(cell));
+            Town.Center.UnlockMapArea();
+            GameSystem.EventMgr.TriggerEvent(new UnlockArea_HandleEventArgs(2));
+            double gold = Town.Count(Town.Gold);
+
+            Assert.True(Town.Center.UnlockWasteland(cell));
+            Assert.Equal(gold - 40, Town.Count(Town.Gold));
+            var waste = (BuildingData_Wasteland)Town.At(2, 0);
+            GameSystem.EventMgr.TriggerEvent(new DigFinish_HandlerEventArgs(waste));  // the head icon's finish-now, or the dig's end
+            Play();
+
+            Assert.Equal(EBuildingType.Space, Town.At(2, 0).m_BUILDING_DATA.m_type);
+            Assert.Equal(10, Town.Recoder.m_char.m_exp);
+        }
+
+        // A23 (and A7's obstacles): two hours away, a sawmill's wood waits as offline earnings and rubble has
+        // grown on open ground; watching the ad doubles the earnings, and rubble is removed for its price.
+        [Fact]
+        public void TwoHoursAwayBringOfflineWoodAndRubble()
+        {
+            Started(level: 2);
+            Town.Buy(Town.House1, 0, 0);
+            Town.Buy(Town.Sawmill1, 1, 0);
+            Play();
+
+            Town.Restart(saved => saved.m_time.m_exitGameTimeStamp -= 2 * 3600);
+
+            Assert.Single(Town.Recoder.m_map.m_offlineItem);
+            double wood = Town.Recoder.m_map.m_offlineItem[0].m_count;
+            Assert.True(wood > 0);
+            var offline = Town.Shown<Popout_Offline>();
+            offline.m_watchAd.onClick.Invoke();
+            Play();
+            Assert.Equal(2 * wood, Town.Count(Town.Wood));
+
+            var rubble = Town.Map.m_buildingDatas.FindAll(b => b.m_BUILDING_DATA.m_type == EBuildingType.Obstacle);
+            Assert.Equal(2, rubble.Count);
+            double gold = Town.Count(Town.Gold);
+            var remove = Town.Show<Popout_Obstacle>(new ShowObstacleInfo_HandlerEventArgs((BuildingData_Obstacle)rubble[0]));
+            remove.m_comfirmBtn.onClick.Invoke();
+            Play();
+            Assert.Equal(EBuildingType.Space, Town.Map.GetBuildingData(rubble[0].m_pos).m_BUILDING_DATA.m_type);
+            Assert.True(Town.Count(Town.Gold) < gold);
+        }
     }
 }
