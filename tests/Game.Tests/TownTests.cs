@@ -218,5 +218,135 @@ namespace Game.Tests
             Assert.Equal(EBuildingType.Space, Town.Map.GetBuildingData(rubble[0].m_pos).m_BUILDING_DATA.m_type);
             Assert.True(Town.Count(Town.Gold) < gold);
         }
+    
+        // A10: a businessman's order asks for wood; without the wood it is not completed, with it the wood
+        // goes and its pay comes in gold.
+        [Fact]
+        public void ABusinessmanOrderIsCompletedWithItsWoodForItsPay()
+        {
+            Started(level: 2);
+            var sys = Town.Recoder.m_businessmanSys;
+            ObjOrderGridData grid = sys.m_grid.m_gridDatas.Find(g => sys.m_order.OrderIsUseful(g.m_orderId));
+            ObjOrderData order = sys.m_order.m_orderDatas.Find(o => o.m_orderId == grid.m_orderId);
+            double need = order.m_needItems[0].m_needItemCount;
+            Assert.Equal(Town.Wood, order.m_needItems[0].m_itemId);
+
+            Assert.False(Town.Center.CompleteOrder(grid.m_gridId, order.m_orderId).m_completeOrderRes);
+
+            Singleton<GameSaver>.Instance.AddItem(Town.Wood, need);
+            double gold = Town.Count(Town.Gold);
+            var res = Town.Center.CompleteOrder(grid.m_gridId, order.m_orderId);
+
+            Assert.True(res.m_completeOrderRes);
+            Assert.Equal(0, Town.Count(Town.Wood));
+            Assert.Equal(System.Math.Floor(gold + order.GetEarnAmount()), Town.Count(Town.Gold));
+        }
+
+        // A16: exp past the level's need raises the character a level, opens the level-up popout and puts the
+        // series that level unlocks (the sawmill) in the building shop.
+        [Fact]
+        public void ExpRaisesTheLevelAndUnlocksTheNextSeries()
+        {
+            Started();
+            Assert.Null(Town.Recoder.m_buildingShop.GetNormalBuildingCard(Town.Sawmill1));
+
+            Singleton<GameSaver>.Instance.AddItem(Town.Exp, 130);
+
+            Assert.Equal(2, Town.Recoder.m_char.m_level);
+            Assert.Equal(30, Town.Recoder.m_char.m_exp);
+            Assert.NotNull(Town.Recoder.m_buildingShop.GetNormalBuildingCard(Town.Sawmill1));
+            Assert.NotNull(Town.Shown<Popout_LevelUp>());
+        }
+
+        // A24: the bag keeps what is added and refuses to give more than it holds.
+        [Fact]
+        public void TheBagGivesOnlyWhatItHolds()
+        {
+            Started(gold: 0);
+            Singleton<GameSaver>.Instance.AddItem(Town.Wood, 7);
+            Assert.Equal(7, Town.Count(Town.Wood));
+
+            Assert.False(Town.Recoder.m_bag.ReduceItem(Town.Wood, 8));
+            Assert.Equal(7, Town.Count(Town.Wood));
+            Assert.True(Town.Recoder.m_bag.ReduceItem(Town.Wood, 7));
+            Assert.Equal(0, Town.Count(Town.Wood));
+        }
+
+        // A13: a briefcase bought in the shop for diamonds (the shop takes the price, its button puts the chest in
+        // the bag) opens into gold and is counted as opened.
+        [Fact]
+        public void ABriefcaseIsBoughtForDiamondsAndOpensIntoGold()
+        {
+            Started(gold: 0);
+            Assert.False(Town.Recoder.m_shop.BuyShopItem(4001).m_res);
+            Singleton<GameSaver>.Instance.AddItem(Town.Diamond, 20);
+            Assert.True(Town.Recoder.m_shop.BuyShopItem(4001).m_res);
+            Singleton<GameSaver>.Instance.AddItem(Town.Briefcase, 1);
+            Assert.Equal(0, Town.Count(Town.Diamond));
+            double gold = Town.Count(Town.Gold);
+
+            Town.Recoder.m_shop.OpenBriefcase(Town.Briefcase);
+
+            Assert.Equal(0, Town.Count(Town.Briefcase));
+            Assert.True(Town.Count(Town.Gold) > gold);
+            Assert.Equal(1, ItemDataHelper.GetCount(Town.Recoder.m_systemValue.m_openBriefcase, Town.Briefcase));
+        }
+
+        // A14 (and A2's new day): the market stocks its stalls as a new day starts; it sells wood for gold at its
+        // stall's price, and nothing without the gold.
+        [Fact]
+        public void TheMarketSellsWoodForGold()
+        {
+            Started(gold: 0);
+            Assert.Empty(Town.Recoder.m_market.m_items);
+            Town.Map.m_mapTime.m_nowTime = 899.9f;
+            EngineLoop.Run(5);
+            ObjMarketItem stall = Town.Recoder.m_market.m_items[0];
+            Town.Recoder.m_bag.ReduceItem(Town.Gold, Town.Count(Town.Gold));
+            Assert.False(Town.Recoder.m_market.BuyItem(stall, 2).m_res);
+            Singleton<GameSaver>.Instance.AddItem(Town.Gold, 100);
+
+            Assert.True(Town.Recoder.m_market.BuyItem(stall, 2).m_res);
+
+            Assert.Equal(2, Town.Count(Town.Wood));
+            Assert.Equal(100 - 2 * stall.m_preItemNeedCount, Town.Count(Town.Gold));
+        }
+
+        // A18: the first mission (build a house) completes once a house stands, pays its reward and brings the
+        // next mission of its kind.
+        [Fact]
+        public void BuildingAHouseCompletesTheFirstMission()
+        {
+            Started();
+            var missions = Town.Recoder.m_mission;
+            ObjMissionData first = missions.m_missionDatas.Find(m => m.m_missionId == 501);
+            Assert.False(missions.Complete(first).m_res);
+
+            Town.Buy(Town.House1, 0, 0);
+            Play();
+            double gold = Town.Count(Town.Gold);
+
+            Assert.True(missions.Complete(first).m_res);
+            Assert.Equal(gold + 100, Town.Count(Town.Gold));
+            Assert.Contains(missions.m_missionDatas, m => m.m_missionId == 502);
+        }
+
+        // A12: research buys exp for the sawmill's saw with gold until the saw reaches its next level.
+        [Fact]
+        public void ResearchUpgradesTheSawForGold()
+        {
+            Started(level: 2);
+            var research = Town.Recoder.m_researchSys;
+            ObjBuildingEquipmentData saw = research.GetEquipmentData(7001);
+            Assert.Equal(1, saw.m_level);
+            double gold = Town.Count(Town.Gold);
+
+            research.BuyExp(7001);
+            Assert.Equal(gold - 50, Town.Count(Town.Gold));
+            research.BuyExp(7001);
+
+            Assert.Equal(2, saw.m_level);
+            Assert.Equal(gold - 150, Town.Count(Town.Gold));
+        }
     }
 }
