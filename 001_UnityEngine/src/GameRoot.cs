@@ -57,7 +57,7 @@ public class GameRoot : MonoBehaviour
                 State(EGameStateType.Pay, typeof(PaySys)),
                 State(EGameStateType.PayStandAlone, typeof(PayStandAloneSys)),
                 State(EGameStateType.Setting, typeof(SettingSys)),
-                State(EGameStateType.MainHome, typeof(MainHomeSys)),
+                State(EGameStateType.MainHome, typeof(MainHomeSys), typeof(BattleSys), typeof(LevelBattleSys)),
                 State(EGameStateType.Shop, typeof(ShopSys)),
                 State(EGameStateType.LevelMap, typeof(LevelMapSys)),
                 State(EGameStateType.LevelCustom, typeof(LevelCustomSys)),

@@ -1,0 +1,233 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using csproto;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The minesweeper's level mode and the 7-day sign-in as the program joins them: GameRoot with the stand-in
+    /// server on 127.0.0.1, the battle systems of the main home state, and the objects their scenes would hold
+    /// (scenes are empty here) built by the test with every inspector reference pointing at an object of its type.
+    /// </summary>
+    public class MinesTests
+    {
+        static StandInServer Boot()
+        {
+            var server = new StandInServer(0);
+            StartTests.Boot(false).m_startState = EGameStateType.Root;
+            EngineLoop.FrameSleepMilliseconds = 1;
+            EngineLoop.Step();
+            GameSystem.NetSys.ConnectServer("127.0.0.1", server.Port, status => { });
+            Assert.True(EngineLoop.RunUntil(() => GameSystem.NetSys.Connection.IsConnected(), 300));
+            return server;
+        }
+
+        static void Click(Component c)
+        {
+            c.gameObject.SendMessage("OnClick");
+        }
+
+        [Fact]
+        public void ALevelBoardIsBuiltFromItsRowsASafeCellOpensItsNeighboursAndAMineEndsTheGameKeepingTheScore()
+        {
+            using (StandInServer server = Boot())
+            {
+                var scene = new Scene("BattleLevel");
+                LevelBattleController ctrl = scene.Add<LevelBattleController>();
+                UILevelBorad board = scene.Add<UILevelBorad>();
+                UIWatchAdTips adTips = scene.Add<UIWatchAdTips>();
+                UILevelFailedResult failed = scene.Add<UILevelFailedResult>();
+                scene.Add<UILevelBattle>();
+                scene.Add<UIGameInfo>();
+                scene.Build();
+                GameRoot.SwitchToState(EGameStateType.MainHome);
+                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance != null, 300));
+
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterLevelBattle));
+                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
+
+                // level 1's rows: a 5x5 board whose four corners are '0', blanks, with its table's 3 mines
+                UIElement2[] cells = board.m_elementGrid.GetComponentsInChildren<UIElement2>();
+                Assert.Equal(25, cells.Length);
+                Func<int, int, UIElement2> cell = (r, c) => cells.Single(e => e.Row == r && e.Column == c);
+                foreach (var corner in new[] { cell(0, 0), cell(0, 4), cell(4, 0), cell(4, 4) })
+                    Assert.True(corner.IsEmpty());
+                Assert.Equal(3, cells.Count(e => e.isMine));
+                Assert.All(cells.Where(e => e.isMine), e => Assert.False(e.IsEmpty()));
+
+                // the first uncover is safe; then a safe cell with no mine around opens every neighbour
+                Click(cell(2, 2));
+                EngineLoop.Run(5);
+                Assert.True(cell(2, 2).IsVisited());
+                UIElement2 zero = cells.FirstOrDefault(e => e.IsVisited() && e.NearMineCount == 0)
+                    ?? cells.First(e => e.State == ElementState.Cover && !e.isMine && e.NearMineCount == 0);
+                if (!zero.IsVisited()) Click(zero);
+                Func<UIElement2, IEnumerable<UIElement2>> around = e =>
+                    cells.Where(n => n != e && Math.Abs(n.Row - e.Row) <= 1 && Math.Abs(n.Column - e.Column) <= 1 && !n.IsEmpty());
+                Assert.True(EngineLoop.RunUntil(() => around(zero).All(n => n.IsVisited()), 30));
+                int score = ctrl.TotalScore;
+                Assert.True(score > 0);
+                Assert.Equal(score.ToString(), scene.Get<UIGameInfo>().m_uiScore.m_scoreLabel.Text);
+
+                // a mine takes the only life: the revive offer is declined and the round ends
+                Click(cells.First(e => e.isMine));
+                Assert.Equal(BattleStateID.Failed, LevelBattleStateSys.Instance.CurStateID);
+                Assert.True(adTips.m_uiObj.activeSelf);
+                Click(adTips.m_cancelBtn);
+                Assert.True(EngineLoop.RunUntil(() => failed.m_uiObj.activeSelf, 600));
+                Assert.Equal(BattleStateID.End, LevelBattleStateSys.Instance.CurStateID);
+
+                // the score left after the mine is what the result shows and what the server is sent
+                int kept = ctrl.TotalScore;
+                Assert.True(kept > 0 && kept < score);
+                Assert.True(EngineLoop.RunUntil(() => failed.m_uiResult.m_scoreLabel.text == kept.ToString(), 600));
+                Assert.True(EngineLoop.RunUntil(() => server.Requests.OfType<CSReqUpdateLevelRecord>().Any(), 300));
+                CSReqUpdateLevelRecord sent = server.Requests.OfType<CSReqUpdateLevelRecord>().Single();
+                Assert.Equal(1u, sent.isLose);
+                Assert.Equal(GameType.GAME_NORMAL, sent.gameType);
+                Assert.Equal(kept, (int)(sent.gameRecord.baseScore + sent.gameRecord.levelRecords.Sum(l => l.score) - sent.gameRecord.loseScore));
+            }
+        }
+
+        [Fact]
+        public void ADaysSignInIsGrantedOnceAndRefusedTheSecondTime()
+        {
+            using (Boot())
+            {
+                // a day is the server's: its time comes with the reply to the connection's hello
+                Assert.True(EngineLoop.RunUntil(() => Math.Abs((GameTime.Now - DateTime.Now).TotalMinutes) < 1, 300));
+                Singleton<GameSaver>.Instance.Load();
+                var tips = new List<string>();
+                GameSystem.EventMgr.AddListener(GameEventDef.EVT_TipsMessage, evt => { tips.Add((string)evt.GetParam1()); return false; });
+                var scene = new Scene("Sign");
+                UISignActivity panel = scene.Add<UISignActivity>();
+                SignCtrl sign = scene.Add<SignCtrl>();
+                scene.Add<UICoins>().gameObject.tag = "Coins";
+                scene.Build();
+                EngineLoop.Step();
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(SystemEventKind.SignUIShow));
+                Assert.True(panel.m_uiObj.activeSelf);
+                Assert.True(panel.m_receiveBtn.gameObject.activeSelf);
+
+                Click(panel.m_receiveBtn);
+                Assert.True(EngineLoop.RunUntil(() => tips.Count == 1, 300));
+                Assert.Equal("签到成功", tips[0]);
+                ObjSign record = Singleton<GamePlayer>.Instance.PlayerObj.Sign;
+                Assert.Equal(1, record.SignedDay);
+                Assert.False(record.CanSignToday);
+                Assert.False(panel.m_btnGrid.gameObject.activeSelf);
+                Assert.True(panel.GetSignItem(1).m_recived.gameObject.activeSelf);
+
+                sign.Sign(false);
+                Assert.True(EngineLoop.RunUntil(() => tips.Count == 2, 300));
+                Assert.Equal("今天已经签到过了", tips[1]);
+                Assert.Equal(1, Singleton<GamePlayer>.Instance.PlayerObj.Sign.SignedDay);
+            }
+        }
+
+        /// <summary>
+        /// The objects of a scene: its components under one root, each inspector reference pointing at one of them
+        /// when it is of their type, else at a new child object of its type (its own references set the same way; those
+        /// hidden from the inspector are the code's to set);
+        /// prefabs are inactive, as the code activates its copies.
+        /// </summary>
+        class Scene
+        {
+            readonly GameObject m_root;
+            readonly Dictionary<Type, Component> m_objects = new Dictionary<Type, Component>();
+
+            public Scene(string name)
+            {
+                m_root = new GameObject(name);
+                m_root.SetActive(false);
+            }
+
+            public T Add<T>() where T : Component
+            {
+                var go = new GameObject(typeof(T).Name);
+                go.transform.SetParent(m_root.transform, false);
+                T c = go.AddComponent<T>();
+                m_objects[typeof(T)] = c;
+                return c;
+            }
+
+            public T Get<T>() where T : Component
+            {
+                return (T)m_objects[typeof(T)];
+            }
+
+            public void Build()
+            {
+                foreach (Component c in m_objects.Values.ToArray()) Wire(c, 4);
+                m_root.SetActive(true);
+            }
+
+            const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+            void Wire(Component c, int depth)
+            {
+                for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(Fields))
+                    {
+                        if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly || f.IsDefined(typeof(HideInInspector), false)) continue;
+                        object value = f.GetValue(c);
+                        Type ft = f.FieldType;
+                        if (value != null && !(value is UnityEngine.Object o && !o)) continue;
+                        Component shared;
+                        if (ft == typeof(string)) f.SetValue(c, "");
+                        else if (m_objects.TryGetValue(ft, out shared)) f.SetValue(c, shared);
+                        else if (ft.IsArray && Referable(ft.GetElementType()) && depth > 0)
+                        {
+                            // a cell shows one of eight digits
+                            Array a = Array.CreateInstance(ft.GetElementType(), f.Name == "m_mineCounts" ? 8 : 1);
+                            for (int i = 0; i < a.Length; i++) a.SetValue(Child(c, f.Name + "[" + i + "]", ft.GetElementType(), depth - 1), i);
+                            f.SetValue(c, a);
+                        }
+                        else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        else if (Referable(ft) && depth > 0)
+                        {
+                            object child = Child(c, f.Name, ft, depth - 1);
+                            f.SetValue(c, child);
+                            if (f.Name.EndsWith("Prefab") && child is Component p && !(p is UIElement2)) p.gameObject.SetActive(false);
+                        }
+                    }
+                }
+                // what the objects' own components give them in the editor
+                if (c is UIElement2 cellPrefab)
+                {
+                    cellPrefab.gameObject.AddComponent<UISprite>().width = 100;
+                    cellPrefab.gameObject.AddComponent<BoxCollider>().enabled = false;
+                }
+                if (c is UILevelBorad board) board.m_mineScanLine.gameObject.AddComponent<TweenPosition>();
+                if (c is UICombo combo) combo.m_combo_shake.gameObject.AddComponent<TweenScale>();
+                if (c is UIWatchAdTips tips)
+                {
+                    tips.m_tweensObj.AddComponent<TweenPosition>().tweenGroup = (int)UITweenerGroup.Show;
+                    tips.m_tweensObj.AddComponent<TweenPosition>().tweenGroup = (int)UITweenerGroup.Hide;
+                }
+            }
+
+            static bool Referable(Type t)
+            {
+                return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+            }
+
+            object Child(Component parent, string name, Type type, int depth)
+            {
+                var go = new GameObject(name);
+                go.transform.SetParent(parent.transform, false);
+                if (type == typeof(GameObject)) return go;
+                if (type == typeof(Transform)) return go.transform;
+                Component c = go.GetComponent(type) ?? go.AddComponent(type);
+                if (c != null && type.Assembly == typeof(LevelBattleController).Assembly) Wire(c, depth);
+                return c;
+            }
+        }
+    }
+}
