@@ -294,18 +294,12 @@ public class MineBattleController : MonoBehaviour
     }
 
     /// <summary>
-    /// A lost run offers to double its coins first, if it has any.
+    /// A lost run offers to double its coins; the balance waits for the offer (UIBattleDoubleCoins),
+    /// whose cancel ends the run.
     /// </summary>
     public void ShowDoubleCoinsTips()
     {
-        if (m_gameRecord.TotalCoins > 0)
-        {
-            GameSystem.EventMgr.TriggerEvent(new GameEvent(UIBase.START_PVE_DOUBLE_COINS_SHOW, m_gameRecord));
-        }
-        else
-        {
-            BattleStateSys.Instance.ChangeState(BattleStateID.End);
-        }
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(UIBase.START_PVE_DOUBLE_COINS_SHOW, m_gameRecord));
     }
 
     /// <summary>

@@ -130,6 +130,60 @@ namespace Game.Tests
             }
         }
 
+
+        [Fact]
+        public void AnEndlessRunGrowsItsBoardAfterAWonLevelAndSavesItsRecordWhenLost()
+        {
+            using (StandInServer server = Boot())
+            {
+                var scene = new Scene("Battle");
+                MineBattleController ctrl = scene.Add<MineBattleController>();
+                UIBorad board = scene.Add<UIBorad>();
+                UIWatchAdTips adTips = scene.Add<UIWatchAdTips>();
+                UIDoubleTime nextLevel = scene.Add<UIDoubleTime>();
+                UIBattleDoubleCoins coins = scene.Add<UIBattleDoubleCoins>();
+                UIFailedResult failed = scene.Add<UIFailedResult>();
+                scene.Add<UIGameInfo>();
+                scene.Build();
+                GameRoot.SwitchToState(EGameStateType.MainHome);
+                Assert.True(EngineLoop.RunUntil(() => BattleStateSys.Instance != null, 300));
+
+                // the first level is the base board of the client constants: 8x8 with 10 mines
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(SysGameEvent.EVENT_BATTLE_START_NORMAL));
+                Assert.True(EngineLoop.RunUntil(() => BattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
+                UIElement[] cells = board.m_elementGrid.GetComponentsInChildren<UIElement>();
+                Assert.Equal(64, cells.Length);
+                Assert.Equal(10, cells.Count(e => e.isMine));
+                foreach (UIElement e in cells.Where(e => !e.isMine))
+                {
+                    if (e.State == ElementState.Cover) Click(e);
+                    EngineLoop.Run(2);
+                }
+                Assert.True(EngineLoop.RunUntil(() => nextLevel.m_uiObj.activeSelf, 600));
+                Assert.True(EngineLoop.RunUntil(() => server.Requests.OfType<CSReqUpdateMilestone>().Any(), 300));
+                Assert.Equal(1u, server.Requests.OfType<CSReqUpdateMilestone>().Single().level);
+
+                // the next level is a column wider with two mines more; its mines take the three lives
+                Click(nextLevel.m_nextLevel);
+                Assert.True(EngineLoop.RunUntil(() => board.m_elementGrid.GetComponentsInChildren<UIElement>().Length == 72, 600));
+                Assert.True(EngineLoop.RunUntil(() => BattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
+                cells = board.m_elementGrid.GetComponentsInChildren<UIElement>();
+                Assert.Equal(12, cells.Count(e => e.isMine));
+                Click(cells.First(e => !e.isMine));
+                foreach (UIElement mine in cells.Where(e => e.isMine && e.State == ElementState.Cover).Take(3).ToArray())
+                    Click(mine);
+                Assert.Equal(BattleStateID.Failed, BattleStateSys.Instance.CurStateID);
+                Click(adTips.m_cancelBtn);
+                Assert.True(EngineLoop.RunUntil(() => coins.m_uiObj.activeSelf, 600));
+                Click(coins.m_cancel);
+                Assert.True(EngineLoop.RunUntil(() => failed.m_uiObj.activeSelf, 600));
+                Assert.True(EngineLoop.RunUntil(() => server.Requests.OfType<CSReqSaveGameRecord>().Any(), 300));
+                CSGameRecord saved = server.Requests.OfType<CSReqSaveGameRecord>().Single().gameRecord;
+                Assert.Equal(1u, saved.baseLevel);
+                Assert.Equal(2u, saved.levelRecords.Single().levelID);
+            }
+        }
+
         /// <summary>
         /// The objects of a scene: its components under one root, each inspector reference pointing at one of them
         /// when it is of their type, else at a new child object of its type (its own references set the same way; those
@@ -194,7 +248,7 @@ namespace Game.Tests
                         {
                             object child = Child(c, f.Name, ft, depth - 1);
                             f.SetValue(c, child);
-                            if (f.Name.EndsWith("Prefab") && child is Component p && !(p is UIElement2)) p.gameObject.SetActive(false);
+                            if (f.Name.EndsWith("Prefab") && child is Component p && !(p is UIElement2 || p is UIElement)) p.gameObject.SetActive(false);
                         }
                     }
                 }
@@ -204,6 +258,13 @@ namespace Game.Tests
                     cellPrefab.gameObject.AddComponent<UISprite>().width = 100;
                     cellPrefab.gameObject.AddComponent<BoxCollider>().enabled = false;
                 }
+                if (c is UIElement endlessCell)
+                {
+                    endlessCell.gameObject.AddComponent<UISprite>().width = 100;
+                    endlessCell.gameObject.AddComponent<BoxCollider>().enabled = false;
+                    endlessCell.m_createEffect.AddComponent<TweenScale>();
+                }
+                if (c is UIBorad endlessBoard) endlessBoard.m_mineScanLine.gameObject.AddComponent<TweenPosition>();
                 if (c is UILevelBorad board) board.m_mineScanLine.gameObject.AddComponent<TweenPosition>();
                 if (c is UICombo combo) combo.m_combo_shake.gameObject.AddComponent<TweenScale>();
                 if (c is UIWatchAdTips tips)
