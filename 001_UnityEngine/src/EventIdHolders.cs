@@ -78,6 +78,8 @@ public struct GameEventID
         public const int ShowShopCharpterDetail = 1032;
         public const int ShowShopDiamondDetail = 1033;
         public const int ShowShopSceneDetail = 1034;
+        // puzzle2: the tile-package detail (its item and detail were compiled with the number 34)
+        public const int ShowShopPackageDetail = 1037;
     }
 
     public static class PlayerData
@@ -248,7 +250,7 @@ public static class SYS_EVENT
     public const int BATTLE_FAIL = SysEvent.FailCue;
     public const int BATTLE_WIN = GameEventID.UIEvent_BattleWin;
     public const int EXTERNAL_EVENT_HIDE_LOGO_AND_BACKGROUND = 1800;
-    public const int SCREEN_CAPTURING = SysEvent.GetUIBattleShareCapture;
+    public const int SCREEN_CAPTURING = SysEvent.ShareCompleted;
 }
 
 public static class EUiEvents
