@@ -1,6 +1,7 @@
 using UnityEngine;
 
 #region 游戏对象接口
+[System.Serializable]
 public class ObjBase
 {
     /// <summary>
