@@ -347,11 +347,11 @@ public class GameDataManager : UnitySingleton<GameDataManager>
     }
 
     /// <summary>
-    /// puzzle2: 玩家名 (the code-puzzle version names the player the same way)
+    /// puzzle2: the name the server has taken becomes the player's (the callers report it with CharNamed/CharRenamed)
     /// </summary>
     public void SetPlayerName(string name)
     {
-        CharNamed(name);
+        Singleton<GameSaver>.Instance.Recoder.PlayerName = name;
     }
 
     public void OnCharEventCompleted(string charEventID)

@@ -17,16 +17,21 @@ public class GameShare : UnitySingleton<GameShare>
     private ShareContent m_shareContent;
     // Use this for initialization
 
-    void Start()
+    public override void Awake()
     {
+        base.Awake();
         InitShareSDK();
     }
 
     void InitShareSDK()
     {
-        // Handlers are wired here in Start, so Sharing or SharingCapture called before Start would
-        // hit a null m_ssdk.
+        // Wired in Awake, so a share asked for by the first call to Instance finds the SDK. The SDK sat
+        // beside this object in the scene; scenes are empty here, so it is added when missing.
         m_ssdk = GetComponent<ShareSDK>();
+        if (m_ssdk == null)
+        {
+            m_ssdk = gameObject.AddComponent<ShareSDK>();
+        }
         m_ssdk.appKey = m_appKey;
         m_ssdk.appSecret = m_appSecret;
 
