@@ -137,6 +137,7 @@ namespace Game.Tests
                 shown = UnityEngine.Object.FindObjectOfType<T>();
                 return shown != null;
             }, 90);
+            EngineLoop.Run(2);  // its Start
             return shown;
         }
 
@@ -147,7 +148,25 @@ namespace Game.Tests
             return Shown<T>();
         }
 
-        static void Prefab<T>(TT2Grid grid) where T : UIPrefab
+        /// <summary>The prefab PopoutMgr makes a popout of the type from (to give it what its prefab holds).</summary>
+        public static T PopoutPrefab<T>(EPopoutType type) where T : PopoutBase
+        {
+            return (T)Center.m_uiController.m_popoutMgr.m_popoutResources.GetPopoutResData(type).m_prefab;
+        }
+
+        /// <summary>Gives a scroll list the item prefab its panel makes.</summary>
+        public static void Prefab<T>(TT2ScrollRect list) where T : UIPrefab
+        {
+            list.m_prefab = (T)Child(list, "prefab", typeof(T), 3);
+        }
+
+        /// <summary>Gives a list's or panel's inspector list one more item of its own.</summary>
+        public static T Item<T>(Component owner, string name) where T : Component
+        {
+            return (T)Child(owner, name, typeof(T), 3);
+        }
+
+        public static void Prefab<T>(TT2Grid grid) where T : UIPrefab
         {
             grid.m_prefab = (T)Child(grid, "prefab", typeof(T), 3);
         }
@@ -204,6 +223,9 @@ namespace Game.Tests
                 else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
                 else if (typeof(IList).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
                     f.SetValue(target, Activator.CreateInstance(ft));
+                // the widget kit's widgets use the NGUI component on their own object
+                else if (host is VeldaDexBase && target == (object)host && ft.Assembly == typeof(UIButton).Assembly && typeof(Component).IsAssignableFrom(ft))
+                    f.SetValue(target, host.GetComponent(ft) ?? host.gameObject.AddComponent(ft));
                 else if (Referable(ft) && depth > 0)
                     f.SetValue(target, Child(host, f.Name, ft, depth - 1));
                 // a list's item prefab typed by the base UIPrefab: an item that shows nothing, unless the test sets one

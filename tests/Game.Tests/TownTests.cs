@@ -348,5 +348,67 @@ namespace Game.Tests
             Assert.Equal(2, saw.m_level);
             Assert.Equal(gold - 150, Town.Count(Town.Gold));
         }
+    
+        // A22: watching the ad of the diamond popout pays diamonds, more with each watch of the day.
+        [Fact]
+        public void WatchingTheDiamondAdPaysMoreEachTime()
+        {
+            Started();
+            var popout = Town.Show<Popout_BuyDiamond>(new ShowPopout_HandlerEventArgs(EPopoutType.BuyDiamond));
+
+            popout.m_confirmBtn.onClick.Invoke();
+            Assert.Equal(10, Town.Count(Town.Diamond));
+            popout.m_confirmBtn.onClick.Invoke();
+            Assert.Equal(25, Town.Count(Town.Diamond));
+            Assert.Equal(2, Town.Recoder.m_buyDiamond.BuyRecordToday);
+        }
+
+        // A20: the lucky draw spins to a prize from its table and pays it; the next draw waits out the cooldown
+        // unless an ad is watched.
+        [Fact]
+        public void TheLuckyDrawPaysAPrizeAndAnAdSkipsItsCooldown()
+        {
+            Started();
+            var prefab = Town.PopoutPrefab<UIDrawPrize>(EPopoutType.LuckyDraw);
+            for (int i = 0; i < 3; i++) prefab.m_awardItems.Add(Town.Item<UIRewardItem>(prefab, "award" + i));
+            var draw = Town.Show<UIDrawPrize>(new ShowPopout_HandlerEventArgs(EPopoutType.LuckyDraw));
+            double before = Town.Count(Town.Gold) + Town.Count(Town.Diamond) + Town.Count(Town.Briefcase);
+
+            EventDelegate.Execute(draw.m_startBtn.m_button.onClick);
+            EngineLoop.Run(60);
+            Assert.Equal(2, Town.Recoder.m_luckyDraw.GetRemainLuckyDrawCount());
+            Assert.True(Town.Count(Town.Gold) + Town.Count(Town.Diamond) + Town.Count(Town.Briefcase) > before);
+            Assert.False(Town.Recoder.m_luckyDraw.CanUse());
+
+            EventDelegate.Execute(draw.m_startBtn.m_button.onClick);
+            var ad = Town.Shown<Popout_LuckyDrawAdTips>();
+            Assert.NotNull(ad);
+            EventDelegate.Execute(ad.m_watchAdBtn.m_button.onClick);
+            EngineLoop.Run(60);
+            Assert.Equal(1, Town.Recoder.m_luckyDraw.GetRemainLuckyDrawCount());
+        }
+
+        // A21: a building of the diamond shop, chosen in its list, is bought for diamonds into the building cards;
+        // without the diamonds the buy button stays off.
+        [Fact]
+        public void ADiamondShopBuildingIsBoughtIntoTheCards()
+        {
+            Started();
+            var prefab = Town.PopoutPrefab<Popout_DiamondShop>(EPopoutType.DiamondBuildings);
+            Town.Prefab<UIBuildingTypeIcon>(prefab.m_buildingTypeSr);
+            Town.Prefab<UIBuildingUpItem>(prefab.m_buildingList.m_buildingItemGrid);
+            var shop = Town.Show<Popout_DiamondShop>(new ShowPopout_HandlerEventArgs(EPopoutType.DiamondBuildings));
+            GameSystem.EventMgr.TriggerEvent(new GameEvent((int)ClientEventType.SelectBuilding, Town.House2));  // a building's button in the list
+            Assert.False(shop.m_buyBuildingBtn.interactable);
+
+            Singleton<GameSaver>.Instance.AddItem(Town.Diamond, 30);
+            GameSystem.EventMgr.TriggerEvent(new GameEvent((int)ClientEventType.SelectBuilding, Town.House2));
+            Assert.True(shop.m_buyBuildingBtn.interactable);
+            Assert.Equal(Town.House2, shop.m_buildingList.SelectBuildingID);
+            shop.m_buyBuildingBtn.onClick.Invoke();
+
+            Assert.Equal(0, Town.Count(Town.Diamond));
+            Assert.Contains(Town.Recoder.m_randomBuildingShop.m_cardList, c => c.m_buildingCard != null && c.m_buildingCard.m_buildingID == Town.House2);
+        }
     }
 }
