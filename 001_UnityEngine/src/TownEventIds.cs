@@ -41,7 +41,7 @@ public enum EGameEventCode
 
 public enum EGameEventType
 {
-    ShakePop = 6030,
+    ShakePop = EEventType.CharEvent_Update, // a new character event for its button (ClientEventType.CharEvent)
 }
 
 public enum EUIEventIdConfig

@@ -259,10 +259,14 @@ namespace Game.Tests
         static object Child(Component parent, string name, Type type, int depth)
         {
             var go = new GameObject(name);
+            go.SetActive(false);   // awoken once its references are set, as a scene's objects are
             if (parent.transform is RectTransform || name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) go.AddComponent<RectTransform>();
             go.transform.SetParent(name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 ? s_prefabs : parent.transform, false);
-            if (type == typeof(GameObject)) return go;
-            if (type == typeof(Transform)) return go.transform;
+            if (type == typeof(GameObject) || type == typeof(Transform))
+            {
+                go.SetActive(true);
+                return type == typeof(GameObject) ? (object)go : go.transform;
+            }
             Component c = go.GetComponent(type) ?? go.AddComponent(type);
             // an Animation plays the clip it was given in the editor
             if (c is Animation anim) anim.clip = new AnimationClip { name = name, length = 0.5f };
@@ -276,6 +280,7 @@ namespace Game.Tests
             if (c is Image image) image.material = new Material(Shader.Find("UI/Default")) { name = "Default UI Material" };
             // the engine's and the UI kits' own components keep their defaults
             if (c != null && type.Assembly == typeof(TT2ControlCenter).Assembly) Wire(c, depth);
+            go.SetActive(true);
             return c;
         }
     }

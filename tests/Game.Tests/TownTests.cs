@@ -410,5 +410,139 @@ namespace Game.Tests
             Assert.Equal(0, Town.Count(Town.Diamond));
             Assert.Contains(Town.Recoder.m_randomBuildingShop.m_cardList, c => c.m_buildingCard != null && c.m_buildingCard.m_buildingID == Town.House2);
         }
+    
+        // A25: the tutorial starts at its first dialog; going on runs the taught steps to the closing dialog,
+        // whose end pays its reward and opens every feature.
+        [Fact]
+        public void TheTutorialRunsToItsEndAndOpensTheFeatures()
+        {
+            Town.Start();
+            Assert.True(Town.Center.m_teacherMgr.IsTeaching);
+            Assert.False(Town.Recoder.m_systemValue.ContainsFunc(ETeacherOpenFunctionType.BuildingMove));
+
+            Town.Shown<Popout_Teacher>().m_option1Btn.onClick.Invoke();
+            EngineLoop.Run(30);
+            Assert.Equal(3, Town.Center.m_teacherMgr.m_TEACHER.ID);
+            Town.Shown<Popout_Teacher>().m_option1Btn.onClick.Invoke();
+            EngineLoop.Run(30);
+
+            Assert.False(Town.Center.m_teacherMgr.IsTeaching);
+            Assert.True(Town.Recoder.m_systemValue.ContainsFunc(ETeacherOpenFunctionType.BuildingMove));
+            Assert.Equal(20, Town.Count(Town.Diamond));
+        }
+
+        // A9: houses bring people (a merged house the people of its three); four people earn the first
+        // population reward.
+        [Fact]
+        public void HousesBringPeopleAndFourEarnAReward()
+        {
+            Started();
+            Town.Buy(Town.House1, -1, 0);
+            Town.Buy(Town.House1, 1, 0);
+            Town.Buy(Town.House1, 0, 0);   // the three merge into a level-2 house
+            Play();
+            Assert.Equal(3, Town.Center.m_peopleMgr.m_peopleCount);
+
+            Town.Buy(Town.House1, 1, 1);
+            Play();
+            Assert.Equal(4, Town.Center.m_peopleMgr.m_peopleCount);
+            Assert.True(Town.Recoder.m_populationRewards.CanReceiveReward(4));
+        }
+
+        // A11: the school starts its skill only once repaired, and not again while it runs.
+        [Fact]
+        public void TheSchoolIsRepairedAndStartsItsSkill()
+        {
+            Started();
+            var school = (BuildingData_Skill)Town.At(-1, -1);
+            Assert.False(Town.Center.StartSkill(school));   // locked until repaired
+
+            Assert.True(school.Repair());
+            EngineLoop.Run(61 * 30);
+            Assert.Equal(ESkillBuildingState.Normal, school.m_stateMgr.State);
+
+            Assert.True(Town.Center.StartSkill(school));
+            Assert.Equal(ESkillBuildingState.SkillOpening, school.m_stateMgr.State);
+            Assert.False(Town.Center.StartSkill(school));
+        }
+
+        // A15: a house beside a sawmill makes the combination of the two, whose reward is paid once.
+        [Fact]
+        public void AHouseBesideASawmillUnlocksTheirCombination()
+        {
+            Started(level: 2);
+            Town.Buy(Town.House1, 0, 0);
+            Town.Buy(Town.Sawmill1, 1, 0);
+            Play();
+            Assert.NotNull(Town.Recoder.m_combination.GetData(1));
+
+            Assert.True(Town.Recoder.m_combination.GetReward(1).m_res);
+            Assert.Equal(10, Town.Count(Town.Diamond));
+            Assert.False(Town.Recoder.m_combination.GetReward(1).m_res);
+        }
+
+        // A17: the character-event timer's new event raises the event button, which opens the event's dialog.
+        [Fact]
+        public void ACharacterEventRaisesItsButtonAndDialog()
+        {
+            Started();
+            var button = Town.Item<UICharEventButton>(Town.Center.m_uiController, "CharEvent");
+            EngineLoop.Run(30);
+
+            Town.Recoder.m_charEvent.CreateNewCharEvent(0);
+            Assert.True(button.gameObject.activeSelf);
+            button.m_button.onClick.Invoke();
+
+            Assert.NotNull(Town.Shown<Popout_Dialog>());
+        }
+
+        // A19: once the sawmill is unlocked, a daily mission asks for sawmills and wood; done, it pays diamonds.
+        [Fact]
+        public void ADailyMissionForSawmillsAndWoodPaysWhenDone()
+        {
+            Started(level: 2);
+            Town.Buy(Town.Sawmill1, 0, 1);
+            Play();
+            Town.Restart();
+            var daily = Town.Recoder.m_dailyMission;
+            Assert.NotNull(daily.m_mission);
+            Assert.False(daily.CompleteMission().m_res);
+
+            Town.Buy(Town.Sawmill1, 1, -1);
+            Town.Buy(Town.Sawmill1, -1, 1);
+            Play();
+            foreach (var c in daily.m_mission.m_conditions)
+                if (c is ObjDailyMissionCondition_Collection wood)
+                    Town.Recoder.PlayerOperation(EPlayerOperationType.Harvest, wood.m_needItem.m_id, wood.m_needItem.m_count, null);  // harvested
+
+            Assert.True(daily.CompleteMission().m_res);
+            Assert.Equal(5, Town.Count(Town.Diamond));
+        }
+
+        // A27: the GM item panel adds 99999999 of the item picked in its list.
+        [Fact]
+        public void TheGmPanelAddsTheItemPicked()
+        {
+            Started();
+            var gm = Town.Item<UIGM_AddItem>(Town.Center.m_uiController, "GM");
+            EngineLoop.Run(2);
+            gm.m_itemDd.value = gm.m_itemDd.options.FindIndex(o => o.text == "diamond");
+            Assert.Equal(99999999, Town.Count(Town.Diamond));
+        }
+
+        // A26: the settings panel opens on the town's setting button event and keeps the music volume chosen.
+        [Fact]
+        public void TheSettingsOpenAndKeepTheMusicVolume()
+        {
+            Started();
+            var setting = Town.Item<UISetting>(Town.Center.m_uiController, "Setting");
+            setting.Hide();
+            EngineLoop.Run(2);
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.Setting_Show));  // UISettingBtn
+            Assert.True(setting.gameObject.activeSelf);
+
+            setting.m_musicVolume.value = 0.25f;
+            Assert.Equal(0.25f, UnitySingleton<AudioManager>.Instance.VolumeRatio);
+        }
     }
 }
