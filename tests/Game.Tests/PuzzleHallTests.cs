@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Text;
+using csproto;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class PuzzleHallTests
+    {
+        /// <summary>A map another player has made and uploaded, as the server keeps it.</summary>
+        internal static PuzzleWorld.CustomMap Map(string id, string name, uint likes)
+        {
+            return new PuzzleWorld.CustomMap
+            {
+                Info = new CSCustomLevelInfo
+                {
+                    mapID = id, fileName = id, mapName = Convert.ToBase64String(Encoding.UTF8.GetBytes(name)),
+                    designerID = 7, designerName = "designer", likeCount = likes,
+                },
+                Map = new MapDataInfo { MapName = Convert.ToBase64String(Encoding.UTF8.GetBytes(name)) },
+            };
+        }
+
+        /// <summary>The hall's screen as the LevelCustomRank scene holds it.</summary>
+        internal static UILevelCustomRank Hall()
+        {
+            UILevelCustomRank hall = PuzzleGame.Ui<UILevelCustomRank>();
+            hall.m_rankTab.m_content = hall.m_rankContent;
+            hall.m_rankTab.m_rankTab.m_tabPrefab = PuzzleGame.Template<UILevelCustomRankTabButton>();
+            hall.m_rankContent.m_rankScrollGrid.m_prefab = hall.m_rankContent.m_rankItemPrefab;
+            return hall;
+        }
+
+        [Fact]
+        public void TheHallListsTheMapsTheServerHoldsTheMostLikedFirst()
+        {
+            using (var game = new PuzzleGame())
+            {
+                PuzzleWorld.CustomMaps.Add(Map("m1", "Bridge", 5));
+                PuzzleWorld.CustomMaps.Add(Map("m2", "Maze", 9));
+                UILevelCustomRank hall = null;
+                game.OnScene("LevelCustomRank", () => hall = Hall());
+
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_RankTypeChanged, UILevelCustomRankType.HottestRank));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
+
+                Transform grid = null;
+                Assert.True(game.Until(() => hall != null && (grid = hall.m_rankContent.m_rankScrollGrid.m_grid.transform).childCount == 2));
+                Assert.Equal(EGameStateType.LevelCustomRank, GameRoot.CurState);
+                Assert.Equal(new[] { "Maze", "Bridge" }, grid.GetComponentsInChildren<UILevelCustomRankItem>().Select(i => i.m_mapName.Text));
+            }
+        }
+
+        [Fact]
+        public void AMatchAPassAndAFailUpdateTheMatchedMapsRecord()
+        {
+            using (var game = new PuzzleGame())
+            {
+                PuzzleWorld.CustomMap map = Map("m1", "Bridge", 0);
+                PuzzleWorld.CustomMaps.Add(map);
+                UILevelCustomRank hall = null;
+                UILevelCustomLevelDetail detail = null;
+                game.OnScene("LevelCustomRank", () => hall = Hall());
+                game.OnScene("LevelCustomRank - LevelDetail", () => detail = PuzzleGame.Ui<UILevelCustomLevelDetail>());
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
+                Assert.True(game.Until(() => hall != null && detail != null && hall.m_matchBtn.m_matchLimitLabel.Text == "0/3"));
+
+                PuzzleGame.Click(hall.m_matchBtn);
+                Assert.True(game.Until(() => detail.m_mapName.Text == "Bridge"));
+                Assert.True(detail.m_startChallenge.gameObject.activeSelf);
+                Assert.Equal(1, PuzzleWorld.DailyMatchCount);
+
+                PuzzleGame.Click(detail.m_startChallenge);
+                Assert.True(game.Until(() => GameRoot.CurState == EGameStateType.RankBattle));
+                LevelSuccessInfo won = new LevelSuccessInfo(0);
+                won.SetGetStars(3);
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(SYS_EVENT.BATTLE_WIN, won));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(SYS_EVENT.BATTLE_FAIL, "stopped"));
+
+                Assert.True(game.Until(() => map.Info.runTimes == 2));
+                Assert.Equal(0.5f, map.Info.failRatio);
+                Assert.Equal(3u, game.Received<CSReqPassCustomLevel>().Single().star);
+            }
+        }
+    }
+}
