@@ -103,7 +103,7 @@ public class UIDecorationDetail : UIBase
     private bool OnResponseBuyNewDecoration(IEvent evt)
     {
         var msg = ((CSMsgResponse)evt.GetParam1()).Body;
-        if (msg.BuyNewDecoration.result != (uint)Result.SUCCESS)
+        if (msg.BuyNewDecoration.result == (uint)Result.SUCCESS)
         {
             UpdataButtonState();
             // Lets the type tabs recount red dots and the exhibition add the decoration to the
