@@ -67,11 +67,12 @@ namespace Game.Tests
         /// <summary>
         /// A screen or widget as its prefab would hold it: the component on an object of its own, and every public
         /// field that is a component, a GameObject or an array of components filled with one made the same way
-        /// (prefab fields as inactive objects apart, as prefabs are). Its Awake runs once it is filled.
+        /// (prefab fields as inactive objects apart, as prefabs are); then setup wires what the prefab would. Its Awake
+        /// runs once it is wired.
         /// </summary>
-        public static T Ui<T>(string name = null) where T : Component
+        public static T Ui<T>(Action<T> setup = null) where T : Component
         {
-            return (T)Build(typeof(T), name ?? typeof(T).Name, null, 0);
+            return (T)Build(typeof(T), typeof(T).Name, null, 0, c => setup?.Invoke((T)c));
         }
 
         /// <summary>A prefab: built as Ui does, and kept inactive.</summary>
@@ -82,7 +83,7 @@ namespace Game.Tests
             return t;
         }
 
-        static Component Build(Type type, string name, Transform parent, int depth)
+        static Component Build(Type type, string name, Transform parent, int depth, Action<Component> setup = null)
         {
             GameObject go = new GameObject(name);
             go.SetActive(false);
@@ -90,6 +91,7 @@ namespace Game.Tests
             if (typeof(UIButton).IsAssignableFrom(type) || typeof(DaldanexButtonSimple).IsAssignableFrom(type)) go.AddComponent<BoxCollider>();
             Component c = go.AddComponent(type);
             Fill(c, depth);
+            setup?.Invoke(c);
             go.SetActive(true);
             return c;
         }
@@ -108,6 +110,11 @@ namespace Game.Tests
                     GameObject child = new GameObject(f.Name);
                     child.transform.SetParent(c.transform);
                     f.SetValue(c, child);
+                }
+                else if (Buildable(f.FieldType) && !prefab && c.GetComponent(f.FieldType) != null && c.GetComponent(f.FieldType) != c)
+                {
+                    // one the component requires on its own object
+                    f.SetValue(c, c.GetComponent(f.FieldType));
                 }
                 else if (Buildable(f.FieldType))
                 {

@@ -1,5 +1,6 @@
 using System.Linq;
 using csproto;
+using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
@@ -38,6 +39,30 @@ namespace Game.Tests
                 Assert.True(game.Until(() => game.Record.Bag.FindItem(Diamond) != null));
                 Assert.Equal(60, game.Record.Bag.FindItem(Diamond).Count);
                 Assert.Equal((uint)DiamondRow, game.Received<CSReqChargeDiamond>().Single().shopItemID);
+            }
+        }
+
+        [Fact]
+        public void ThePayPanelsOrderGoesToTheSdkPayWhichAnswersUnpaid()
+        {
+            using (var game = new PuzzleGame())
+            {
+                // the SDK started and a guest logged in, as the login does; then the pay panel is opened
+                GameLogin.Instance.Start(Singleton<LoginBase>.Instance, Singleton<PayBase>.Instance);
+                GameLogin.Instance.OnUpdate(0);
+                GameLogin.Instance.OnUpdate(0);
+                Singleton<PayBase>.Instance.PayInit(new LoginParams { UserName = "guest", U8ID = "guest", SDKUserID = "guest", Token = "t" });
+                UIPay pay = null;
+                game.OnScene("Pay", () => pay = PuzzleGame.Ui<UIPay>(p => p.m_payItemSg.m_prefab = PuzzleGame.Template<UIPayItem>()));
+                GameRoot.SwitchToState(EGameStateType.Pay);
+                Assert.True(game.Until(() => pay != null && GameRoot.CurState == EGameStateType.Pay));
+                Assert.Equal("￥ 6", pay.m_payItemSg.m_grid.GetComponentInChildren<UIPayItem>().m_payItemBtn.m_label.Text);
+
+                EngineLoop.Step();
+                PuzzleGame.Click(pay.m_payBtn.m_button);
+
+                Assert.True(game.Until(() => { GameLogin.Instance.OnUpdate(0); return game.Log.Contains("PayFailed msg = unpaid"); }));
+                Assert.Equal("30000002", Assert.Single(game.Received<CSReqPay>()).ProductID);
             }
         }
     }
