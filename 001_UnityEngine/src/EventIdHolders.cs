@@ -145,11 +145,11 @@ public static class EGameEvent
     public const int EGameEvent_AfterWatchAds = eComGameEvent.OnWatchAdsOkSeeAnswer;
     public const int EGameEvent_ClickOnDecorationType = 1300;
     public const int EGameEvent_DoWatchAds = GameEventID.ReqShowWatchAds;
-    public const int EGameEvent_EnableCurDecorations = 1301;
+    public const int EGameEvent_EnableCurDecorations = SysEvent.DECORATION_INIT_TYPE_CONTENT;
     public const int EGameEvent_FittingPet = 1302;
     public const int EGameEvent_HideRedDot = 1303;
-    public const int EGameEvent_InitDecorations = SysEvent.DECORATION_INIT_TYPE_CONTENT;
-    public const int EGameEvent_IsDecorationFitting = 1304;
+    public const int EGameEvent_InitDecorations = EUiEvents.ShowExchangeShop;
+    public const int EGameEvent_IsDecorationFitting = SysEvent.PET_CHANGE_DECORATION;
     public const int EGameEvent_ShowRedDot = 1305;
     public const int EGameEvent_ShowTeach = SysEventType.TeacherShow;
     public const int EGameEvent_StartHitMouse = 1306;
