@@ -21,20 +21,36 @@ namespace Game.Tests
             using (var game = new PuzzleGame())
             {
                 LogIn();
+                UIShopContent content = null;
+                UIShop shop = null;
                 UIShopDiamondDetail detail = null;
-                game.OnScene("Shop", () => detail = PuzzleGame.Ui<UIShopDiamondDetail>());
+                game.OnScene("Shop", () =>
+                {
+                    content = PuzzleGame.Ui<UIShopContent>();
+                    shop = PuzzleGame.Ui<UIShop>(s =>
+                    {
+                        s.m_shopTab.m_tabPrefab = PuzzleGame.Template<TabShopButton>();
+                        s.m_shopTab.m_content = content.gameObject;
+                    });
+                    detail = PuzzleGame.Ui<UIShopDiamondDetail>();
+                });
                 GameRoot.SwitchToState(EGameStateType.Shop);
-                Assert.True(game.Until(() => GameRoot.CurState == EGameStateType.Shop && Purchaser.Instance != null && detail != null));
-                Assert.True(game.Until(() => game.Log.Contains("OnInitialized: PASS")));
+                Assert.True(game.Until(() => shop != null && shop.m_shopTab.GetTabs().Count == 4 && game.Log.Contains("OnInitialized: PASS")));
 
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UIBase.ShowShopDiamondDetail, DICT_SHOP.Para[DiamondRow]));
+                // the diamonds tab, then the diamond row's detail
+                PuzzleGame.Click(shop.m_shopTab.GetTabs()[3].transform);
+                UIShopDiamondItem row = content.m_shopScrollGrid.m_grid.GetComponentInChildren<UIShopDiamondItem>();
+                Assert.Equal("60 diamonds", row.m_name.Text);
+                PuzzleGame.Click(row.m_detailBtn);
+                Assert.True(detail.m_uiObj.activeSelf);
+
                 PuzzleGame.Click(detail.m_buyBtn);
                 Assert.True(game.Until(() => !detail.m_uiObj.activeSelf));
                 Assert.Null(game.Record.Bag.FindItem(Diamond));
                 Assert.Empty(game.Received<CSReqChargeDiamond>());
 
                 UnityPurchasing.ApproveNextPurchaseForTest();
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventID.UIBase.ShowShopDiamondDetail, DICT_SHOP.Para[DiamondRow]));
+                PuzzleGame.Click(row.m_detailBtn);
                 PuzzleGame.Click(detail.m_buyBtn);
                 Assert.True(game.Until(() => game.Record.Bag.FindItem(Diamond) != null));
                 Assert.Equal(60, game.Record.Bag.FindItem(Diamond).Count);
