@@ -36,8 +36,7 @@ namespace Game.Tests
 
             GameRoot root = new GameObject("GameRoot").AddComponent<GameRoot>();
             root.m_startState = EGameStateType.Root;
-            // Only the record's puzzle part (made on first use) is played here; its town part needs the town's tables.
-            Singleton<GameSaver>.Instance.Recoder = (ObjPlayer)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(ObjPlayer));
+            Singleton<GameSaver>.Instance.Recoder = new ObjPlayer();
             bool connected = false;
             GameSystem.NetSys.ConnectServer("127.0.0.1", Server.Port, status => connected = true);
             Until(() => GameRoot.CurState == EGameStateType.Root && connected);
