@@ -1,8 +1,8 @@
 // Stand-in for the channel login/pay SDK (GameLogin and its callback interfaces and data): a sign-in
-// service is not rebuilt here. It answers as the SDK would, on the next OnUpdate: Start initialises
-// and reports it, a guest login always succeeds, an account logs in once registered, and it hands
-// over one zone with one server at Address:Port (a setting, 127.0.0.1 by default). Its pay side
-// answers unpaid.
+// service is not rebuilt here. Its login side answers as the SDK would, on the next OnUpdate (which
+// the login system calls): Start initialises and reports it, a guest login always succeeds, an
+// account logs in once registered, and it hands over one zone with one server at Address:Port (a
+// setting, 127.0.0.1 by default). Its pay side answers at once, unpaid.
 using System;
 using System.Collections.Generic;
 
@@ -259,9 +259,10 @@ public class GameLogin
         Later(() => s_login.ServerConfigSuccess(zone, server));
     }
 
+    /// <summary>The store answers at once, wherever the game is: unpaid.</summary>
     public void Pay(PayParams param)
     {
-        Later(() => s_pay.PayFailed("unpaid"));
+        s_pay.PayFailed("unpaid");
     }
 
     public void SubmitGameData(GameParams param)

@@ -77,7 +77,7 @@ namespace Game.Tests
                 EngineLoop.Step();
                 PuzzleGame.Click(pay.m_payBtn.m_button);
 
-                Assert.True(game.Until(() => { GameLogin.Instance.OnUpdate(0); return game.Log.Contains("PayFailed msg = unpaid"); }));
+                Assert.True(game.Until(() => game.Log.Contains("PayFailed msg = unpaid")));
                 Assert.Equal("30000002", Assert.Single(game.Received<CSReqPay>()).ProductID);
             }
         }
