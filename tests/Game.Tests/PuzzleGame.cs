@@ -20,16 +20,9 @@ namespace Game.Tests
 
         public PuzzleGame()
         {
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            EngineLoop.Reset();
+            Fresh.Game();
             // The screens give the server 10 s of game time (300 frames) to answer; frames paced at 10 ms leave it 3 s of real time.
             EngineLoop.FrameSleepMilliseconds = 10;
-            // The game caches its systems and some plain singletons in statics, as in Unity, where GameRoot lives
-            // as long as the program; a new GameRoot needs them looked up or made again.
-            foreach (FieldInfo f in typeof(GameSystem).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                f.SetValue(null, null);
-            foreach (Type t in new[] { typeof(PayBase), typeof(LoginBase), typeof(GameSaver), typeof(GamePlayer) })
-                typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Application.logMessageReceived += (condition, stack, type) => { lock (Log) Log.Add(condition); };
             PuzzleWorld.Reset();
             Server = new StandInServer(0);

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -11,18 +8,11 @@ namespace Game.Tests
     /// <summary>The start: GameRoot on the stand-in engine, through its states.</summary>
     public class StartTests
     {
-        /// <summary>A clean engine and game (the systems and singletons the game keeps in statics, as GameRoot lives as
-        /// long as the program in Unity), a save folder of the test's own, and the objects the start's scenes hold
-        /// (scenes are engine assets, so the test plays their part): the loading screen, and the login screens whose
-        /// presence starts the SDK's login.</summary>
+        /// <summary>A clean game (Fresh.Game), and the objects the start's scenes hold (scenes are engine assets, so the
+        /// test plays their part): the loading screen, and the login screens whose presence starts the SDK's login.</summary>
         public static GameRoot Boot(bool scenes = true)
         {
-            EngineLoop.Reset();
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            foreach (FieldInfo f in typeof(GameSystem).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                f.SetValue(null, null);
-            foreach (Type t in new[] { typeof(LoginBase), typeof(PayBase), typeof(GameSaver) })
-                typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            Fresh.Game();
             if (scenes) SceneManager.sceneLoaded += (scene, mode) =>
             {
                 switch (scene.name)

@@ -67,12 +67,7 @@ namespace Game.Tests
         /// <summary>A fresh engine and event system, and the save file in a new temp folder.</summary>
         public static void Boot(string folder = null)
         {
-            Application.persistentDataPath = folder ?? Directory.CreateTempSubdirectory().FullName;
-            EngineLoop.Reset();
-            // the game keeps its systems and the save in statics (GameRoot lives as long as the program)
-            foreach (FieldInfo f in typeof(GameSystem).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                f.SetValue(null, null);
-            typeof(Singleton<GameSaver>).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            Fresh.Game(folder);
             var root = new GameObject("GameRoot").AddComponent<GameRoot>();
             root.m_startState = EGameStateType.Root;
             EngineLoop.Step();
