@@ -78,7 +78,7 @@ public struct GameEventID
         public const int ShowShopCharpterDetail = 1032;
         public const int ShowShopDiamondDetail = 1033;
         public const int ShowShopSceneDetail = 1034;
-        // puzzle2: the tile-package detail (its item and detail were compiled with the number 34)
+        // puzzle: the tile-package detail (its item and detail were compiled with the number 34)
         public const int ShowShopPackageDetail = 1037;
     }
 

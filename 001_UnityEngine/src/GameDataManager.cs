@@ -347,7 +347,7 @@ public class GameDataManager : UnitySingleton<GameDataManager>
     }
 
     /// <summary>
-    /// puzzle2: the name the server has taken becomes the player's (the callers report it with CharNamed/CharRenamed)
+    /// puzzle: the name the server has taken becomes the player's (the callers report it with CharNamed/CharRenamed)
     /// </summary>
     public void SetPlayerName(string name)
     {

@@ -39,7 +39,7 @@ public partial class GamePlayer : Singleton<GamePlayer>
     }
 
     /// <summary>
-    /// puzzle2: the player plays as a guest (no account logged in); a guest may not buy in the shop.
+    /// puzzle: the player plays as a guest (no account logged in); a guest may not buy in the shop.
     /// </summary>
     public bool IsGuest
     {

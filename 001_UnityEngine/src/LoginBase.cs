@@ -160,7 +160,7 @@ public class LoginBase : Singleton<LoginBase>, ILoginSDKInterface
     }
 
     /// <summary>
-    /// puzzle2: true unless an account (not the guest) has logged in.
+    /// puzzle: true unless an account (not the guest) has logged in.
     /// </summary>
     public bool IsGuest
     {

@@ -54,7 +54,7 @@ public partial class ObjMap
     public ObjMap(csproto.CSCustomLevelInfo info) : this()
     {
         Complexity = info.complexity;
-        // puzzle2: the map's figures in the hall; its name comes as it was uploaded (Base64 of UTF-8)
+        // puzzle: the map's figures in the hall; its name comes as it was uploaded (Base64 of UTF-8)
         MapID = info.mapID ?? string.Empty;
         MapName = string.IsNullOrEmpty(info.mapName) ? string.Empty : System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(info.mapName));
         FileName = info.fileName;

@@ -49,7 +49,7 @@ public class PayBase : Singleton<PayBase>, IPaySDKInterface
         m_payCallBack = null;
     }
 
-    // puzzle2: a shop item bought through the store (Purchaser, Unity IAP); the callback gets the result and the
+    // puzzle: a shop item bought through the store (Purchaser, Unity IAP); the callback gets the result and the
     // purchase's transaction id
     public void Purchase(SHOP_DATA shopData, System.Action<bool, string> callBack)
     {

@@ -150,7 +150,7 @@ public class SHOP_DATA
 		get{return _COMMENT;}
 		set{_COMMENT = value;}
 	}
-	// puzzle2: the store's product type (Unity IAP ProductType: 0 consumable, 1 non-consumable, 2 subscription), read by Purchaser
+	// puzzle: the store's product type (Unity IAP ProductType: 0 consumable, 1 non-consumable, 2 subscription), read by Purchaser
 	private int _PRODUCT_TYPE;
 	[ProtoBuf.ProtoMember(11, IsRequired=false)]
 	public int PRODUCT_TYPE

@@ -231,7 +231,7 @@ namespace csproto
     {
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"complexity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public uint complexity { get; set; }
-        // puzzle2: what the custom-level hall shows of a map (the name as uploaded, Base64 UTF-8)
+        // puzzle: what the custom-level hall shows of a map (the name as uploaded, Base64 UTF-8)
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"mapID", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public string mapID { get; set; }
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"mapName", DataFormat = global::ProtoBuf.DataFormat.Default)]
