@@ -73,7 +73,9 @@ public class GameRoot : MonoBehaviour
 
         s_systems.Clear();
         List<GameSystem> all = new List<GameSystem>();
-        foreach (GameState state in Path(EGameStateType.None))
+        List<GameState> states = new List<GameState>(m_root.m_childState);
+        states.Insert(0, m_root);
+        foreach (GameState state in states)
         {
             foreach (Type type in state.m_systems)
             {
@@ -92,17 +94,12 @@ public class GameRoot : MonoBehaviour
     }
 
     /// <summary>
-    /// The states from the root down to the given one; for None, every state of the tree.
+    /// The states from the root down to the given one.
     /// </summary>
     List<GameState> Path(EGameStateType target)
     {
         List<GameState> path = new List<GameState>();
-        if (target == EGameStateType.None)
-        {
-            path.Add(m_root);
-            path.AddRange(m_root.m_childState);
-        }
-        else if (target == EGameStateType.Root)
+        if (target == EGameStateType.Root)
         {
             path.Add(m_root);
         }
