@@ -24,10 +24,12 @@ public class ObjItemCardMgr : ISaveData
     /// <param name="offlineSeconds"></param>
     public void OnEnterGame(int offlineSeconds)
     {
-        // Cards are added on every game entry, using the first level-1 card id of each item group;
-        // nothing here checks for cards already in the list.
+        // On every game entry, a kind the player holds no card of gets its first level-1 card; a
+        // kind already held keeps its saved card.
         foreach (var item in TT2Helper.ItemCardDatas)
         {
+            if (GetItemCardByKindId(item.m_itemCardKindId) != null)
+                continue;
             foreach (var id in item.m_itemCardIds)
             {
                 int level = TT2Helper.ItemCardGetLevel(id);

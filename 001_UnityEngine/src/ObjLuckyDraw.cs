@@ -51,6 +51,9 @@ public class ObjLuckyDraw : ISaveData
     #region save
     private void DailyReset()
     {
+        // A new day renews the day's draws and clears the ad cooldown.
+        m_luckyDrawCount = 0;
+        m_remainOnlineTime = 0;
     }
     #endregion
 
@@ -122,6 +125,7 @@ public class ObjLuckyDraw : ISaveData
         // Each draw restarts the full cooldown from now.
         m_remainOnlineTime = m_luckyDrawCD;
         m_lastUpdateOnlineTime = TimeHelper.GetTimeStamp();
+        GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.ChangeLuckyDrawTime));
     }
 
     /// <summary>

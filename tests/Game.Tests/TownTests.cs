@@ -1,5 +1,6 @@
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -272,6 +273,25 @@ namespace Game.Tests
             Assert.Equal(0, Town.Count(Town.Wood));
         }
 
+        // A24: once a sawmill stands, the card tab lists the wood card; upgraded with its upgrade cards, it stays the
+        // one card of its kind after a restart.
+        [Fact]
+        public void AnUpgradedItemCardStaysTheOnlyCardOfItsKindAfterARestart()
+        {
+            Started(level: 2);
+            Town.Buy(Town.Sawmill1, 1, 0);
+            Singleton<GameSaver>.Instance.AddItem(240001, 7);   // wood card 1 needs 5 to reach level 2
+            Town.Restart();
+            Town.Prefab<UIItemCardIconItem>(Town.PopoutPrefab<Popout_Bag>(EPopoutType.Bag).m_cardGrid);
+            var bag = Town.Show<Popout_Bag>(new ShowPopout_HandlerEventArgs(EPopoutType.Bag));
+
+            bag.m_itemCard.isOn = true;
+
+            UIItemCardIconItem card = Assert.Single(bag.m_cardGrid.GetChildren<UIItemCardIconItem>());
+            Assert.Equal(250002, card.m_itemCard.m_cardId);
+            Assert.Equal(2, card.m_itemCard.m_exp);
+        }
+
         // A13: a briefcase bought in the shop for diamonds (the shop takes the price, its button puts the chest in
         // the bag) opens into gold and is counted as opened.
         [Fact]
@@ -363,22 +383,25 @@ namespace Game.Tests
             Assert.Equal(2, Town.Recoder.m_buyDiamond.BuyRecordToday);
         }
 
-        // A20: the lucky draw spins to a prize from its table and pays it; the next draw waits out the cooldown
-        // unless an ad is watched.
+        // A20: the lucky draw spins to a prize from its table and pays it, and the button's glow goes out; the next
+        // draw waits out the cooldown unless an ad is watched; the next day brings the day's draws again.
         [Fact]
         public void TheLuckyDrawPaysAPrizeAndAnAdSkipsItsCooldown()
         {
             Started();
             var prefab = Town.PopoutPrefab<UIDrawPrize>(EPopoutType.LuckyDraw);
             for (int i = 0; i < 3; i++) prefab.m_awardItems.Add(Town.Item<UIRewardItem>(prefab, "award" + i));
+            var glow = Town.Item<UILuckyDrawButton>(Town.Center.m_uiController, "LuckyDraw").m_lighting.gameObject;
             var draw = Town.Show<UIDrawPrize>(new ShowPopout_HandlerEventArgs(EPopoutType.LuckyDraw));
             double before = Town.Count(Town.Gold) + Town.Count(Town.Diamond) + Town.Count(Town.Briefcase);
+            Assert.True(glow.activeSelf);
 
             EventDelegate.Execute(draw.m_startBtn.m_button.onClick);
             EngineLoop.Run(60);
             Assert.Equal(2, Town.Recoder.m_luckyDraw.GetRemainLuckyDrawCount());
             Assert.True(Town.Count(Town.Gold) + Town.Count(Town.Diamond) + Town.Count(Town.Briefcase) > before);
             Assert.False(Town.Recoder.m_luckyDraw.CanUse());
+            Assert.False(glow.activeSelf);
 
             EventDelegate.Execute(draw.m_startBtn.m_button.onClick);
             var ad = Town.Shown<Popout_LuckyDrawAdTips>();
@@ -386,6 +409,10 @@ namespace Game.Tests
             EventDelegate.Execute(ad.m_watchAdBtn.m_button.onClick);
             EngineLoop.Run(60);
             Assert.Equal(1, Town.Recoder.m_luckyDraw.GetRemainLuckyDrawCount());
+
+            Town.Restart(saved => saved.m_time.m_exitGameTimeStamp -= 24 * 3600);
+            Assert.Equal(3, Town.Recoder.m_luckyDraw.GetRemainLuckyDrawCount());
+            Assert.True(Town.Recoder.m_luckyDraw.CanUse());
         }
 
         // A21: a building of the diamond shop, chosen in its list, is bought for diamonds into the building cards;
@@ -481,19 +508,31 @@ namespace Game.Tests
             Assert.False(Town.Recoder.m_combination.GetReward(1).m_res);
         }
 
-        // A17: the character-event timer's new event raises the event button, which opens the event's dialog.
+        // A17: the character-event timer's new event raises the event button, which opens the event's dialog;
+        // choosing "help" there lends the neighbour 50 gold for 5 diamonds and reputation.
         [Fact]
         public void ACharacterEventRaisesItsButtonAndDialog()
         {
             Started();
+            var prefab = Town.PopoutPrefab<Popout_Dialog>(EPopoutType.CharRandomEvent);
+            prefab.m_option1BtnTx.Add(Town.Item<Text>(prefab, "option1 text"));
+            prefab.m_option1Btn.Add(Town.Item<UIButtonListenEnoughMoney>(prefab, "option1"));
             var button = Town.Item<UICharEventButton>(Town.Center.m_uiController, "CharEvent");
             EngineLoop.Run(30);
 
             Town.Recoder.m_charEvent.CreateNewCharEvent(0);
             Assert.True(button.gameObject.activeSelf);
             button.m_button.onClick.Invoke();
+            var dialog = Town.Shown<Popout_Dialog>();
+            Assert.Equal("help", dialog.m_option1BtnTx[0].text);
+            double gold = Town.Count(Town.Gold);
+            int reputation = Town.Recoder.m_char.Reputation;
 
-            Assert.NotNull(Town.Shown<Popout_Dialog>());
+            dialog.m_option1Btn[0].m_targetBtn.onClick.Invoke();
+
+            Assert.Equal(gold - 50, Town.Count(Town.Gold));
+            Assert.Equal(5, Town.Count(Town.Diamond));
+            Assert.Equal(reputation + 5, Town.Recoder.m_char.Reputation);
         }
 
         // A19: once the sawmill is unlocked, a daily mission asks for sawmills and wood; done, it pays diamonds.
@@ -530,7 +569,8 @@ namespace Game.Tests
             Assert.Equal(99999999, Town.Count(Town.Diamond));
         }
 
-        // A26: the settings panel opens on the town's setting button event and keeps the music volume chosen.
+        // A26: the settings panel opens on the town's setting button event and keeps the music volume chosen; its About
+        // button shows the About row.
         [Fact]
         public void TheSettingsOpenAndKeepTheMusicVolume()
         {
@@ -543,6 +583,13 @@ namespace Game.Tests
 
             setting.m_musicVolume.value = 0.25f;
             Assert.Equal(0.25f, UnitySingleton<AudioManager>.Instance.VolumeRatio);
+
+            var about = Town.Item<Popout_AboutButton>(setting, "About");
+            about.m_aboutId = 1;
+            about.GetComponent<Button>().onClick.Invoke();
+            var shown = Town.Shown<Popout_About>();
+            Assert.Equal("about", shown.m_titleTx.text);
+            Assert.Equal("a town builder", shown.m_contentTx.text);
         }
     }
 }
