@@ -133,12 +133,12 @@ public class NetConnectionCSharp : NetConnectionBase
 					Debugger.LogError("CNetSys:scan packet body error:" + ex.Message);
 					Debugger.LogError("CNetSys:scan packet body error:" + ex.StackTrace);
 					Debugger.LogError("CNetSys:scan packet body error:" + (ex.InnerException != null ? ex.InnerException.Message : string.Empty));
-					break;
 				}
 				CSMsgResponse cSMsgResponse = new CSMsgResponse();
 				cSMsgResponse.Head = cSMsgHead;
 				cSMsgResponse.Body = body;
-				m_NetConnection.EnqueueRespondMsg(cSMsgResponse);
+				// A body that failed to decode is not raised; its frame is dropped below as a good one's is.
+				if (body != null) m_NetConnection.EnqueueRespondMsg(cSMsgResponse);
 				// Shifts leftover bytes to the front. For example, with 100 bytes buffered and a
 				// 40-byte body, the frame takes 52 bytes, 48 move down and the offset becomes 48.
 				int num4 = num + num3;

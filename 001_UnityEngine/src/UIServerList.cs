@@ -18,18 +18,8 @@ public class UIServerListContent : MonoBehaviour
 		// stay listed.
 		if (servers != null)
 		{
-			m_serverItems.CreateChildren<UIServerListItem> (servers);
-			// The zone ID can only be pushed once CreateChildren has built the items, so their
-			// FillData runs before they know their zone. Children without UIServerListItem are
-			// skipped.
-			foreach (Transform server in m_serverItems.m_grid.transform)
-			{
-				UIServerListItem item = server.GetComponent<UIServerListItem> ();
-				if (item != null)
-				{
-					item.SetZoneID (zoneID);
-				}
-			}
+			// Each item takes its zone ID as user data, as the grid hands it on after FillData.
+			m_serverItems.CreateChildren<UIServerListItem> (servers, new List<object> { zoneID });
 		}
 	}
 }

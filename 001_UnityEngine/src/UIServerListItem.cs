@@ -25,6 +25,14 @@ public class UIServerListItem : ScrollGridItem
 
 	}
 
+	/// <summary>
+	/// The first user datum is the boxed zone ID of the listed servers.
+	/// </summary>
+	public override void FillUserData (List<object> userData)
+	{
+		SetZoneID ((int)userData[0]);
+	}
+
 	public void SetZoneID (int zoneID)
 	{
 		m_zoneId = zoneID;
@@ -32,8 +40,6 @@ public class UIServerListItem : ScrollGridItem
 
 	void OnClicked_GameServerSelected ()
 	{
-		// m_zoneId stays 0 until SetZoneID runs, which UIServerListContent does after the grid is
-		// filled.
 		Singleton<GameLogin>.Instance.Server (m_zoneId, m_server.Id);
 
 	}

@@ -75,7 +75,16 @@ public class StandInServer : IDisposable
                 uint seq = reader.ReadUInt32();
                 byte[] body = reader.ReadBytes((int)length);
                 NetThread.Cipher(ref body, Key);
-                CSMsgReqBody envelope = Serializer.Deserialize<CSMsgReqBody>(new MemoryStream(body));
+                CSMsgReqBody envelope;
+                try
+                {
+                    envelope = Serializer.Deserialize<CSMsgReqBody>(new MemoryStream(body));
+                }
+                catch (Exception)
+                {
+                    // A body that fails to decode (protobuf-net throws several kinds): its frame is dropped, and the server goes on serving.
+                    continue;
+                }
                 object request = Member(envelope, cmdId);
                 if (request == null) continue;
                 lock (Requests) Requests.Add(request);

@@ -151,8 +151,13 @@ public class GameLogin
         }
     }
 
+    /// <summary>A second Start of the same session (the same login object) is answered once only.</summary>
     public void Start(ILoginSDKInterface login, IPaySDKInterface pay)
     {
+        if (s_login == login)
+        {
+            return;
+        }
         s_login = login;
         s_pay = pay;
         Later(() => s_login.LoginInitialized());

@@ -14,6 +14,8 @@ namespace Game.Tests
     /// <summary>The network login and the connection's framing, against a server on 127.0.0.1.</summary>
     public class NetworkTests
     {
+        /// <summary>A new player registers, the account form is filled with the new account, the player logs in with it and
+        /// clicks the listed server: the game connects to the server, logs in there and enters the game.</summary>
         [Fact]
         public void AnAccountLoginConnectsToTheServerAndItsReplyEntersTheGame()
         {
@@ -22,14 +24,37 @@ namespace Game.Tests
                 GameLogin.ServerPort = server.Port;
                 StartTests.Boot(false).m_startState = EGameStateType.Root;
                 EngineLoop.FrameSleepMilliseconds = 1;
+                UIRegister register = PuzzleGame.Ui<UIRegister>();
+                UIAccount account = PuzzleGame.Ui<UIAccount>();
+                UIServerList list = PuzzleGame.Ui<UIServerList>(l =>
+                {
+                    l.m_zoneTab.m_tabPrefab = PuzzleGame.Template<UIServerListTab>();
+                    l.m_serverListContent.m_serverItems.m_prefab = PuzzleGame.Template<UIServerListItem>();
+                });
                 EngineLoop.Step();
 
-                // The SDK's answers to an account login and to the choice of its server.
-                Singleton<GameLogin>.Instance.EnterGameFlag = false;
-                LoginBase login = Singleton<LoginBase>.Instance;
-                login.LoginSuccess(new LoginParams { UserName = "ann", Token = "t", U8ID = "ann", SDKUserID = "ann", SDKUserName = "ann" });
-                login.ServerConfigSuccess(Singleton<GameLogin>.Instance.GetZones()[0], Singleton<GameLogin>.Instance.GetServerWithId(1));
-                Assert.True(EngineLoop.RunUntil(() => Singleton<GameLogin>.Instance.EnterGameFlag, 3000));
+                // The login system's part (Root holds no login system): it starts the SDK, which answers on each update;
+                // the game answers its initialisation with a guest login.
+                GameLogin sdk = Singleton<GameLogin>.Instance;
+                sdk.Start(Singleton<LoginBase>.Instance, Singleton<PayBase>.Instance);
+                sdk.OnUpdate(0);
+                sdk.OnUpdate(0);
+                sdk.EnterGameFlag = false;
+
+                register.m_accountInput.m_input.text = "ann";
+                register.m_passwordInput.m_input.text = "pw";
+                PuzzleGame.Click(register.m_registerBtn.m_button);
+                sdk.OnUpdate(0);
+                Assert.True(account.m_uiObj.activeSelf);
+                Assert.Equal("ann", account.m_accountInput.m_input.text);
+                Assert.Equal("pw", account.m_passwordInput.m_input.text);
+
+                PuzzleGame.Click(account.m_loginBtn.m_button);
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EvtLogin.OpenServerList));
+                UIServerListItem item = list.m_serverListContent.m_serverItems.m_grid.GetComponentInChildren<UIServerListItem>();
+                PuzzleGame.Click(item.m_button.m_button);
+                sdk.OnUpdate(0);
+                Assert.True(EngineLoop.RunUntil(() => sdk.EnterGameFlag, 3000));
 
                 CSReqAccountLogin request = server.Requests.OfType<CSReqAccountLogin>().Single();
                 Assert.Equal("ann", request.U8Name);
@@ -43,7 +68,11 @@ namespace Game.Tests
         {
             var ms = new MemoryStream();
             Serializer.Serialize(ms, body);
-            byte[] bytes = ms.ToArray();
+            return Frame(cmdId, ms.ToArray());
+        }
+
+        static byte[] Frame(int cmdId, byte[] bytes)
+        {
             NetThread.Cipher(ref bytes, "This is a key");
             var frame = new MemoryStream();
             var writer = new BinaryWriter(frame);
@@ -55,7 +84,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AFrameSplitAcrossReadsIsRaisedWholeAndAnUnknownCommandIsPassedOver()
+        public void AFrameSplitAcrossReadsIsRaisedWholeAndAnUnknownCommandOrABadBodyIsPassedOver()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -84,7 +113,10 @@ namespace Game.Tests
 
                 byte[] unknown = Frame(999999, new CSMsgResBody { Hello = new CSResHello { SvrTime = 2 } });
                 byte[] second = Frame(hello, new CSMsgResBody { Hello = new CSResHello { SvrTime = 3 } });
+                // a body that fails to decode (field number 0) is dropped, and the replies after it are raised
+                byte[] bad = Frame(hello, new byte[] { 0, 0 });
                 client.Write(unknown, 0, unknown.Length);
+                client.Write(bad, 0, bad.Length);
                 client.Write(second, 0, second.Length);
                 Assert.True(EngineLoop.RunUntil(() => heard.Count == 2, 300));
                 Assert.Equal(new uint[] { 1, 3 }, heard);
