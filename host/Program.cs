@@ -1,7 +1,8 @@
 // The start of the program: what the Unity player does and no more. It creates the GameRoot object on
-// the stand-in engine and runs frames until the game quits, or the state given with --until has been
-// entered (and 30 more frames have run), or --frames frames have run (default 3000, 100 s of game
-// time); then the application quits.
+// the stand-in engine, brings in the objects of the scenes the game loads (SceneStandIn) and runs frames
+// until the game quits, or the state given with --until has been entered (and 60 more frames have run),
+// or --frames frames have run (default 3000, 100 s of game time); then the application quits. A state
+// given with --until that is never entered ends it with exit code 1.
 using System;
 using UnityEngine;
 
@@ -18,12 +19,14 @@ static class Program
         }
 
         EngineLoop.FrameSleepMilliseconds = 1;
+        SceneStandIn.Install();
         new GameObject("GameRoot").AddComponent<GameRoot>();
-        if (EngineLoop.RunUntil(() => until != EGameStateType.None && GameRoot.CurState == until, frames))
+        bool reached = EngineLoop.RunUntil(() => until != EGameStateType.None && GameRoot.CurState == until, frames);
+        if (reached)
         {
-            EngineLoop.Run(30);
+            EngineLoop.Run(60);
         }
         EngineLoop.Quit();
-        return 0;
+        return reached || until == EGameStateType.None ? 0 : 1;
     }
 }

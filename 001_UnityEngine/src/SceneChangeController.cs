@@ -37,6 +37,9 @@ public class SceneChangeController : UnitySingleton<SceneChangeController>
 
     private IEnumerator LoadScene(List<string> nextSceneName)
     {
+        // A swap asked for while another still runs (a login answered at once) waits until that one has unloaded
+        // its loading scene, so that it finds its own loading scene and screen by name.
+        yield return new WaitWhile(() => SceneManager.GetSceneByName(m_loadingSceneName).IsValid());
         //开始转场
         Debugger.Log("[dev]开始切换场景");
 

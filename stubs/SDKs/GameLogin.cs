@@ -181,6 +181,7 @@ public class GameLogin
     public void LoginGuest()
     {
         LoginParams param = Params("guest");
+        UnityEngine.Debug.Log("[GameLogin] guest login: " + param.UserName);
         s_account = new AccountInfo { UserName = param.UserName, GameServer = 1 };
         Later(() => { s_login.GuestLoginSuccess(param); s_login.LoginSuccess(param); });
     }

@@ -69,7 +69,7 @@ namespace UnityEngine
         public static void Pause(bool paused) { Engine.SendAll("OnApplicationPause", paused, typeof(bool)); }
 
         /// <summary>Destroys every object and scene, clears coroutines, timers and scene operations, resets time, the
-        /// loaded-asset cache and PlayerPrefs' cache, and recreates the boot scene: a clean start for a test.</summary>
+        /// loaded-asset cache, PlayerPrefs' cache and the touch, and recreates the boot scene: a clean start for a test.</summary>
         public static void Reset()
         {
             Engine.DestroyAll(go => true);
@@ -80,6 +80,7 @@ namespace UnityEngine
             PlayerPrefs.ResetCache();
             Resources.UnloadUnusedAssets();
             Resources.ClearStandIns();
+            Input.SetTouch(null);
             Application.isPlaying = true;
             QuitRequested = false;
         }

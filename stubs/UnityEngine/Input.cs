@@ -1,5 +1,6 @@
 // Stand-in for Unity's Input (legacy input manager) with Touch, TouchPhase and KeyCode: there is no keyboard, mouse or
-// touch screen here, so it reports no input.
+// touch screen here, so it reports no input, unless its caller hands it the one finger on the screen (SetTouch): then it
+// reports that touch, and the mouse position follows it, as on a phone.
 using System;
 
 namespace UnityEngine
@@ -34,11 +35,16 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
+        static Touch[] s_touches = new Touch[0];
+
+        /// <summary>The finger now on the screen (its position and phase), or none (null, the default).</summary>
+        public static void SetTouch(Touch? touch) { s_touches = touch.HasValue ? new[] { touch.Value } : new Touch[0]; }
+
+        public static Vector3 mousePosition { get { return s_touches.Length == 0 ? Vector3.zero : (Vector3)s_touches[0].position; } }
         public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
         public static bool mousePresent { get { return false; } }
-        public static int touchCount { get { return 0; } }
-        public static Touch[] touches { get { return new Touch[0]; } }
+        public static int touchCount { get { return s_touches.Length; } }
+        public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
         public static bool touchSupported { get { return false; } }
         public static bool multiTouchEnabled { get; set; } = true;
         public static bool anyKey { get { return false; } }
@@ -47,8 +53,12 @@ namespace UnityEngine
         public static Vector3 acceleration { get { return Vector3.zero; } }
         public static bool simulateMouseWithTouches { get; set; } = true;
 
-        /// <summary>There are no touches: any index is out of bounds, as in Unity.</summary>
-        public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+        /// <summary>An index past the touches is out of bounds, as in Unity.</summary>
+        public static Touch GetTouch(int index)
+        {
+            if (index < 0 || index >= s_touches.Length) throw new ArgumentException("Index out of bounds.");
+            return s_touches[index];
+        }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's Resources and TextAsset: assets are the files under Application.dataPath + "/Resources".
 // Text-like files load as TextAsset, images as Texture2D (or Sprite), audio as AudioClip; prefabs, scenes and other
-// engine assets do not exist here, so those loads give null, as Unity does for a missing asset (unless a test stands one in).
+// engine assets do not exist here, so those loads give null, as Unity does for a missing asset (unless one is stood in).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,16 +64,17 @@ namespace UnityEngine
             return type.IsInstanceOfType(asset) ? asset : null;
         }
 
-        // objects a test stands in for engine assets (prefabs) at a path, until EngineLoop.Reset
+        // objects stood in for engine assets (prefabs) at a path, until EngineLoop.Reset
         static readonly Dictionary<string, Object> s_standIns = new Dictionary<string, Object>();
 
-        /// <summary>Prefabs are engine assets that are not written here, so loading one gives null. A test may stand one
-        /// in with an object it builds: until EngineLoop.Reset, loading the path gives that object (a GameObject is kept
-        /// across scene loads, as an asset is; a component of it is given for a component type).</summary>
-        public static void AddStandInForTest(string path, Object asset)
+        /// <summary>Prefabs are engine assets that are not written here, so loading one gives null. The host's scene
+        /// stand-in or a test may stand one in with an object it builds: until EngineLoop.Reset, loading the path gives
+        /// that object (a GameObject is kept across scene loads, as an asset is; a component of it is given for a
+        /// component type).</summary>
+        public static void AddAssetStandIn(string path, Object asset)
         {
             GameObject go = asset as GameObject ?? (asset as Component)?.gameObject;
-            if (go != null) Object.DontDestroyOnLoad(go);
+            if (go != null && go.transform.parent == null) Object.DontDestroyOnLoad(go);
             lock (s_loaded) s_standIns[path.Replace('\\', '/').Trim('/')] = asset;
         }
         internal static void ClearStandIns() { lock (s_loaded) s_standIns.Clear(); }

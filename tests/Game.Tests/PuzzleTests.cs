@@ -106,14 +106,14 @@ namespace Game.Tests
             root.m_startState = EGameStateType.Root;
             Singleton<GameSaver>.Instance.Load();
 
-            Resources.AddStandInForTest("Prefabs/Tiles/t_grass", new GameObject("t_grass"));
-            Resources.AddStandInForTest("Prefabs/Tiles/t_flower", new GameObject("t_flower"));
+            Resources.AddAssetStandIn("Prefabs/Tiles/t_grass", new GameObject("t_grass"));
+            Resources.AddAssetStandIn("Prefabs/Tiles/t_flower", new GameObject("t_flower"));
             var treasure = new GameObject("treasure");
             new GameObject("lid").AddComponent<Animator>().transform.SetParent(treasure.transform);
-            Resources.AddStandInForTest("Prefabs/Behaviors/treasure", treasure);
+            Resources.AddAssetStandIn("Prefabs/Behaviors/treasure", treasure);
             var fx = new GameObject("fx_treasure_open");
             new GameObject("particles").AddComponent<ParticleSystem>().transform.SetParent(fx.transform);
-            Resources.AddStandInForTest("Prefabs/Fx/fx_treasure_open", fx);
+            Resources.AddAssetStandIn("Prefabs/Fx/fx_treasure_open", fx);
             var pet = new GameObject("p_bird2");
             pet.SetActive(false);
             PlayerController bird = pet.AddComponent<PlayerController>();
@@ -123,7 +123,7 @@ namespace Game.Tests
             bird.m_runClipName = "run"; bird.m_winClipName = "win"; bird.m_failClipName = "fail"; bird.m_restClipName = "rest";
             Fill(bird, 1);
             pet.SetActive(true);
-            Resources.AddStandInForTest("Prefabs/Pets/p_bird2", pet);
+            Resources.AddAssetStandIn("Prefabs/Pets/p_bird2", pet);
             EngineLoop.Step();
         }
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -8,36 +6,24 @@ namespace Game.Tests
     /// <summary>The start: GameRoot on the stand-in engine, through its states.</summary>
     public class StartTests
     {
-        /// <summary>A clean game (Fresh.Game), and the objects the start's scenes hold (scenes are engine assets, so the
-        /// test plays their part): the loading screen, and the login screens whose presence starts the SDK's login.</summary>
+        /// <summary>A clean game (Fresh.Game), with the host's stand-in for the start's scenes unless scenes is false.</summary>
         public static GameRoot Boot(bool scenes = true)
         {
             Fresh.Game();
-            if (scenes) SceneManager.sceneLoaded += (scene, mode) =>
-            {
-                switch (scene.name)
-                {
-                    case "LoadingScene":
-                        var loading = new GameObject("Loading").AddComponent<ChangeSceneLoaing>();
-                        loading.m_loadSlider = loading.gameObject.AddComponent<Slider>();
-                        break;
-                    case "Login": new GameObject(scene.name).AddComponent<UILogin>(); break;
-                    case "ServerSelect": new GameObject(scene.name).AddComponent<UIServerList>(); break;
-                    case "LoginDaldanex": new GameObject(scene.name).AddComponent<UILoginDaldanex>(); break;
-                    case "LoginSDKNoUI": new GameObject(scene.name).AddComponent<UILoginSDKNoUI>(); break;
-                    case "LoginBind": new GameObject(scene.name).AddComponent<UILoginBind>(); break;
-                }
-            };
+            if (scenes) SceneStandIn.Install();
             return new GameObject("GameRoot").AddComponent<GameRoot>();
         }
 
         [Fact]
-        public void BootLogsInAsAGuestAndEntersMainHomeWithANewSave()
+        public void BootLogsInAsAGuestAndStartsTheTownOnANewSave()
         {
             Boot();
-            Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.MainHome && GameSystem.MainHomeSys.SysEnabled, 2000));
+            Assert.True(EngineLoop.RunUntil(() => Town.Center != null, 2000));
+            Assert.Equal(EGameStateType.MainHome, GameRoot.CurState);
             Assert.Equal(EGameStateType.Login, GameRoot.PreState);
-            Assert.NotNull(Singleton<GameSaver>.Instance.Recoder);
+            Assert.Equal(25, Town.Map.m_buildingDatas.Count);
+            Assert.Equal(1, Town.Center.m_teacherMgr.m_TEACHER.ID);
+            Assert.NotNull(Town.Shown<Popout_Teacher>());
         }
 
         [Fact]

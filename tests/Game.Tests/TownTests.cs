@@ -544,5 +544,32 @@ namespace Game.Tests
             setting.m_musicVolume.value = 0.25f;
             Assert.Equal(0.25f, UnitySingleton<AudioManager>.Instance.VolumeRatio);
         }
+
+        // A1: one finger drags a building card onto an empty tile, which buys its building there, and taps the tile,
+        // which selects that building (through the card's and the tile's own pointer handlers). The town is started
+        // again past its tutorial, so that the random building cards are dealt.
+        [Fact]
+        public void ACardDraggedOntoATileBuildsThereAndATapSelectsIt()
+        {
+            Started();
+            Town.Restart();
+            UIRandomBuildingCard card = Town.Center.m_bottomController.m_randomBuiding.ShopItem;
+            int building = card.m_data.BuildingID;
+            FloorObj tile = Town.Center.m_floorMgr.GetFloorObj(new CellPosition(0, 0));
+            Vector2 onTile = Camera.main.WorldToScreenPoint(tile.transform.position);
+            var pointer = new UnityEngine.EventSystems.PointerEventData(null) { position = onTile };
+
+            Input.SetTouch(new Touch { position = onTile, phase = TouchPhase.Moved });
+            card.OnBeginDrag(pointer);
+            card.OnDrag(pointer);
+            card.OnEndDrag(pointer);
+            Play();
+            Assert.Equal(building, Town.IdAt(0, 0));
+
+            Input.SetTouch(new Touch { position = onTile, phase = TouchPhase.Ended });
+            Town.Center.m_floorMgr.GetFloorObj(new CellPosition(0, 0)).OnPointerClick(pointer);
+            Assert.Equal(EBuildingOperationState.Select, Town.Center.m_buildingOperation.State);
+            Assert.Same(Town.At(0, 0), Town.Center.m_buildingOperation.Building);
+        }
     }
 }

@@ -122,6 +122,11 @@ namespace UnityEngine.SceneManagement
             s_ops.Enqueue(o);
             return o.op;
         }
+        /// <summary>Moves a root object, with its children, into a loaded scene.</summary>
+        public static void MoveGameObjectToScene(GameObject go, Scene scene)
+        {
+            if (scene.isLoaded && go.transform.parent == null) Engine.SetScene(go, scene.data);
+        }
         public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
         public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
