@@ -545,7 +545,7 @@ namespace Game.Tests
             Assert.Equal(0.25f, UnitySingleton<AudioManager>.Instance.VolumeRatio);
         }
 
-        // A1: one finger drags a building card onto an empty tile, which buys its building there, and taps the tile,
+        // A3 and A4: one finger drags a building card onto an empty tile, which buys its building there, and taps the tile,
         // which selects that building (through the card's and the tile's own pointer handlers). The town is started
         // again past its tutorial, so that the random building cards are dealt.
         [Fact]
