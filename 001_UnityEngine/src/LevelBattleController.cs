@@ -413,7 +413,7 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
             if (element.NearMineCount == 0) {
                 List<UIElement2> nearElements = m_uiBorad.GetNearElements(element);
                 foreach (UIElement2 nearElement in nearElements) {
-                    if (!nearElement.IsMarked() && !nearElement.IsVisited()) {
+                    if (!nearElement.IsMarked() && !nearElement.IsVisited() && !nearElement.IsEmpty()) {
                         FindAllSafeElementAroundElement(nearElement, elements);
                     }
                 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The minesweeper's part of the player record (GamePlayer.PlayerObj): battle progress, the 7-day
-/// sign-in, head icons; items go to the bag. A save from before these parts gets them on first use.
+/// sign-in, head icons; items go to the player's bag (Bag). A save from before these parts gets them on first use.
 /// </summary>
 public partial class ObjPlayer
 {
@@ -31,9 +31,13 @@ public partial class ObjPlayer
         set { m_mainHeadIcon = value; }
     }
 
+    /// <summary>
+    /// Adds count of the item (coins 1000001, a GAME_ITEM) to the player's bag, where FindItemInBag reads it.
+    /// </summary>
     public void UpdateItem(int id, int count, int isNew = 0)
     {
-        m_bag.AddItem(id, count);
+        ObjItem item = Bag.AddNormalItem(id);
+        item.SetCount(item.Count + count);
     }
 
     public void UpdateHeadIcon(int id, int status, int adCount)

@@ -19,6 +19,7 @@ namespace Game.Tests
         static StandInServer Boot()
         {
             var server = new StandInServer(0);
+            MinesWorld.Reset();
             StartTests.Boot(false).m_startState = EGameStateType.Root;
             EngineLoop.FrameSleepMilliseconds = 1;
             EngineLoop.Step();
@@ -30,6 +31,25 @@ namespace Game.Tests
         static void Click(Component c)
         {
             c.gameObject.SendMessage("OnClick");
+        }
+
+        /// <summary>Enters the main home, whose level battle system makes its state machine on finding the battle scene.</summary>
+        static void EnterLevelBattleSys()
+        {
+            LevelBattleStateSys stale = LevelBattleStateSys.Instance;
+            GameRoot.SwitchToState(EGameStateType.MainHome);
+            Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance != stale, 300));
+        }
+
+        /// <summary>Taps every safe cell of the level board still covered, and waits for the round's end.</summary>
+        static void Win(UILevelBorad board)
+        {
+            foreach (UIElement2 e in board.m_elementGrid.GetComponentsInChildren<UIElement2>().Where(e => !e.isMine && !e.IsEmpty()))
+            {
+                if (e.State == ElementState.Cover) Click(e);
+                EngineLoop.Run(2);
+            }
+            Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.End, 600));
         }
 
         [Fact]
@@ -45,8 +65,7 @@ namespace Game.Tests
                 scene.Add<UILevelBattle>();
                 scene.Add<UIGameInfo>();
                 scene.Build();
-                GameRoot.SwitchToState(EGameStateType.MainHome);
-                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance != null, 300));
+                EnterLevelBattleSys();
 
                 GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterLevelBattle));
                 Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
@@ -60,18 +79,16 @@ namespace Game.Tests
                 Assert.Equal(3, cells.Count(e => e.isMine));
                 Assert.All(cells.Where(e => e.isMine), e => Assert.False(e.IsEmpty()));
 
-                // the first uncover is safe; then a safe cell with no mine around opens every neighbour
-                Click(cell(2, 2));
-                EngineLoop.Run(5);
-                Assert.True(cell(2, 2).IsVisited());
-                UIElement2 zero = cells.FirstOrDefault(e => e.IsVisited() && e.NearMineCount == 0)
-                    ?? cells.First(e => e.State == ElementState.Cover && !e.isMine && e.NearMineCount == 0);
-                if (!zero.IsVisited()) Click(zero);
+                // a safe cell with no mine around, beside a switched-off corner, opens every neighbour on the board;
+                // the score counts the opened cells only (each worth the base score, the combo being 1)
                 Func<UIElement2, IEnumerable<UIElement2>> around = e =>
-                    cells.Where(n => n != e && Math.Abs(n.Row - e.Row) <= 1 && Math.Abs(n.Column - e.Column) <= 1 && !n.IsEmpty());
-                Assert.True(EngineLoop.RunUntil(() => around(zero).All(n => n.IsVisited()), 30));
+                    cells.Where(n => n != e && Math.Abs(n.Row - e.Row) <= 1 && Math.Abs(n.Column - e.Column) <= 1);
+                UIElement2 zero = cells.First(e => !e.isMine && !e.IsEmpty() && e.NearMineCount == 0 && around(e).Any(n => n.IsEmpty()));
+                Click(zero);
+                Assert.True(EngineLoop.RunUntil(() => around(zero).Where(n => !n.IsEmpty()).All(n => n.IsVisited()), 30));
+                EngineLoop.Run(30);
                 int score = ctrl.TotalScore;
-                Assert.True(score > 0);
+                Assert.Equal(cells.Count(e => e.IsVisited()) * DICT_CLINET_CONST.Para[5].VALUE0, score);
                 Assert.Equal(score.ToString(), scene.Get<UIGameInfo>().m_uiScore.m_scoreLabel.Text);
 
                 // a mine takes the only life: the revive offer is declined and the round ends
@@ -91,6 +108,49 @@ namespace Game.Tests
                 Assert.Equal(1u, sent.isLose);
                 Assert.Equal(GameType.GAME_NORMAL, sent.gameType);
                 Assert.Equal(kept, (int)(sent.gameRecord.baseScore + sent.gameRecord.levelRecords.Sum(l => l.score) - sent.gameRecord.loseScore));
+            }
+        }
+
+        [Fact]
+        public void AWonLevelAddsItsCoinsToTheBagAndOpensItsDifficultyLevel()
+        {
+            using (StandInServer server = Boot())
+            {
+                var scene = new Scene("BattleLevel");
+                scene.Add<LevelBattleController>();
+                UILevelBorad board = scene.Add<UILevelBorad>();
+                UILevelSuccessResult success = scene.Add<UILevelSuccessResult>();
+                scene.Add<UILevelBattle>();
+                scene.Add<UIGameInfo>();
+                scene.Build();
+                EnterLevelBattleSys();
+                ObjPlayer player = Singleton<GamePlayer>.Instance.PlayerObj;
+
+                // level 1 won: the server hands its coins back into the bag
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterLevelBattle));
+                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
+                Win(board);
+                Assert.True(EngineLoop.RunUntil(() => success.m_uiObj.activeSelf && player.FindItemInBag(1000001) != null, 600));
+                CSReqUpdateLevelRecord won = server.Requests.OfType<CSReqUpdateLevelRecord>().Single();
+                Assert.Equal(0u, won.isLose);
+                uint coins = won.Rewards.Single(r => r.ID == 1000001).Count;
+                Assert.True(coins > 0);
+                Assert.Equal((int)coins, player.FindItemInBag(1000001).Count);
+                Assert.Equal(1, player.BattleObj.LevelBattleMilestone.BaseLevel);
+
+                // the difficulty mode then plays its table's first level: level 1's board with 5 mines
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterDifficultyLevelBattle));
+                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
+                UIElement2[] cells = board.m_elementGrid.GetComponentsInChildren<UIElement2>();
+                Assert.Equal(4, cells.Count(e => e.IsEmpty()));
+                Assert.Equal(5, cells.Count(e => e.isMine));
+                Win(board);
+                Assert.True(EngineLoop.RunUntil(() => server.Requests.OfType<CSReqUpdateLevelRecord>().Count() == 2, 600));
+                CSReqUpdateLevelRecord hard = server.Requests.OfType<CSReqUpdateLevelRecord>().Last();
+                Assert.Equal(GameType.GAME_DIFFICULTY, hard.gameType);
+                Assert.Equal(0u, hard.isLose);
+                Assert.True(EngineLoop.RunUntil(() => player.FindItemInBag(1000001).Count == coins + hard.Rewards.Single().Count, 300));
+                Assert.Equal(1, player.BattleObj.DifficultyMilestone.BaseLevel);
             }
         }
 
@@ -267,6 +327,12 @@ namespace Game.Tests
                 if (c is UIBorad endlessBoard) endlessBoard.m_mineScanLine.gameObject.AddComponent<TweenPosition>();
                 if (c is UILevelBorad board) board.m_mineScanLine.gameObject.AddComponent<TweenPosition>();
                 if (c is UICombo combo) combo.m_combo_shake.gameObject.AddComponent<TweenScale>();
+                if (c is UILevelSuccessResult won) won.m_coinsTween = won.m_coinIcon.AddComponent<TweenScale>();
+                if (c is FlyScore fly)
+                {
+                    fly.m_tween.eventReceiver = fly.gameObject;
+                    fly.m_tween.callWhenFinished = "OnFinished";
+                }
                 if (c is UIWatchAdTips tips)
                 {
                     tips.m_tweensObj.AddComponent<TweenPosition>().tweenGroup = (int)UITweenerGroup.Show;
