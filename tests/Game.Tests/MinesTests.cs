@@ -33,6 +33,14 @@ namespace Game.Tests
             c.gameObject.SendMessage("OnClick");
         }
 
+        /// <summary>Another player on the server, with a best endless run of that score and a time on level 1.</summary>
+        static MinesWorld.Player Other(string id, string name, uint score, float level1Time)
+        {
+            var player = new MinesWorld.Player { ID = id, Name = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(name)), Best = new CSBestRecord { score = score } };
+            player.LevelTimes[1] = level1Time;
+            return player;
+        }
+
         /// <summary>Enters the main home, whose level battle system makes its state machine on finding the battle scene.</summary>
         static void EnterLevelBattleSys()
         {
@@ -155,7 +163,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ADaysSignInIsGrantedOnceAndRefusedTheSecondTime()
+        public void EachDaysSignInAddsItsCoinsToTheBagOnceAndASecondOneThatDayIsRefused()
         {
             using (Boot())
             {
@@ -174,28 +182,48 @@ namespace Game.Tests
                 Assert.True(panel.m_uiObj.activeSelf);
                 Assert.True(panel.m_receiveBtn.gameObject.activeSelf);
 
-                Click(panel.m_receiveBtn);
+                // day 1 through the video ad: its 50 coins doubled
+                Click(panel.m_AdBtn);
                 Assert.True(EngineLoop.RunUntil(() => tips.Count == 1, 300));
                 Assert.Equal("签到成功", tips[0]);
-                ObjSign record = Singleton<GamePlayer>.Instance.PlayerObj.Sign;
+                ObjPlayer player = Singleton<GamePlayer>.Instance.PlayerObj;
+                ObjSign record = player.Sign;
                 Assert.Equal(1, record.SignedDay);
                 Assert.False(record.CanSignToday);
                 Assert.False(panel.m_btnGrid.gameObject.activeSelf);
                 Assert.True(panel.GetSignItem(1).m_recived.gameObject.activeSelf);
+                Assert.Equal(100, player.FindItemInBag(1000001).Count);
 
                 sign.Sign(false);
                 Assert.True(EngineLoop.RunUntil(() => tips.Count == 2, 300));
                 Assert.Equal("今天已经签到过了", tips[1]);
-                Assert.Equal(1, Singleton<GamePlayer>.Instance.PlayerObj.Sign.SignedDay);
+                Assert.Equal(1, player.Sign.SignedDay);
+
+                // a day later (the last sign-in moved back a day, on the server and in the save) day 2's 60 coins are added
+                MinesWorld.LastSignTime -= 86400;
+                record.LastSignTime -= 86400;
+                Click(panel.m_return);
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(SystemEventKind.SignUIShow));
+                Assert.True(panel.m_btnGrid.gameObject.activeSelf);
+                Click(panel.m_receiveBtn);
+                Assert.True(EngineLoop.RunUntil(() => tips.Count == 3, 300));
+                Assert.Equal(2, player.Sign.SignedDay);
+                Assert.Equal(160, player.FindItemInBag(1000001).Count);
             }
         }
 
 
         [Fact]
-        public void AnEndlessRunGrowsItsBoardAfterAWonLevelAndSavesItsRecordWhenLost()
+        public void AnEndlessRunGrowsItsBoardAfterAWonLevelAndSavesItsRecordWhenLost_RankedAmongThePlayersRecords()
         {
             using (StandInServer server = Boot())
             {
+                // two other players' records on the server: Ann above any score and quicker on level 1, Bo below both
+                MinesWorld.Players.Add(Other("7", "Ann", 1000000, 0.5f));
+                MinesWorld.Players.Add(Other("8", "Bo", 0, 1000f));
+                var replies = new List<CSMsgResBody>();
+                foreach (Type reply in new[] { typeof(CSResStartLevelGame), typeof(CSResSaveGameRecord) })
+                    GameSystem.EventMgr.AddListener(CSProtoExtension.GetProtocolID(reply), evt => { replies.Add(((CSMsgResponse)evt.GetParam1()).Body); return false; });
                 var scene = new Scene("Battle");
                 MineBattleController ctrl = scene.Add<MineBattleController>();
                 UIBorad board = scene.Add<UIBorad>();
@@ -203,6 +231,7 @@ namespace Game.Tests
                 UIDoubleTime nextLevel = scene.Add<UIDoubleTime>();
                 UIBattleDoubleCoins coins = scene.Add<UIBattleDoubleCoins>();
                 UIFailedResult failed = scene.Add<UIFailedResult>();
+                UILevelUsedTimeList times = scene.Add<UILevelUsedTimeList>();
                 scene.Add<UIGameInfo>();
                 scene.Build();
                 GameRoot.SwitchToState(EGameStateType.MainHome);
@@ -214,6 +243,10 @@ namespace Game.Tests
                 UIElement[] cells = board.m_elementGrid.GetComponentsInChildren<UIElement>();
                 Assert.Equal(64, cells.Length);
                 Assert.Equal(10, cells.Count(e => e.isMine));
+                // the level's start brings the players' times on it, quickest first
+                Assert.True(EngineLoop.RunUntil(() => replies.Count == 1, 300));
+                Assert.Equal(2u, replies[0].StartLevelGame.useTimeRankInfo.allPlayerCount);
+                Assert.Equal(new[] { "7", "8" }, replies[0].StartLevelGame.useTimeRankInfo.levelUseTimeDatas.Select(t => t.playerID));
                 foreach (UIElement e in cells.Where(e => !e.isMine))
                 {
                     if (e.State == ElementState.Cover) Click(e);
@@ -241,6 +274,17 @@ namespace Game.Tests
                 CSGameRecord saved = server.Requests.OfType<CSReqSaveGameRecord>().Single().gameRecord;
                 Assert.Equal(1u, saved.baseLevel);
                 Assert.Equal(2u, saved.levelRecords.Single().levelID);
+                Assert.True(EngineLoop.RunUntil(() => replies.Any(r => r.SaveGameRecord != null), 300));
+                Assert.Equal(2u, replies.Last(r => r.SaveGameRecord != null).SaveGameRecord.bestRecord.rank);
+
+                // the used-time list: level 1, passed in the run's time until then, second of three behind Ann
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventDef.EVT_ON_LEVEL_USED_TIME_LIST_SHOWED));
+                Assert.True(EngineLoop.RunUntil(() => times.m_grid.GetComponentsInChildren<UILevelUsedTimeItem>().Length == 1, 300));
+                UILevelUsedTimeItem level1 = times.m_grid.GetComponentsInChildren<UILevelUsedTimeItem>().Single();
+                Assert.Equal("第1关", level1.m_level.Text);
+                Assert.Equal("Ann", level1.m_topPlayerName.Text);
+                Assert.Equal("第2名", level1.m_myRank.Text);
+                Assert.Equal(server.Requests.OfType<CSReqUpdateMilestone>().Single().levelUsedTime.ToString("F2") + "秒", level1.m_myUsedTime.Text);
             }
         }
 
