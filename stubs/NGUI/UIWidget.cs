@@ -6,10 +6,10 @@ using UnityEngine;
 
 public class UIWidget : UIRect
 {
-    protected Color mColor = Color.white;
-    protected int mWidth = 100;
-    protected int mHeight = 100;
-    protected int mDepth = 0;
+    [HideInInspector][SerializeField] protected Color mColor = Color.white;
+    [HideInInspector][SerializeField] protected int mWidth = 100;
+    [HideInInspector][SerializeField] protected int mHeight = 100;
+    [HideInInspector][SerializeField] protected int mDepth = 0;
     protected Material mMat;
 
     public Color color { get { return mColor; } set { mColor = value; } }

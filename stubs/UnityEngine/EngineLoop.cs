@@ -18,8 +18,8 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit: the current (or next) frame ends with Quit().</summary>
         public static bool QuitRequested { get; internal set; }
 
-        /// <summary>One frame: time; Starts; FixedUpdate; Update; coroutines; nav agents; scene operations; LateUpdate;
-        /// end-of-frame coroutines; Invokes; deferred Destroys.</summary>
+        /// <summary>One frame: time; Starts; FixedUpdate; Update; coroutines; animation events; nav agents; scene operations;
+        /// LateUpdate; end-of-frame coroutines; Invokes; deferred Destroys.</summary>
         public static void Step()
         {
             if (FrameSleepMilliseconds > 0) Thread.Sleep(FrameSleepMilliseconds);
@@ -29,6 +29,7 @@ namespace UnityEngine
             Engine.ResumeCoroutines(Engine.Phase.Fixed);
             Engine.Broadcast("Update");
             Engine.ResumeCoroutines(Engine.Phase.Update);
+            Animation.FireEvents();
             AI.NavMeshAgent.MoveAll(Time.deltaTime);
             SceneManager.ProcessOperations();
             Engine.Broadcast("LateUpdate");

@@ -35,6 +35,21 @@ namespace Game.Tests
                 FSMFactory.CreateDefaultData(), clips, model.name);
         }
 
+        /// <summary>An archer made as the demo scenes make one. Its bird model stands in for the prefab: an object with its
+        /// mouth bone, whose default clip is the idle one of its folder (the clips, art, are not shipped), in the pool; so
+        /// are the shot's and the hit's effects.</summary>
+        static Character Archer(string tag, float x)
+        {
+            var model = new GameObject("p_bird_3_first");
+            model.AddComponent<Animation>().clip = ResLoader.Load<AnimationClip>("Skills/Model/meshes/pets/birds/p_ba_001/Root_NormalRest");
+            new GameObject("Node_Mouth").transform.SetParent(model.transform, false);
+            Singleton<ObjectPool>.Instance.Add(model);
+            foreach (string effect in new[] { "ability_poison_01", "ability_CleanOut" })
+                Singleton<ObjectPool>.Instance.Add(new GameObject(effect));
+            return Singleton<GameCharacterManager>.Instance.CreateCharacterArcher(tag, new Vector3(x, 0, 0),
+                FSMFactory.CreateDefaultData(), CharacterAnimationParams.ExampleBird(), model.name);
+        }
+
         static List<FSMStateId> States(Character character)
         {
             var states = new List<FSMStateId>();
@@ -68,6 +83,18 @@ namespace Game.Tests
             Assert.Equal(new[] { FSMStateId.Pursue, FSMStateId.Attack }, p2States.Take(2));
             Assert.Equal(new[] { FSMStateId.Death, FSMStateId.CharacterOver }, p2States.Skip(p2States.Count - 2));
             Assert.False(p1.IsDeath);
+        }
+
+        [Fact]
+        public void AnArchersShotLeavesOnItsAttackClipsEventAndHitsItsTarget()
+        {
+            NewScene();
+            Character archer = Archer("Player01", 0f);
+            Character target = Warrior("Player02", 15f);
+
+            // GameControl's start puts an event at 0.3 s on the attack clip; the archer's attack shoots only when it comes
+            Assert.True(EngineLoop.RunUntil(() => archer.AtkMgr.m_alreadyAttackTimes == 1, 300));
+            Assert.True(target.DataManager.ShieldCur < 30f);
         }
 
         [Theory]

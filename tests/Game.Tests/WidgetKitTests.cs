@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +46,26 @@ namespace Game.Tests
             Assert.Equal("OK", label.GetComponent<UILabel>().text);
             Assert.Equal(LANGUAGE.ENGLISH, chooser.m_curLanguageBtn.m_language);
             Assert.Equal((int)LANGUAGE.ENGLISH, PlayerPrefs.GetInt("LANGUAGE"));
+        }
+
+        [Fact]
+        public void ATabBarLaysItsTabsOutByTheWidthOfTheirCopiedWidgets()
+        {
+            EngineLoop.Reset();
+            var prefab = new GameObject("tab").AddComponent<DemoTabSimpleItem>();
+            prefab.gameObject.AddComponent<UISprite>().width = 60;
+            var barObject = new GameObject("tabs");
+            barObject.SetActive(false);
+            var bar = barObject.AddComponent<DaldanexTabSimple>();
+            bar.m_tabPrefab = prefab;
+            bar.m_tabsRoot = new GameObject("root");
+            bar.m_highLight = new GameObject("highlight").AddComponent<UISprite>();
+            bar.m_tabCount = 3;
+
+            barObject.SetActive(true);
+
+            Assert.Equal(new[] { 0f, 70f, 140f }, bar.m_tabs.Select(t => t.transform.localPosition.x));
+            Assert.All(bar.m_tabs, t => Assert.Equal(60, t.GetComponent<UISprite>().width));
         }
     }
 }

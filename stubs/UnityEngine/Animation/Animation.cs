@@ -1,6 +1,8 @@
 // Stand-in for Unity's animation types: legacy Animation with AnimationState/AnimationClip/AnimationEvent, Animator
 // with its parameters and states, AnimationCurve and Keyframe. Playing is tracked in game time (a state plays for its
-// clip's length unless it loops); no curves are applied to objects (clips are engine assets, not here).
+// clip's length unless it loops); each frame, the AnimationEvents of a playing clip whose time playback has passed are
+// called by name on the object playing it, as SendMessage does; no curves are applied to objects (clips are engine
+// assets, not here).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +40,7 @@ namespace UnityEngine
     [Serializable]
     public sealed class AnimationState
     {
-        [NonSerialized] float m_time, m_since;
+        [NonSerialized] float m_time, m_since, m_eventsFrom;
         [NonSerialized] bool m_enabled;
         internal AnimationState(AnimationClip clip, string name) { this.clip = clip; this.name = name; wrapMode = clip != null ? clip.wrapMode : WrapMode.Default; }
 
@@ -56,7 +58,7 @@ namespace UnityEngine
         public float time
         {
             get { return m_enabled ? m_time + (Time.time - m_since) * speed : m_time; }
-            set { m_time = value; m_since = Time.time; }
+            set { m_time = value; m_since = Time.time; m_eventsFrom = value; }
         }
         public float normalizedTime { get { return length > 0f ? time / length : 1f; } set { time = value * length; } }
         public bool enabled
@@ -75,10 +77,33 @@ namespace UnityEngine
                 return m_enabled;
             }
         }
+
+        /// <summary>Played from its start: its events from time 0 on are still to come.</summary>
+        internal void Started() { m_eventsFrom = float.NegativeInfinity; }
+
+        /// <summary>The clip's events that playback has passed since the last call (a looping state's at each round),
+        /// in order; playback of a state that does not loop stops at the clip's end.</summary>
+        internal List<AnimationEvent> PassedEvents()
+        {
+            var passed = new List<AnimationEvent>();
+            if (clip == null) return passed;
+            float from = m_eventsFrom, to = time, len = length;
+            bool loop = wrapMode == WrapMode.Loop && len > 0f;
+            if (!loop) to = Math.Min(to, len);
+            m_eventsFrom = to;
+            for (float round = loop ? (float)Math.Floor(Math.Max(from, 0f) / len) * len : 0f; round <= to; round += len)
+            {
+                foreach (AnimationEvent e in clip.events)
+                    if (e.time + round > from && e.time + round <= to) passed.Add(e);
+                if (!loop) break;
+            }
+            return passed;
+        }
     }
 
     public sealed class Animation : Behaviour, IEnumerable
     {
+        static readonly List<Animation> s_played = new List<Animation>();
         List<AnimationState> m_states = new List<AnimationState>();
         [SerializeField] AnimationClip m_clip;
 
@@ -117,7 +142,20 @@ namespace UnityEngine
             s.time = s.speed < 0f ? s.length : 0f;
             s.weight = 1f;
             s.enabled = true;
+            s.Started();
+            if (!s_played.Contains(this)) s_played.Add(this);
             return true;
+        }
+
+        /// <summary>Each frame (after Update): calls the events playback has passed on the objects playing the clips.</summary>
+        internal static void FireEvents()
+        {
+            s_played.RemoveAll(a => a == null);
+            foreach (Animation a in s_played.ToArray())
+                if (a != null && a.isActiveAndEnabled)
+                    foreach (AnimationState s in a.m_states.ToArray())
+                        foreach (AnimationEvent e in s.PassedEvents())
+                            a.gameObject.SendMessage(e.functionName, e);
         }
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
