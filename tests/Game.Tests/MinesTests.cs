@@ -19,6 +19,7 @@ namespace Game.Tests
         static StandInServer Boot()
         {
             var server = new StandInServer(0);
+            MinesWorld.Reset();
             StartTests.Boot(false).m_startState = EGameStateType.Root;
             EngineLoop.FrameSleepMilliseconds = 1;
             EngineLoop.Step();
@@ -30,6 +31,33 @@ namespace Game.Tests
         static void Click(Component c)
         {
             c.gameObject.SendMessage("OnClick");
+        }
+
+        /// <summary>Another player on the server, with a best endless run of that score and a time on level 1.</summary>
+        static MinesWorld.Player Other(string id, string name, uint score, float level1Time)
+        {
+            var player = new MinesWorld.Player { ID = id, Name = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(name)), Best = new CSBestRecord { score = score } };
+            player.LevelTimes[1] = level1Time;
+            return player;
+        }
+
+        /// <summary>Enters the main home, whose level battle system makes its state machine on finding the battle scene.</summary>
+        static void EnterLevelBattleSys()
+        {
+            LevelBattleStateSys stale = LevelBattleStateSys.Instance;
+            GameRoot.SwitchToState(EGameStateType.MainHome);
+            Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance != stale, 300));
+        }
+
+        /// <summary>Taps every safe cell of the level board still covered, and waits for the round's end.</summary>
+        static void Win(UILevelBorad board)
+        {
+            foreach (UIElement2 e in board.m_elementGrid.GetComponentsInChildren<UIElement2>().Where(e => !e.isMine && !e.IsEmpty()))
+            {
+                if (e.State == ElementState.Cover) Click(e);
+                EngineLoop.Run(2);
+            }
+            Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.End, 600));
         }
 
         [Fact]
@@ -45,8 +73,7 @@ namespace Game.Tests
                 scene.Add<UILevelBattle>();
                 scene.Add<UIGameInfo>();
                 scene.Build();
-                GameRoot.SwitchToState(EGameStateType.MainHome);
-                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance != null, 300));
+                EnterLevelBattleSys();
 
                 GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterLevelBattle));
                 Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
@@ -60,18 +87,16 @@ namespace Game.Tests
                 Assert.Equal(3, cells.Count(e => e.isMine));
                 Assert.All(cells.Where(e => e.isMine), e => Assert.False(e.IsEmpty()));
 
-                // the first uncover is safe; then a safe cell with no mine around opens every neighbour
-                Click(cell(2, 2));
-                EngineLoop.Run(5);
-                Assert.True(cell(2, 2).IsVisited());
-                UIElement2 zero = cells.FirstOrDefault(e => e.IsVisited() && e.NearMineCount == 0)
-                    ?? cells.First(e => e.State == ElementState.Cover && !e.isMine && e.NearMineCount == 0);
-                if (!zero.IsVisited()) Click(zero);
+                // a safe cell with no mine around, beside a switched-off corner, opens every neighbour on the board;
+                // the score counts the opened cells only (each worth the base score, the combo being 1)
                 Func<UIElement2, IEnumerable<UIElement2>> around = e =>
-                    cells.Where(n => n != e && Math.Abs(n.Row - e.Row) <= 1 && Math.Abs(n.Column - e.Column) <= 1 && !n.IsEmpty());
-                Assert.True(EngineLoop.RunUntil(() => around(zero).All(n => n.IsVisited()), 30));
+                    cells.Where(n => n != e && Math.Abs(n.Row - e.Row) <= 1 && Math.Abs(n.Column - e.Column) <= 1);
+                UIElement2 zero = cells.First(e => !e.isMine && !e.IsEmpty() && e.NearMineCount == 0 && around(e).Any(n => n.IsEmpty()));
+                Click(zero);
+                Assert.True(EngineLoop.RunUntil(() => around(zero).Where(n => !n.IsEmpty()).All(n => n.IsVisited()), 30));
+                EngineLoop.Run(30);
                 int score = ctrl.TotalScore;
-                Assert.True(score > 0);
+                Assert.Equal(cells.Count(e => e.IsVisited()) * DICT_CLINET_CONST.Para[5].VALUE0, score);
                 Assert.Equal(score.ToString(), scene.Get<UIGameInfo>().m_uiScore.m_scoreLabel.Text);
 
                 // a mine takes the only life: the revive offer is declined and the round ends
@@ -95,7 +120,50 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ADaysSignInIsGrantedOnceAndRefusedTheSecondTime()
+        public void AWonLevelAddsItsCoinsToTheBagAndOpensItsDifficultyLevel()
+        {
+            using (StandInServer server = Boot())
+            {
+                var scene = new Scene("BattleLevel");
+                scene.Add<LevelBattleController>();
+                UILevelBorad board = scene.Add<UILevelBorad>();
+                UILevelSuccessResult success = scene.Add<UILevelSuccessResult>();
+                scene.Add<UILevelBattle>();
+                scene.Add<UIGameInfo>();
+                scene.Build();
+                EnterLevelBattleSys();
+                ObjPlayer player = Singleton<GamePlayer>.Instance.PlayerObj;
+
+                // level 1 won: the server hands its coins back into the bag
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterLevelBattle));
+                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
+                Win(board);
+                Assert.True(EngineLoop.RunUntil(() => success.m_uiObj.activeSelf && player.FindItemInBag(1000001) != null, 600));
+                CSReqUpdateLevelRecord won = server.Requests.OfType<CSReqUpdateLevelRecord>().Single();
+                Assert.Equal(0u, won.isLose);
+                uint coins = won.Rewards.Single(r => r.ID == 1000001).Count;
+                Assert.True(coins > 0);
+                Assert.Equal((int)coins, player.FindItemInBag(1000001).Count);
+                Assert.Equal(1, player.BattleObj.LevelBattleMilestone.BaseLevel);
+
+                // the difficulty mode then plays its table's first level: level 1's board with 5 mines
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterDifficultyLevelBattle));
+                Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
+                UIElement2[] cells = board.m_elementGrid.GetComponentsInChildren<UIElement2>();
+                Assert.Equal(4, cells.Count(e => e.IsEmpty()));
+                Assert.Equal(5, cells.Count(e => e.isMine));
+                Win(board);
+                Assert.True(EngineLoop.RunUntil(() => server.Requests.OfType<CSReqUpdateLevelRecord>().Count() == 2, 600));
+                CSReqUpdateLevelRecord hard = server.Requests.OfType<CSReqUpdateLevelRecord>().Last();
+                Assert.Equal(GameType.GAME_DIFFICULTY, hard.gameType);
+                Assert.Equal(0u, hard.isLose);
+                Assert.True(EngineLoop.RunUntil(() => player.FindItemInBag(1000001).Count == coins + hard.Rewards.Single().Count, 300));
+                Assert.Equal(1, player.BattleObj.DifficultyMilestone.BaseLevel);
+            }
+        }
+
+        [Fact]
+        public void EachDaysSignInAddsItsCoinsToTheBagOnceAndASecondOneThatDayIsRefused()
         {
             using (Boot())
             {
@@ -114,28 +182,48 @@ namespace Game.Tests
                 Assert.True(panel.m_uiObj.activeSelf);
                 Assert.True(panel.m_receiveBtn.gameObject.activeSelf);
 
-                Click(panel.m_receiveBtn);
+                // day 1 through the video ad: its 50 coins doubled
+                Click(panel.m_AdBtn);
                 Assert.True(EngineLoop.RunUntil(() => tips.Count == 1, 300));
                 Assert.Equal("签到成功", tips[0]);
-                ObjSign record = Singleton<GamePlayer>.Instance.PlayerObj.Sign;
+                ObjPlayer player = Singleton<GamePlayer>.Instance.PlayerObj;
+                ObjSign record = player.Sign;
                 Assert.Equal(1, record.SignedDay);
                 Assert.False(record.CanSignToday);
                 Assert.False(panel.m_btnGrid.gameObject.activeSelf);
                 Assert.True(panel.GetSignItem(1).m_recived.gameObject.activeSelf);
+                Assert.Equal(100, player.FindItemInBag(1000001).Count);
 
                 sign.Sign(false);
                 Assert.True(EngineLoop.RunUntil(() => tips.Count == 2, 300));
                 Assert.Equal("今天已经签到过了", tips[1]);
-                Assert.Equal(1, Singleton<GamePlayer>.Instance.PlayerObj.Sign.SignedDay);
+                Assert.Equal(1, player.Sign.SignedDay);
+
+                // a day later (the last sign-in moved back a day, on the server and in the save) day 2's 60 coins are added
+                MinesWorld.LastSignTime -= 86400;
+                record.LastSignTime -= 86400;
+                Click(panel.m_return);
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(SystemEventKind.SignUIShow));
+                Assert.True(panel.m_btnGrid.gameObject.activeSelf);
+                Click(panel.m_receiveBtn);
+                Assert.True(EngineLoop.RunUntil(() => tips.Count == 3, 300));
+                Assert.Equal(2, player.Sign.SignedDay);
+                Assert.Equal(160, player.FindItemInBag(1000001).Count);
             }
         }
 
 
         [Fact]
-        public void AnEndlessRunGrowsItsBoardAfterAWonLevelAndSavesItsRecordWhenLost()
+        public void AnEndlessRunGrowsItsBoardAfterAWonLevelAndSavesItsRecordWhenLost_RankedAmongThePlayersRecords()
         {
             using (StandInServer server = Boot())
             {
+                // two other players' records on the server: Ann above any score and quicker on level 1, Bo below both
+                MinesWorld.Players.Add(Other("7", "Ann", 1000000, 0.5f));
+                MinesWorld.Players.Add(Other("8", "Bo", 0, 1000f));
+                var replies = new List<CSMsgResBody>();
+                foreach (Type reply in new[] { typeof(CSResStartLevelGame), typeof(CSResSaveGameRecord) })
+                    GameSystem.EventMgr.AddListener(CSProtoExtension.GetProtocolID(reply), evt => { replies.Add(((CSMsgResponse)evt.GetParam1()).Body); return false; });
                 var scene = new Scene("Battle");
                 MineBattleController ctrl = scene.Add<MineBattleController>();
                 UIBorad board = scene.Add<UIBorad>();
@@ -143,6 +231,7 @@ namespace Game.Tests
                 UIDoubleTime nextLevel = scene.Add<UIDoubleTime>();
                 UIBattleDoubleCoins coins = scene.Add<UIBattleDoubleCoins>();
                 UIFailedResult failed = scene.Add<UIFailedResult>();
+                UILevelUsedTimeList times = scene.Add<UILevelUsedTimeList>();
                 scene.Add<UIGameInfo>();
                 scene.Build();
                 GameRoot.SwitchToState(EGameStateType.MainHome);
@@ -154,6 +243,10 @@ namespace Game.Tests
                 UIElement[] cells = board.m_elementGrid.GetComponentsInChildren<UIElement>();
                 Assert.Equal(64, cells.Length);
                 Assert.Equal(10, cells.Count(e => e.isMine));
+                // the level's start brings the players' times on it, quickest first
+                Assert.True(EngineLoop.RunUntil(() => replies.Count == 1, 300));
+                Assert.Equal(2u, replies[0].StartLevelGame.useTimeRankInfo.allPlayerCount);
+                Assert.Equal(new[] { "7", "8" }, replies[0].StartLevelGame.useTimeRankInfo.levelUseTimeDatas.Select(t => t.playerID));
                 foreach (UIElement e in cells.Where(e => !e.isMine))
                 {
                     if (e.State == ElementState.Cover) Click(e);
@@ -181,6 +274,17 @@ namespace Game.Tests
                 CSGameRecord saved = server.Requests.OfType<CSReqSaveGameRecord>().Single().gameRecord;
                 Assert.Equal(1u, saved.baseLevel);
                 Assert.Equal(2u, saved.levelRecords.Single().levelID);
+                Assert.True(EngineLoop.RunUntil(() => replies.Any(r => r.SaveGameRecord != null), 300));
+                Assert.Equal(2u, replies.Last(r => r.SaveGameRecord != null).SaveGameRecord.bestRecord.rank);
+
+                // the used-time list: level 1, passed in the run's time until then, second of three behind Ann
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(GameEventDef.EVT_ON_LEVEL_USED_TIME_LIST_SHOWED));
+                Assert.True(EngineLoop.RunUntil(() => times.m_grid.GetComponentsInChildren<UILevelUsedTimeItem>().Length == 1, 300));
+                UILevelUsedTimeItem level1 = times.m_grid.GetComponentsInChildren<UILevelUsedTimeItem>().Single();
+                Assert.Equal("第1关", level1.m_level.Text);
+                Assert.Equal("Ann", level1.m_topPlayerName.Text);
+                Assert.Equal("第2名", level1.m_myRank.Text);
+                Assert.Equal(server.Requests.OfType<CSReqUpdateMilestone>().Single().levelUsedTime.ToString("F2") + "秒", level1.m_myUsedTime.Text);
             }
         }
 
@@ -267,6 +371,12 @@ namespace Game.Tests
                 if (c is UIBorad endlessBoard) endlessBoard.m_mineScanLine.gameObject.AddComponent<TweenPosition>();
                 if (c is UILevelBorad board) board.m_mineScanLine.gameObject.AddComponent<TweenPosition>();
                 if (c is UICombo combo) combo.m_combo_shake.gameObject.AddComponent<TweenScale>();
+                if (c is UILevelSuccessResult won) won.m_coinsTween = won.m_coinIcon.AddComponent<TweenScale>();
+                if (c is FlyScore fly)
+                {
+                    fly.m_tween.eventReceiver = fly.gameObject;
+                    fly.m_tween.callWhenFinished = "OnFinished";
+                }
                 if (c is UIWatchAdTips tips)
                 {
                     tips.m_tweensObj.AddComponent<TweenPosition>().tweenGroup = (int)UITweenerGroup.Show;
