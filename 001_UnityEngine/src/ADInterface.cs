@@ -23,4 +23,6 @@ public enum AdScene {
     Restart, // 重新开始
     NextLevel, // 下一关
     SignActivit, // 签到双倍
+    // puzzle
+    ExchangeShop, // 兑换商店
 }

@@ -39,6 +39,31 @@ public partial class GamePlayer : Singleton<GamePlayer>
     }
 
     /// <summary>
+    /// Takes what the server pushes of the player's record (CSNotifyUpdateGameCharInfo) into it: items at their new
+    /// counts, each pet (a new one set up) with what it wears, and all the decorations owned.
+    /// </summary>
+    public void UpdateCharInfo(csproto.CSNotifyUpdateGameCharInfo charInfo)
+    {
+        ObjPlayer recoder = Singleton<GameSaver>.Instance.Recoder;
+        foreach (csproto.CSItemInfo item in charInfo.items)
+        {
+            recoder.Bag.UpdateItem((int)item.id, (int)item.count);
+        }
+        foreach (csproto.CSGamePetInfo petInfo in charInfo.pets)
+        {
+            ObjPet pet = recoder.FindPet((int)petInfo.id);
+            if (pet == null)
+            {
+                pet = new ObjPet();
+                pet.InitPet((int)petInfo.id);
+                recoder.Bag.Pets.Add(pet);
+            }
+            pet.UpdateDecorations(petInfo.decorations.ConvertAll(id => (int)id));
+        }
+        recoder.Bag.Decorations = charInfo.decorations.ConvertAll(id => (int)id);
+    }
+
+    /// <summary>
     /// puzzle: the player plays as a guest (no account logged in); a guest may not buy in the shop.
     /// </summary>
     public bool IsGuest

@@ -59,6 +59,7 @@ public class GameShare : UnitySingleton<GameShare>
             string shareModule = state.ToString();
             string platform = type.ToString();
             UnitySingleton<GameDataManager>.Instance.ShareFinished(shareModule, platform);
+            Singleton<GameSaver>.Instance.Recoder.Share.ShareGameSuccess();
         }
         else if (state == ResponseState.Fail)
         {

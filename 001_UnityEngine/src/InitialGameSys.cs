@@ -12,8 +12,15 @@ public class InitialGameSys : GameSystem
     {
         return new SysEventData[]
         {
-
+            new SysEventData(CSProtoExtension.GetProtocolID(typeof(CSNotifyUpdateGameCharInfo)), UpdateCharInfo),
         };
+    }
+
+    // puzzle: the server's push of a change in the player's record
+    bool UpdateCharInfo(IEvent evt)
+    {
+        Singleton<GamePlayer>.Instance.UpdateCharInfo(((CSMsgResponse)evt.GetParam1()).Body.updateCharInfo);
+        return false;
     }
     
     void LoadScene()

@@ -22,6 +22,8 @@ public class TGSDKAD : ADInterface
         m_adScenes.Add(AdScene.Restart, "YOUR_RESTART_SCENE_ID");
         m_adScenes.Add(AdScene.NextLevel, "YOUR_NEXT_LEVEL_SCENE_ID");
         m_adScenes.Add(AdScene.SignActivit, "YOUR_SIGN_ACTIVITY_SCENE_ID");
+        // puzzle
+        m_adScenes.Add(AdScene.ExchangeShop, "YOUR_EXCHANGE_SHOP_SCENE_ID");
     }
 
     public void Init()

@@ -130,7 +130,7 @@ public class UIExchangeShop : UIBase
     {
         //播放广告前打一个点
         GameDataManager.Instance.AdBegin("兑换商店");
-        Advertising.Instance.ShowAD(AdScene.None, finished => { if (finished) GetRewardAfterVideoCompleted(); });
+        Advertising.Instance.ShowAD(AdScene.ExchangeShop, finished => { if (finished) GetRewardAfterVideoCompleted(); });
     }
 
     /// <summary>

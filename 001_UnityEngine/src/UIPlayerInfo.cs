@@ -35,6 +35,7 @@ public class UIPlayerInfo : UIBase {
 		UIEventListener.Get( m_closeBtn.gameObject ).onClick 						= OnClick_ClosePlayerInfo;
 		UIEventListener.Get( m_enterRoleRankSys.gameObject ).onClick 				= OnClick_EnterRoleRankSys;
 		UIEventListener.Get( m_changeNameBtn.gameObject ).onClick 					= OnClick_ChangePlayerName;
+		UIEventListener.Get( m_logOutBtn.gameObject ).onClick 						= OnClick_AccountLogOut;
 	}
 	/// <summary>
 	/// Finds the name panel by search, so it must exist in the scene.

@@ -1,16 +1,18 @@
 // The stand-in server's answers to the code-puzzle screens of part 2: the custom-level hall and its
 // matches and challenges, rankings, achievements, the exchange shop (pets, decorations), the shop and its
 // payments, player info and name, the guide and sharing. What the server would hold in its database for
-// them (the players' custom maps, the ranked players, the player's achievement level and daily matches) is
-// kept in PuzzleWorld, which begins empty; the other answers are made from the request and the game's tables.
+// them (the players' custom maps, the ranked players, the player's achievement level and daily matches, the
+// player's bag and pets, the day of the last share) is kept in PuzzleWorld, which begins empty; the other
+// answers are made from the request and the game's tables. A change in the player's bag or pets is pushed to
+// the client (CSNotifyUpdateGameCharInfo) before the reply.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using csproto;
 
 /// <summary>
-/// The server's records for the puzzle screens: one player, the custom maps players have made (with the map
-/// itself and its capture), the players of the season ranking.
+/// The server's records for the puzzle screens: one player (with the items it holds, its pets and the day it last
+/// shared), the custom maps players have made (with the map itself and its capture), the players of the season ranking.
 /// </summary>
 public static class PuzzleWorld
 {
@@ -31,6 +33,14 @@ public static class PuzzleWorld
     public static uint UploadMapLimit = 5;
     public const int MaxMatchCount = 3;
     public const int BuyMatchTimePrice = 5;
+    /// <summary>The player's bag: item id to count.</summary>
+    public static readonly Dictionary<int, uint> Bag = new Dictionary<int, uint>();
+    /// <summary>The pets the player owns, with the decorations each wears.</summary>
+    public static readonly List<CSGamePetInfo> Pets = new List<CSGamePetInfo>();
+    public static DateTime LastShareDay;
+    /// <summary>What an ad watched in the exchange shop gives: pet coins.</summary>
+    public const int PetCoin = 220101;
+    public const uint AdCoins = 10;
 
     public static void Reset()
     {
@@ -40,6 +50,34 @@ public static class PuzzleWorld
         AchievementLevel = 0;
         DailyMatchCount = 0;
         UploadMapLimit = 5;
+        Bag.Clear();
+        Pets.Clear();
+        LastShareDay = DateTime.MinValue;
+    }
+
+    public static uint Count(int id)
+    {
+        uint count;
+        Bag.TryGetValue(id, out count);
+        return count;
+    }
+
+    /// <summary>Takes an exchange row's price from the bag; false (nothing taken) when the player holds too few.</summary>
+    public static bool Pay(EXCHANGE_SHOP_DATA row)
+    {
+        if (Count(row.SPEND_ITEM) < row.SPEND_ITEM_COUNT) return false;
+        Bag[row.SPEND_ITEM] = Count(row.SPEND_ITEM) - (uint)row.SPEND_ITEM_COUNT;
+        return true;
+    }
+
+    /// <summary>The push of the player's record: those items at their counts, every pet, every decoration owned.</summary>
+    public static CSNotifyUpdateGameCharInfo CharInfo(params int[] items)
+    {
+        var info = new CSNotifyUpdateGameCharInfo();
+        info.items.AddRange(items.Select(id => new CSItemInfo { id = (uint)id, count = Count(id) }));
+        info.pets.AddRange(Pets);
+        info.decorations.AddRange(Bag.Keys.Where(id => DICT_DECORATIONS.Para.ContainsKey(id)).Select(id => (uint)id));
+        return info;
     }
 
     public static CustomMap Find(string mapID)
@@ -236,9 +274,15 @@ public partial class Handlers
 
     // exchange shop: pets and decorations
 
-    static CSResBuyNewPet Handle(CSReqBuyNewPet req)
+    /// <summary>A pet not owned yet, for its price in coins; refused when the player holds too few.</summary>
+    static object[] Handle(CSReqBuyNewPet req)
     {
-        return new CSResBuyNewPet { result = DICT_EXCHANGE_SHOP.Para.ContainsKey((int)req.exchangeItemID) ? 1u : 0u };
+        EXCHANGE_SHOP_DATA row;
+        if (!DICT_EXCHANGE_SHOP.Para.TryGetValue((int)req.exchangeItemID, out row) || PuzzleWorld.Pets.Exists(p => p.id == row.REWARD)
+            || !PuzzleWorld.Pay(row))
+            return new object[] { new CSResBuyNewPet { result = 0 } };
+        PuzzleWorld.Pets.Add(new CSGamePetInfo { id = (uint)row.REWARD });
+        return new object[] { PuzzleWorld.CharInfo(row.SPEND_ITEM), new CSResBuyNewPet { result = 1 } };
     }
 
     static CSResChangeMainPet Handle(CSReqChangeMainPet req)
@@ -246,14 +290,37 @@ public partial class Handlers
         return new CSResChangeMainPet { result = DICT_PETS.Para.ContainsKey((int)req.petID) ? 1u : 0u };
     }
 
-    static CSResBuyNewDecoration Handle(CSReqBuyNewDecoration req)
+    /// <summary>A decoration not owned yet, for its price in coins; refused when the player holds too few.</summary>
+    static object[] Handle(CSReqBuyNewDecoration req)
     {
-        return new CSResBuyNewDecoration { result = DICT_EXCHANGE_SHOP.Para.ContainsKey((int)req.exchangeItemID) ? 1u : 0u };
+        EXCHANGE_SHOP_DATA row;
+        if (!DICT_EXCHANGE_SHOP.Para.TryGetValue((int)req.exchangeItemID, out row) || PuzzleWorld.Count(row.REWARD) > 0
+            || !PuzzleWorld.Pay(row))
+            return new object[] { new CSResBuyNewDecoration { result = 0 } };
+        PuzzleWorld.Bag[row.REWARD] = 1;
+        return new object[] { PuzzleWorld.CharInfo(row.SPEND_ITEM, row.REWARD), new CSResBuyNewDecoration { result = 1 } };
     }
 
-    static CSResUpdatePetDecorations Handle(CSReqUpdatePetDecorations req)
+    /// <summary>What a pet the player owns wears now; refused for a decoration the player does not own.</summary>
+    static object[] Handle(CSReqUpdatePetDecorations req)
     {
-        return new CSResUpdatePetDecorations { result = Result.Success };
+        CSGamePetInfo pet = PuzzleWorld.Pets.Find(p => p.id == req.petID);
+        if (pet == null || req.dressUp.Exists(id => PuzzleWorld.Count((int)id) == 0))
+            return new object[] { new CSResUpdatePetDecorations { result = Result.Fail } };
+        pet.decorations.Clear();
+        pet.decorations.AddRange(req.dressUp);
+        return new object[] { PuzzleWorld.CharInfo(), new CSResUpdatePetDecorations { result = Result.Success } };
+    }
+
+    /// <summary>An ad watched to its end gives the exchange shop's coins.</summary>
+    static object[] Handle(CSReqWatchAdvertisement req)
+    {
+        PuzzleWorld.Bag[PuzzleWorld.PetCoin] = PuzzleWorld.Count(PuzzleWorld.PetCoin) + PuzzleWorld.AdCoins;
+        return new object[]
+        {
+            PuzzleWorld.CharInfo(PuzzleWorld.PetCoin),
+            new CSResWatchAdvertisement { result = Result.Succeed, itemID = PuzzleWorld.PetCoin, itemCount = PuzzleWorld.AdCoins },
+        };
     }
 
     // shop and payments
@@ -263,7 +330,7 @@ public partial class Handlers
         return new CSResBuyShopItem { result = DICT_SHOP.Para.ContainsKey((int)req.productID) ? Result.Success : Result.Fail };
     }
 
-    /// <summary>A paid diamond row: the diamonds of its gift (the server keeps no bag, so the count is the gift's).</summary>
+    /// <summary>A paid diamond row: the diamonds of its gift go to the bag; the answer is the player's new count.</summary>
     static CSResChargeDiamond Handle(CSReqChargeDiamond req)
     {
         SHOP_DATA shop;
@@ -271,7 +338,10 @@ public partial class Handlers
         if (string.IsNullOrEmpty(req.transactionID) || !DICT_SHOP.Para.TryGetValue((int)req.shopItemID, out shop)
             || !DICT_GIFT.Para.TryGetValue(shop.REWARD, out gift))
             return new CSResChargeDiamond { result = ChargeResult.Error };
-        return new CSResChargeDiamond { result = ChargeResult.CHARGE_RESULT_FINISH, diamondItem = PuzzleWorld.Items(gift.REWARD).First() };
+        CSItemInfo diamonds = PuzzleWorld.Items(gift.REWARD).First();
+        diamonds.count += PuzzleWorld.Count((int)diamonds.id);
+        PuzzleWorld.Bag[(int)diamonds.id] = diamonds.count;
+        return new CSResChargeDiamond { result = ChargeResult.CHARGE_RESULT_FINISH, diamondItem = diamonds };
     }
 
     static CSResUpdateBuyRecord Handle(CSReqUpdateBuyRecord req)
@@ -317,8 +387,11 @@ public partial class Handlers
         return new CSResFinishGuide();
     }
 
+    /// <summary>One share a day counts; another the same day is answered as already shared.</summary>
     static CSResShareGame Handle(CSReqShareGame req)
     {
+        if (PuzzleWorld.LastShareDay == DateTime.Today) return new CSResShareGame { result = CSResShareGame.ShareResult._HASSAHRE };
+        PuzzleWorld.LastShareDay = DateTime.Today;
         return new CSResShareGame { result = CSResShareGame.ShareResult._SUCCESS };
     }
 }

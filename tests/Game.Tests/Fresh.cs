@@ -19,6 +19,8 @@ namespace Game.Tests
                 f.SetValue(null, null);
             foreach (Type t in new[] { typeof(LoginBase), typeof(PayBase), typeof(GameSaver), typeof(GamePlayer) })
                 typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            foreach (string store in new[] { "m_StoreController", "m_StoreExtensionProvider" })
+                typeof(Purchaser).GetField(store, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
     }
 }

@@ -7,67 +7,120 @@ namespace Game.Tests
 {
     public class PuzzleExchangeShopTests
     {
-        const int PetCoin = 220101, KittenRow = 1, Hat = 4200001;
+        const int PetCoin = 220101, Kitten = 4100002, Hat = 4200001;
 
-        static UIExchangeShop OpenShop(PuzzleGame game)
+        sealed class Shop
         {
-            UIExchangeShop shop = null;
-            game.OnScene("ExchangeShop", () => shop = PuzzleGame.Ui<UIExchangeShop>(s =>
-                s.m_decorationTypeTab.m_tabPrefab = PuzzleGame.Template<UIDecorationTypeTab>()));
-            GameRoot.SwitchToState(EGameStateType.ExchangeShop);
-            Assert.True(game.Until(() => shop != null && GameRoot.CurState == EGameStateType.ExchangeShop));
-            return shop;
+            public UIExchangeShop Ui;
+            public UIDecorationDetail Detail;
+            public UIDecorationTypeContent Decorations;
         }
 
-        [Fact]
-        public void BuyingAPetWithTooFewCoinsIsRefused()
+        /// <summary>
+        /// The exchange shop as its scenes hold it: the exhibition of the pets and decorations (their prefabs stood in
+        /// with the parts their callers use: the pet's animation, renderer and socket, the decoration's shadow), the
+        /// shop screen, the decoration detail and the decoration list.
+        /// </summary>
+        static Shop OpenShop(PuzzleGame game)
         {
-            using (var game = new PuzzleGame())
+            PlayerController pet = PuzzleGame.Ui<PlayerController>();
+            new GameObject("head").transform.SetParent(pet.transform);
+            SkinnedMeshRenderer body = new GameObject("body").AddComponent<SkinnedMeshRenderer>();
+            body.sharedMaterial = new Material(Shader.Find("Standard"));
+            body.transform.SetParent(pet.transform);
+            Resources.AddStandInForTest("Prefabs/Pets/p_kitten", pet.gameObject);
+            Decoration hat = PuzzleGame.Ui<Decoration>(d => (d.m_psShadow = new GameObject("shadow").transform).SetParent(d.transform));
+            Resources.AddStandInForTest("Prefabs/Decorations/d_straw_hat", hat.gameObject);
+
+            var shop = new Shop();
+            game.OnScene("Decorations", () => PuzzleGame.Ui<ExchangeShopExhibition>(e =>
             {
-                UIExchangeShop shop = OpenShop(game);
-                UIExchangeShopItem pet = shop.m_exchangeShopItem;
-                game.Record.Bag.UpdateItem(PetCoin, 9);
-
-                // the pet exhibition shows the kitten (first of two pets)
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEvent.PET_EXCHANGE_CHANGE, DICT_EXCHANGE_SHOP.Para[KittenRow], 0));
-                Assert.Equal("不可购买", pet.m_btnState.Text);
-                Assert.False(pet.m_exchangeBtn.GetComponent<Collider>().enabled);
-                PuzzleGame.Click(pet.m_exchangeBtn);
-
-                game.Record.Bag.UpdateItem(PetCoin, 10);
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEvent.PET_EXCHANGE_CHANGE, DICT_EXCHANGE_SHOP.Para[KittenRow], 0));
-                Assert.Equal("购 买", pet.m_btnState.Text);
-                PuzzleGame.Click(pet.m_exchangeBtn);
-
-                Assert.True(game.Until(() => game.Received<CSReqBuyNewPet>().Count > 0));
-                Assert.Equal((uint)KittenRow, Assert.Single(game.Received<CSReqBuyNewPet>()).exchangeItemID);
-            }
-        }
-
-        [Fact]
-        public void ABoughtDecorationIsHandedToThePetOnDisplay()
-        {
-            using (var game = new PuzzleGame())
+                e.m_petExhibit.m_Stages = new GameObject("stages").transform;
+                e.m_petExhibit.m_petsPosition = new GameObject("pets").transform;
+                e.m_decorationExhibit.m_decorationStages = new GameObject("decorations").transform;
+                e.m_decorationExhibit.m_cameraPrefab = new GameObject("camera").AddComponent<Camera>();
+            }));
+            game.OnScene("ExchangeShop", () =>
             {
-                OpenShop(game);
-                UIDecorationDetail detail = PuzzleGame.Ui<UIDecorationDetail>(d =>
+                shop.Decorations = PuzzleGame.Ui<UIDecorationTypeContent>(c => c.m_renderTexturePrefab = new RenderTexture(64, 64, 16));
+                shop.Detail = PuzzleGame.Ui<UIDecorationDetail>(d =>
                 {
                     d.m_tween.from = new GameObject("hidden").transform;
                     d.m_tween.to = new GameObject("shown").transform;
                 });
-                var bought = new List<IEvent>();
-                GameSystem.EventMgr.AddListener(SysEvent.DECORATION_BUY, e => { bought.Add(e); return false; });
-                game.Record.Bag.UpdateItem(PetCoin, 5);
+                shop.Ui = PuzzleGame.Ui<UIExchangeShop>(s => s.m_decorationTypeTab.m_tabPrefab = PuzzleGame.Template<UIDecorationTypeTab>());
+            });
+            GameRoot.SwitchToState(EGameStateType.ExchangeShop);
+            Assert.True(game.Until(() => shop.Ui != null && GameRoot.CurState == EGameStateType.ExchangeShop));
+            EngineLoop.Step();
+            return shop;
+        }
+
+        [Fact]
+        public void APetIsBoughtWithItsCoinsOnceThePlayerHoldsEnoughAndIsThenOfferedForUse()
+        {
+            using (var game = new PuzzleGame())
+            {
+                Shop shop = OpenShop(game);
+                UIExchangeShopItem pet = shop.Ui.m_exchangeShopItem;
+                game.Hold(PetCoin, 9);
+
+                // an arrow steps to the kitten, the pet on sale
+                PuzzleGame.Click(shop.Ui.m_previousPet);
+                Assert.Equal("kitten", pet.m_name.Text);
+                Assert.Equal("不可购买", pet.m_btnState.Text);
+                Assert.False(pet.m_exchangeBtn.GetComponent<Collider>().enabled);
+
+                game.Hold(PetCoin, 10);
+                PuzzleGame.Click(shop.Ui.m_previousPet);
+                Assert.Equal("购 买", pet.m_btnState.Text);
+                PuzzleGame.Click(pet.m_exchangeBtn);
+
+                Assert.True(game.Until(() => pet.m_btnState.Text == "使 用"));
+                Assert.NotNull(game.Record.FindPet(Kitten));
+                Assert.Equal(0, game.Record.Bag.FindItem(PetCoin).Count);
+                Assert.True(shop.Ui.m_scrollView.gameObject.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void ADecorationIsBoughtWithItsCoinsAndPutOnThePetOnDisplay()
+        {
+            using (var game = new PuzzleGame())
+            {
+                game.HoldPet(Kitten);
+                game.Hold(PetCoin, 5);
+                Shop shop = OpenShop(game);
+
+                // a click on the hat's icon in the list of the first decoration type
+                UIDecorationIcon icon = shop.Decorations.m_grid.GetComponentInChildren<UIDecorationIcon>();
                 EngineLoop.Step();
+                PuzzleGame.Click(icon);
+                Assert.Equal("straw hat", shop.Detail.m_name.Text);
+                Assert.Equal("购买", shop.Detail.m_btnState.Text);
+                PuzzleGame.Click(shop.Detail.m_exchangeBtn);
 
-                // a click on the hat's icon
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEvent.PET_CHANGE_DECORATION, Hat));
-                Assert.Equal("straw hat", detail.m_name.Text);
-                Assert.Equal("购买", detail.m_btnState.Text);
-                PuzzleGame.Click(detail.m_exchangeBtn);
+                Assert.True(game.Until(() => game.Record.FindPet(Kitten).Decorations.Contains(Hat)));
+                Assert.False(shop.Detail.m_exchangeBtn.gameObject.activeSelf);
+                Assert.NotNull(game.Record.FindItemInBag(Hat));
+                Assert.Equal(new List<int> { Hat }, game.Record.Bag.Decorations);
+                Assert.Equal(0, game.Record.Bag.FindItem(PetCoin).Count);
+            }
+        }
 
-                Assert.True(game.Until(() => bought.Count == 1));
-                Assert.Equal(2u, Assert.Single(game.Received<CSReqBuyNewDecoration>()).exchangeItemID);
+        [Fact]
+        public void AnAdWatchedInTheShopGivesItsCoins()
+        {
+            using (var game = new PuzzleGame())
+            {
+                Shop shop = OpenShop(game);
+                UnitySingleton<Advertising>.Instance.Init();
+                game.Hold(PetCoin, 3);
+
+                EventDelegate.Execute(shop.Ui.m_adsBtn.onClick);
+
+                Assert.True(game.Until(() => game.Record.Bag.FindItem(PetCoin).Count == 13));
+                Assert.Single(game.Received<CSReqWatchAdvertisement>());
             }
         }
     }

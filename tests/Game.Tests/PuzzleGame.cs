@@ -75,6 +75,16 @@ namespace Game.Tests
             return t;
         }
 
+        /// <summary>A prefab as Unity holds one: filled as Ui does but never active, so that it (as a prefab) runs no Awake.</summary>
+        public static T Prefab<T>() where T : Component
+        {
+            GameObject go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            T c = go.AddComponent<T>();
+            Fill(c, 0);
+            return c;
+        }
+
         static Component Build(Type type, string name, Transform parent, int depth, Action<Component> setup = null)
         {
             GameObject go = new GameObject(name);
@@ -139,6 +149,20 @@ namespace Game.Tests
         {
             return typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Transform) && t != typeof(RectTransform)
                 && t != typeof(GameRoot) && !typeof(GameSystem).IsAssignableFrom(t) && t != typeof(Camera) && t != typeof(UICamera);
+        }
+
+        /// <summary>The player holds count of the item, in the server's record and in its own (as the login hands it over).</summary>
+        public void Hold(int item, int count)
+        {
+            PuzzleWorld.Bag[item] = (uint)count;
+            Record.Bag.UpdateItem(item, count);
+        }
+
+        /// <summary>The player owns the pet, in the server's record and in its own.</summary>
+        public void HoldPet(int pet)
+        {
+            PuzzleWorld.Pets.Add(new csproto.CSGamePetInfo { id = (uint)pet });
+            Record.Bag.Pets.Add(new ObjPet { ID = pet });
         }
 
         /// <summary>A click on the widget, as NGUI sends it.</summary>

@@ -9,7 +9,7 @@ namespace Game.Tests
     public class PuzzlePlayerTests
     {
         [Fact]
-        public void PlayerInfoShowsTheArenaRecordAndANewNameTakenByTheServerBecomesThePlayers()
+        public void PlayerInfoShowsTheArenaRecord_ANewNameTakenByTheServerBecomesThePlayers_LogoutLeavesTheRecord()
         {
             using (var game = new PuzzleGame())
             {
@@ -29,6 +29,11 @@ namespace Game.Tests
                 Assert.True(game.Until(() => game.Record.PlayerName == "Alice"));
                 Assert.Equal("Alice", Encoding.UTF8.GetString(Convert.FromBase64String(Assert.Single(game.Received<CSReqUpdatePlayerName>()).playerName)));
                 Assert.False(naming.m_uiObj.activeSelf);
+
+                PuzzleGame.Click(button.m_playerInfoBtn);
+                PuzzleGame.Click(info.m_logOutBtn);
+                Assert.True(game.Until(() => game.Received<CSReqAccountLogout>().Count == 1));
+                Assert.Null(game.Record.PlayerName);
             }
         }
     }

@@ -8,7 +8,7 @@ namespace Game.Tests
     public class PuzzleShareTests
     {
         [Fact]
-        public void SharingFromTheResultScreenReportsTheShareAndRemovesItsPicture()
+        public void SharingFromTheResultScreenCountsOnceADayAndRemovesItsPicture()
         {
             using (var game = new PuzzleGame())
             {
@@ -22,6 +22,13 @@ namespace Game.Tests
                 string captures = Path.Combine(Application.persistentDataPath, "Captures");
                 Assert.True(Directory.Exists(captures));
                 Assert.Empty(Directory.GetFiles(captures));
+                Assert.Equal(1, game.Record.Share.ShareCount);
+
+                // a second share the same day
+                PuzzleGame.Click(result.m_shareCapture);
+                Assert.True(game.Until(() => game.Log.Contains("<color = #FF00FF>[jdoe] 今天已经分享过游戏了</color>")));
+                Assert.Equal(1, game.Record.Share.ShareCount);
+                Assert.Equal(1, game.Record.Share.DailyShareCount);
             }
         }
     }

@@ -8,11 +8,82 @@ namespace Game.Tests
 {
     public class PuzzleShopTests
     {
-        const int DiamondRow = 40001, Diamond = 220003;
+        const int DiamondRow = 40001, Diamond = 220003, SecondChapter = 7100002;
 
         static void LogIn()
         {
             Singleton<LoginBase>.Instance.LoginSuccess(new LoginParams { UserName = "tester", U8ID = "tester", SDKUserID = "tester", Token = "t" });
+        }
+
+        /// <summary>The shop as its scene holds it (the tabs, their content, the book and diamond details), opened by a
+        /// logged-in player once the store is ready.</summary>
+        static UIShop OpenShop(PuzzleGame game, out UIShopContent content, out UIShopChapterDetail book, out UIShopDiamondDetail diamonds)
+        {
+            LogIn();
+            UIShopContent c = null;
+            UIShop shop = null;
+            UIShopChapterDetail b = null;
+            UIShopDiamondDetail d = null;
+            game.OnScene("Shop", () =>
+            {
+                // prefabs (which never wake in Unity) for the rows that, once awake, hear every purchase
+                c = PuzzleGame.Ui<UIShopContent>(x =>
+                {
+                    Object.DestroyImmediate(x.m_tilePackageItemPrefab.gameObject);
+                    Object.DestroyImmediate(x.m_sceneItemPrefab.gameObject);
+                    x.m_tilePackageItemPrefab = PuzzleGame.Prefab<UIShopTilePackageItem>();
+                    x.m_sceneItemPrefab = PuzzleGame.Prefab<UIShopSceneItem>();
+                });
+                shop = PuzzleGame.Ui<UIShop>(s =>
+                {
+                    s.m_shopTab.m_tabPrefab = PuzzleGame.Template<TabShopButton>();
+                    s.m_shopTab.m_content = c.gameObject;
+                });
+                b = PuzzleGame.Ui<UIShopChapterDetail>();
+                d = PuzzleGame.Ui<UIShopDiamondDetail>();
+            });
+            GameRoot.SwitchToState(EGameStateType.Shop);
+            Assert.True(game.Until(() => shop != null && shop.m_shopTab.GetTabs().Count == 4 && game.Log.Contains("OnInitialized: PASS")));
+            content = c;
+            book = b;
+            diamonds = d;
+            return shop;
+        }
+
+        [Fact]
+        public void TheFourTabsListTheirRows_ABookFailsUnpaidAndIsBoughtOnceThePaymentIsMade()
+        {
+            using (var game = new PuzzleGame())
+            {
+                UIShopContent content;
+                UIShopChapterDetail detail;
+                UIShop shop = OpenShop(game, out content, out detail, out _);
+                Transform grid = content.m_shopScrollGrid.m_grid.transform;
+                PuzzleGame.Click(shop.m_shopTab.GetTabs()[1].transform);
+                Assert.Equal("flower tiles", grid.GetComponentInChildren<UIShopTilePackageItem>().m_name.Text);
+                PuzzleGame.Click(shop.m_shopTab.GetTabs()[2].transform);
+                Assert.NotNull(grid.GetComponentInChildren<UIShopSceneItem>());
+                PuzzleGame.Click(shop.m_shopTab.GetTabs()[3].transform);
+                Assert.NotNull(grid.GetComponentInChildren<UIShopDiamondItem>());
+
+                // the books tab, then the priced book's detail
+                PuzzleGame.Click(shop.m_shopTab.GetTabs()[0].transform);
+                UIShopChapterItem row = System.Array.Find(grid.GetComponentsInChildren<UIShopChapterItem>(), b => b.m_name.Text == "星空之城");
+                Assert.Equal("￥12.00 ", row.m_detailBtn.Label.Text);
+                PuzzleGame.Click(row.m_detailBtn);
+                Assert.Equal("￥ 12.00", detail.m_buyBtn.Label.Text);
+
+                PuzzleGame.Click(detail.m_buyBtn);
+                Assert.True(game.Until(() => !detail.m_uiObj.activeSelf));
+                Assert.False(game.Record.FindChapter(SecondChapter).Bought);
+
+                UnityPurchasing.ApproveNextPurchaseForTest();
+                PuzzleGame.Click(row.m_detailBtn);
+                PuzzleGame.Click(detail.m_buyBtn);
+                Assert.True(game.Until(() => game.Record.FindChapter(SecondChapter).Bought));
+                PuzzleGame.Click(shop.m_shopTab.GetTabs()[0].transform);
+                Assert.Contains(grid.GetComponentsInChildren<UIShopChapterItem>(), b => b.m_name.Text == "星空之城" && b.m_detailBtn.Label.Text == "已购买");
+            }
         }
 
         [Fact]
@@ -20,22 +91,10 @@ namespace Game.Tests
         {
             using (var game = new PuzzleGame())
             {
-                LogIn();
-                UIShopContent content = null;
-                UIShop shop = null;
-                UIShopDiamondDetail detail = null;
-                game.OnScene("Shop", () =>
-                {
-                    content = PuzzleGame.Ui<UIShopContent>();
-                    shop = PuzzleGame.Ui<UIShop>(s =>
-                    {
-                        s.m_shopTab.m_tabPrefab = PuzzleGame.Template<TabShopButton>();
-                        s.m_shopTab.m_content = content.gameObject;
-                    });
-                    detail = PuzzleGame.Ui<UIShopDiamondDetail>();
-                });
-                GameRoot.SwitchToState(EGameStateType.Shop);
-                Assert.True(game.Until(() => shop != null && shop.m_shopTab.GetTabs().Count == 4 && game.Log.Contains("OnInitialized: PASS")));
+                UIShopContent content;
+                UIShopDiamondDetail detail;
+                UIShop shop = OpenShop(game, out content, out _, out detail);
+                game.Hold(Diamond, 25);
 
                 // the diamonds tab, then the diamond row's detail
                 PuzzleGame.Click(shop.m_shopTab.GetTabs()[3].transform);
@@ -46,15 +105,31 @@ namespace Game.Tests
 
                 PuzzleGame.Click(detail.m_buyBtn);
                 Assert.True(game.Until(() => !detail.m_uiObj.activeSelf));
-                Assert.Null(game.Record.Bag.FindItem(Diamond));
+                Assert.Equal(25, game.Record.Bag.FindItem(Diamond).Count);
                 Assert.Empty(game.Received<CSReqChargeDiamond>());
 
                 UnityPurchasing.ApproveNextPurchaseForTest();
                 PuzzleGame.Click(row.m_detailBtn);
                 PuzzleGame.Click(detail.m_buyBtn);
-                Assert.True(game.Until(() => game.Record.Bag.FindItem(Diamond) != null));
-                Assert.Equal(60, game.Record.Bag.FindItem(Diamond).Count);
+                Assert.True(game.Until(() => game.Record.Bag.FindItem(Diamond).Count != 25));
+                Assert.Equal(85, game.Record.Bag.FindItem(Diamond).Count);
                 Assert.Equal((uint)DiamondRow, game.Received<CSReqChargeDiamond>().Single().shopItemID);
+            }
+        }
+
+        [Fact]
+        public void TheStandalonePayPanelListsItsRows()
+        {
+            using (var game = new PuzzleGame())
+            {
+                UIPayStandAlone pay = null;
+                game.OnScene("PayStandAlone", () => pay = PuzzleGame.Ui<UIPayStandAlone>(p => p.m_payItemSg.m_prefab = PuzzleGame.Template<UIPayStandAloneItem>()));
+                GameRoot.SwitchToState(EGameStateType.PayStandAlone);
+                Assert.True(game.Until(() => pay != null && GameRoot.CurState == EGameStateType.PayStandAlone));
+                EngineLoop.Step();
+
+                var rows = System.Array.FindAll(pay.m_payItemSg.m_grid.GetComponentsInChildren<UIPayStandAloneItem>(), r => r != pay.m_payItemSg.m_prefab);
+                Assert.Equal(new[] { "￥ 6", "￥ 30" }, System.Array.ConvertAll(rows, r => r.m_payItemBtn.m_label.Text));
             }
         }
 

@@ -105,9 +105,17 @@ namespace csproto
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
+    /// <summary>The server's push of what changed in the player's record: items with their new counts, the pets owned
+    /// with what they wear, the decorations owned.</summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSNotifyUpdateGameCharInfo")]
     public class CSNotifyUpdateGameCharInfo : global::ProtoBuf.IExtensible
     {
+        [global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public List<CSItemInfo> items { get; } = new List<CSItemInfo>();
+        [global::ProtoBuf.ProtoMember(2, Name=@"pets", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public List<CSGamePetInfo> pets { get; } = new List<CSGamePetInfo>();
+        [global::ProtoBuf.ProtoMember(3, Name=@"decorations", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public List<uint> decorations { get; } = new List<uint>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
