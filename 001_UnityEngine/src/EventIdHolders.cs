@@ -262,7 +262,7 @@ public static class EUiEvents
     public const int GetDayRewardAfterVideoCompleted = 1902;
     public const int HandBookItemSelected = 1903;
     public const int OpenHandBook = 1904;
-    public const int SetDecorationInactive = 1905;
+    public const int SetDecorationInactive = SysEvent.PET_BUY_NEW;
     public const int ShowExchangeShop = 1906;
     public const int UpdateMainSceneCoin = EGameEvent.EGameEvent_UpdateResource;
 }

@@ -14,6 +14,7 @@ namespace Game.Tests
             public UIExchangeShop Ui;
             public UIDecorationDetail Detail;
             public UIDecorationTypeContent Decorations;
+            public ExchangeShopExhibition Exhibition;
         }
 
         /// <summary>
@@ -33,7 +34,7 @@ namespace Game.Tests
             Resources.AddStandInForTest("Prefabs/Decorations/d_straw_hat", hat.gameObject);
 
             var shop = new Shop();
-            game.OnScene("Decorations", () => PuzzleGame.Ui<ExchangeShopExhibition>(e =>
+            game.OnScene("Decorations", () => shop.Exhibition = PuzzleGame.Ui<ExchangeShopExhibition>(e =>
             {
                 e.m_petExhibit.m_Stages = new GameObject("stages").transform;
                 e.m_petExhibit.m_petsPosition = new GameObject("pets").transform;
@@ -70,6 +71,7 @@ namespace Game.Tests
                 Assert.Equal("kitten", pet.m_name.Text);
                 Assert.Equal("不可购买", pet.m_btnState.Text);
                 Assert.False(pet.m_exchangeBtn.GetComponent<Collider>().enabled);
+                Assert.Equal("Sprites/Default", shop.Exhibition.m_petExhibit.CurrentPet.GetComponentInChildren<SkinnedMeshRenderer>().materials[0].shader.name);
 
                 game.Hold(PetCoin, 10);
                 PuzzleGame.Click(shop.Ui.m_previousPet);
@@ -80,6 +82,7 @@ namespace Game.Tests
                 Assert.NotNull(game.Record.FindPet(Kitten));
                 Assert.Equal(0, game.Record.Bag.FindItem(PetCoin).Count);
                 Assert.True(shop.Ui.m_scrollView.gameObject.activeSelf);
+                Assert.Equal("Standard", shop.Exhibition.m_petExhibit.CurrentPet.GetComponentInChildren<SkinnedMeshRenderer>().materials[0].shader.name);
             }
         }
 
