@@ -15,38 +15,40 @@ namespace Game.Tests
             Singleton<LoginBase>.Instance.LoginSuccess(new LoginParams { UserName = "tester", U8ID = "tester", SDKUserID = "tester", Token = "t" });
         }
 
+        sealed class Shop
+        {
+            public UIShop Ui;
+            public UIShopContent Content;
+            public UIShopChapterDetail Book;
+            public UIShopDiamondDetail Diamonds;
+        }
+
         /// <summary>The shop as its scene holds it (the tabs, their content, the book and diamond details), opened by a
         /// logged-in player once the store is ready.</summary>
-        static UIShop OpenShop(PuzzleGame game, out UIShopContent content, out UIShopChapterDetail book, out UIShopDiamondDetail diamonds)
+        static Shop OpenShop(PuzzleGame game)
         {
             LogIn();
-            UIShopContent c = null;
-            UIShop shop = null;
-            UIShopChapterDetail b = null;
-            UIShopDiamondDetail d = null;
+            var shop = new Shop();
             game.OnScene("Shop", () =>
             {
                 // prefabs (which never wake in Unity) for the rows that, once awake, hear every purchase
-                c = PuzzleGame.Ui<UIShopContent>(x =>
+                shop.Content = PuzzleGame.Ui<UIShopContent>(x =>
                 {
                     Object.DestroyImmediate(x.m_tilePackageItemPrefab.gameObject);
                     Object.DestroyImmediate(x.m_sceneItemPrefab.gameObject);
                     x.m_tilePackageItemPrefab = PuzzleGame.Prefab<UIShopTilePackageItem>();
                     x.m_sceneItemPrefab = PuzzleGame.Prefab<UIShopSceneItem>();
                 });
-                shop = PuzzleGame.Ui<UIShop>(s =>
+                shop.Ui = PuzzleGame.Ui<UIShop>(s =>
                 {
                     s.m_shopTab.m_tabPrefab = PuzzleGame.Template<TabShopButton>();
-                    s.m_shopTab.m_content = c.gameObject;
+                    s.m_shopTab.m_content = shop.Content.gameObject;
                 });
-                b = PuzzleGame.Ui<UIShopChapterDetail>();
-                d = PuzzleGame.Ui<UIShopDiamondDetail>();
+                shop.Book = PuzzleGame.Ui<UIShopChapterDetail>();
+                shop.Diamonds = PuzzleGame.Ui<UIShopDiamondDetail>();
             });
             GameRoot.SwitchToState(EGameStateType.Shop);
-            Assert.True(game.Until(() => shop != null && shop.m_shopTab.GetTabs().Count == 4 && game.Log.Contains("OnInitialized: PASS")));
-            content = c;
-            book = b;
-            diamonds = d;
+            Assert.True(game.Until(() => shop.Ui != null && shop.Ui.m_shopTab.GetTabs().Count == 4 && game.Log.Contains("OnInitialized: PASS")));
             return shop;
         }
 
@@ -55,19 +57,18 @@ namespace Game.Tests
         {
             using (var game = new PuzzleGame())
             {
-                UIShopContent content;
-                UIShopChapterDetail detail;
-                UIShop shop = OpenShop(game, out content, out detail, out _);
-                Transform grid = content.m_shopScrollGrid.m_grid.transform;
-                PuzzleGame.Click(shop.m_shopTab.GetTabs()[1].transform);
+                Shop shop = OpenShop(game);
+                UIShopChapterDetail detail = shop.Book;
+                Transform grid = shop.Content.m_shopScrollGrid.m_grid.transform;
+                PuzzleGame.Click(shop.Ui.m_shopTab.GetTabs()[1].transform);
                 Assert.Equal("flower tiles", grid.GetComponentInChildren<UIShopTilePackageItem>().m_name.Text);
-                PuzzleGame.Click(shop.m_shopTab.GetTabs()[2].transform);
+                PuzzleGame.Click(shop.Ui.m_shopTab.GetTabs()[2].transform);
                 Assert.NotNull(grid.GetComponentInChildren<UIShopSceneItem>());
-                PuzzleGame.Click(shop.m_shopTab.GetTabs()[3].transform);
+                PuzzleGame.Click(shop.Ui.m_shopTab.GetTabs()[3].transform);
                 Assert.NotNull(grid.GetComponentInChildren<UIShopDiamondItem>());
 
                 // the books tab, then the priced book's detail
-                PuzzleGame.Click(shop.m_shopTab.GetTabs()[0].transform);
+                PuzzleGame.Click(shop.Ui.m_shopTab.GetTabs()[0].transform);
                 UIShopChapterItem row = System.Array.Find(grid.GetComponentsInChildren<UIShopChapterItem>(), b => b.m_name.Text == "星空之城");
                 Assert.Equal("￥12.00 ", row.m_detailBtn.Label.Text);
                 PuzzleGame.Click(row.m_detailBtn);
@@ -81,7 +82,7 @@ namespace Game.Tests
                 PuzzleGame.Click(row.m_detailBtn);
                 PuzzleGame.Click(detail.m_buyBtn);
                 Assert.True(game.Until(() => game.Record.FindChapter(SecondChapter).Bought));
-                PuzzleGame.Click(shop.m_shopTab.GetTabs()[0].transform);
+                PuzzleGame.Click(shop.Ui.m_shopTab.GetTabs()[0].transform);
                 Assert.Contains(grid.GetComponentsInChildren<UIShopChapterItem>(), b => b.m_name.Text == "星空之城" && b.m_detailBtn.Label.Text == "已购买");
             }
         }
@@ -91,14 +92,13 @@ namespace Game.Tests
         {
             using (var game = new PuzzleGame())
             {
-                UIShopContent content;
-                UIShopDiamondDetail detail;
-                UIShop shop = OpenShop(game, out content, out _, out detail);
+                Shop shop = OpenShop(game);
+                UIShopDiamondDetail detail = shop.Diamonds;
                 game.Hold(Diamond, 25);
 
                 // the diamonds tab, then the diamond row's detail
-                PuzzleGame.Click(shop.m_shopTab.GetTabs()[3].transform);
-                UIShopDiamondItem row = content.m_shopScrollGrid.m_grid.GetComponentInChildren<UIShopDiamondItem>();
+                PuzzleGame.Click(shop.Ui.m_shopTab.GetTabs()[3].transform);
+                UIShopDiamondItem row = shop.Content.m_shopScrollGrid.m_grid.GetComponentInChildren<UIShopDiamondItem>();
                 Assert.Equal("60 diamonds", row.m_name.Text);
                 PuzzleGame.Click(row.m_detailBtn);
                 Assert.True(detail.m_uiObj.activeSelf);
