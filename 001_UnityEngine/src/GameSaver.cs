@@ -24,7 +24,8 @@ public partial class GameSaver : Singleton<GameSaver>
 
         try
         {
-            Thread thread = new Thread(()=> { XXXX.Save(Recoder, m_savePath); });
+            // one save at a time: two at once both open the file (the second throws on its thread, which ends the program)
+            Thread thread = new Thread(()=> { lock (this) XXXX.Save(Recoder, m_savePath); });
             thread.Start();
         }
         catch(Exception ex)

@@ -73,11 +73,12 @@ public class MapEditorTools
         TILE_PREFAB_DATA prefabData;
         if (DICT_TILE_PREFAB.Para.TryGetValue(prefabID, out prefabData))
         {
+            // a decoration tile is one (the battle's TilePrefabDataLoader.IsDecorationTile reads TYPE alike); was the other way round
             if (prefabData.TYPE == (int)TileType.Decoration)
             {
-                return false;
+                return true;
             }
-            return true;
+            return false;
         }
         return true;
         
