@@ -274,7 +274,10 @@ public static class DaldanexEvents
     public const int UI_MAPEDITOR_CUSTOM_LEVEL_DETAIL_SHOW = EGameEventID.ShowCustomLevelDetail;
     public const int UI_MAPEDITOR_CUSTOM_LEVEL_RANK_HELP_SHOW = EventArgs.LCL_SHOWHELP;
     public const int UI_MAPEDITOR_CUSTOM_LEVEL_UPLOAD_SUCCEED = 2000;
-    public const int UI_MAPEDITOR_LEVEL_CUSTOM_INIT_TEACHER = SysEventType.TeacherShow;
+    /// <summary>
+    /// A screen's InitTeacher: TeacherSys loads the guide scene when a guide waits, and shows it once loaded.
+    /// </summary>
+    public const int UI_MAPEDITOR_LEVEL_CUSTOM_INIT_TEACHER = SysEventType.TeacherLoad;
     public const int UI_MAPEDITOR_RANK_REWARD_RECEIVE_DIALOG_SHOW = 2001;
     public const int UI_WAIT_RESPONSE_HIDE = EGameEventID.HideWaitingMask;
 }
@@ -292,7 +295,7 @@ public static class UIEvent
 
     public static class Teacher
     {
-        public const int Show = SysEventType.TeacherShow;
+        public const int Show = DaldanexEvents.UI_MAPEDITOR_LEVEL_CUSTOM_INIT_TEACHER;
     }
 }
 

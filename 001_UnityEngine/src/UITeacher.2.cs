@@ -68,7 +68,8 @@ public class UITeacher : UIBase {
         m_finger.enabled = bTween;
         m_finger.gameObject.SetActive(bFinger);
 
-        Animator anim = m_finger.GetComponentInChildren<Animator>();
+        // the finger may have just been hidden: inactive objects are searched too (a hidden finger's animator was not found)
+        Animator anim = m_finger.GetComponentInChildren<Animator>(true);
         anim.enabled = bAnim;
 
         if (fingeredObj)
