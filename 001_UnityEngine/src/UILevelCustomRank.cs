@@ -79,6 +79,7 @@ public class UILevelCustomRank : UIBase
 	void UIEvents()
 	{
 		UIEventListener.Get(m_helpBtn.gameObject).onClick = (x)=>{ OnClicked_ShowHelp(); };
+		UIEventListener.Get(m_buyUploadLimit.gameObject).onClick = OnClicked_BuyUploadLimit;
 	}
 	
 	void OnClicked_ShowHelp()

@@ -80,6 +80,8 @@ public class UILevelCustomRankContent : UIBase
 	public void AddNoCaptureItem(string mapID, Action setCaptureAction)
 	{
 		Debugger.LogDebug("[tovan] custom Map {0} No Capture", mapID);
+		// puzzle: a map's detail (a match) may ask before any item of the list has made these two (none listed)
+		if (m_noCaptureList == null) { m_noCaptureList = new List<NoCapture>(); m_customMapCaptures = new Queue<CustomMapCapture>(); }
 		m_noCaptureList.Add(new NoCapture(mapID, setCaptureAction));
 		
 		CSMsgReqBody reqBody = new CSMsgReqBody();
