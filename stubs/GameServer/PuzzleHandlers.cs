@@ -1,8 +1,9 @@
 // The stand-in server's answers to the code-puzzle screens of part 2: the custom-level hall and its
 // matches and challenges, rankings, achievements, the exchange shop (pets, decorations), the shop and its
 // payments, player info and name, the guide and sharing. What the server would hold in its database for
-// them (the players' custom maps, the ranked players, the player's achievement level and daily matches) is
-// kept in PuzzleWorld, which begins empty; the other answers are made from the request and the game's tables.
+// them (the players' custom maps, the ranked players, the player's achievement level, daily matches and passes,
+// the main-line levels passed, the guides finished, last season's points and the rewards taken) is kept in
+// PuzzleWorld, which begins empty; the other answers are made from the request and the game's tables.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +32,18 @@ public static class PuzzleWorld
     public static uint UploadMapLimit = 5;
     public const int MaxMatchCount = 3;
     public const int BuyMatchTimePrice = 5;
+    /// <summary>The best stars of each main-line level the player has passed.</summary>
+    public static readonly Dictionary<int, int> LevelStars = new Dictionary<int, int>();
+    public static readonly List<int> FinishedGuides = new List<int>();
+    /// <summary>Other players' maps the player has passed today: as many as the day's matches light the day's stars and earn the daily rewards.</summary>
+    public static readonly List<string> DailyPassedMaps = new List<string>();
+    public static bool DailyRewardsReceived;
+    /// <summary>The player's ranking: last season's points decide the season reward, which is taken once.</summary>
+    public static CSPlayerRankInfo PlayerRank = new CSPlayerRankInfo();
+    public static bool SeasonRewardReceived;
+    /// <summary>The server's settings: the daily rewards, and each rank level's season gift (tiles), by its EXP row.</summary>
+    public static readonly string[] DailyMissionRewards = { "220101:10" };
+    public static readonly Dictionary<int, uint[]> SeasonGifts = new Dictionary<int, uint[]> { { 1, new uint[] { 2000002 } }, { 2, new uint[] { 2000001, 2000002 } } };
 
     public static void Reset()
     {
@@ -40,6 +53,12 @@ public static class PuzzleWorld
         AchievementLevel = 0;
         DailyMatchCount = 0;
         UploadMapLimit = 5;
+        LevelStars.Clear();
+        FinishedGuides.Clear();
+        DailyPassedMaps.Clear();
+        DailyRewardsReceived = false;
+        PlayerRank = new CSPlayerRankInfo();
+        SeasonRewardReceived = false;
     }
 
     public static CustomMap Find(string mapID)
@@ -63,6 +82,26 @@ public static class PuzzleWorld
         map.Info.failRatio = (float)map.Fails / map.Info.runTimes;
     }
 
+    /// <summary>The day's rewards while they wait: as many of others' maps passed today as the day's matches, the rewards not taken.</summary>
+    public static List<CSItemInfo> DailyRewards()
+    {
+        return DailyPassedMaps.Count >= MaxMatchCount && !DailyRewardsReceived ? Items(DailyMissionRewards) : new List<CSItemInfo>();
+    }
+
+    /// <summary>
+    /// The gift of the rank level last season's points reached (the first EXP row above them, else the top one),
+    /// while it is not taken; none for a player who had no points.
+    /// </summary>
+    public static List<CSItemInfo> SeasonRewards()
+    {
+        List<EXP_DATA> levels = DICT_EXP.Para.Values.OrderBy(e => e.EXP).ToList();
+        EXP_DATA level = levels.FirstOrDefault(e => PlayerRank.lastSeasonRankPoint < e.EXP) ?? levels.LastOrDefault();
+        uint[] gift;
+        if (SeasonRewardReceived || PlayerRank.lastSeasonRankPoint == 0 || level == null || !SeasonGifts.TryGetValue(level.ID, out gift))
+            return new List<CSItemInfo>();
+        return gift.Select(id => new CSItemInfo { id = id, count = 1 }).ToList();
+    }
+
     /// <summary>"id:count" reward strings of the tables as items.</summary>
     public static List<CSItemInfo> Items(IEnumerable<string> rewards)
     {
@@ -80,18 +119,27 @@ public partial class Handlers
 {
     // custom-level hall
 
-    static CSResEnterCustomLevelRankSys Handle(CSReqEnterCustomLevelRankSys req)
+    /// <summary>
+    /// The hall's state, with the day's stars and rewards; a guide of the hall the player has not finished (its first
+    /// step in the teacher table) is pushed before it.
+    /// </summary>
+    static object[] Handle(CSReqEnterCustomLevelRankSys req)
     {
         var mine = PuzzleWorld.CustomMaps.Where(m => m.Info.designerID == PuzzleWorld.PlayerID).ToList();
-        return new CSResEnterCustomLevelRankSys
+        var res = new CSResEnterCustomLevelRankSys
         {
             totalIncome = (uint)mine.Sum(m => m.Info.income),
             uploadMapLimit = PuzzleWorld.UploadMapLimit,
             uploadMapCount = (uint)mine.Count,
+            passStarCount = (uint)Math.Min(PuzzleWorld.DailyPassedMaps.Count, PuzzleWorld.MaxMatchCount),
             maxMatchCount = PuzzleWorld.MaxMatchCount,
             dailyMatchCount = (uint)PuzzleWorld.DailyMatchCount,
             buyMatchTimePrice = PuzzleWorld.BuyMatchTimePrice,
         };
+        res.dailyMissionRewards.AddRange(PuzzleWorld.DailyRewards());
+        TEACHER_DATA guide = DICT_TEACHER.Para.Values.FirstOrDefault(t => t.SCENE == (int)TeacherScene.UILevelCustomRank && t.PRE_ID == 0
+            && !PuzzleWorld.FinishedGuides.Contains(t.ID));
+        return new object[] { guide == null ? null : new CSNotifyTriggerGuide { guideID = (uint)guide.ID }, res };
     }
 
     static CSResCheckCustomLevels Handle(CSReqCheckCustomLevels req)
@@ -145,7 +193,12 @@ public partial class Handlers
 
     static CSResReceiveDailyMissionReward Handle(CSReqReceiveDailyMissionReward req)
     {
-        return new CSResReceiveDailyMissionReward { result = ReceiveResult.RRECEIVE_SUCCESS };
+        List<CSItemInfo> rewards = PuzzleWorld.DailyRewards();
+        if (rewards.Count == 0) return new CSResReceiveDailyMissionReward { result = ReceiveResult.NO_REWARDS };
+        PuzzleWorld.DailyRewardsReceived = true;
+        var res = new CSResReceiveDailyMissionReward { result = ReceiveResult.RRECEIVE_SUCCESS };
+        res.rewards.AddRange(rewards);
+        return res;
     }
 
     // matches and challenges
@@ -175,6 +228,9 @@ public partial class Handlers
     static CSResPassCustomLevel Handle(CSReqPassCustomLevel req)
     {
         PuzzleWorld.Played(req.mapId, false);
+        PuzzleWorld.CustomMap map = PuzzleWorld.Find(req.mapId);
+        if (map != null && map.Info.designerID != PuzzleWorld.PlayerID && !PuzzleWorld.DailyPassedMaps.Contains(req.mapId))
+            PuzzleWorld.DailyPassedMaps.Add(req.mapId);
         return new CSResPassCustomLevel();
     }
 
@@ -195,9 +251,9 @@ public partial class Handlers
     static CSResEnterRankSys Handle(CSReqEnterRankSys req)
     {
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        return new CSResEnterRankSys
+        var res = new CSResEnterRankSys
         {
-            playerRankInfo = new CSPlayerRankInfo(),
+            playerRankInfo = PuzzleWorld.PlayerRank,
             seasonInfo = new CSRankSeasonInfo
             {
                 season = 1,
@@ -207,6 +263,14 @@ public partial class Handlers
                 seasonLeftTime = 30 * 24 * 3600,
             },
         };
+        res.customLevelRewards.AddRange(PuzzleWorld.SeasonRewards());
+        foreach (var gift in PuzzleWorld.SeasonGifts.Where(g => DICT_EXP.Para.ContainsKey(g.Key)))
+        {
+            var info = new CSSeasonGiftInfo { giftName = DICT_EXP.Para[gift.Key].LEVEL_NAME };
+            info.rewards.AddRange(gift.Value);
+            res.seasonInfo.seasonGifts.Add(info);
+        }
+        return res;
     }
 
     static CSResSeasonRankPointRanking Handle(CSReqSeasonRankPointRanking req)
@@ -218,7 +282,12 @@ public partial class Handlers
 
     static CSResReceiveCustomMapReward Handle(CSReqReceiveCustomMapReward req)
     {
-        return new CSResReceiveCustomMapReward { result = Result.Fail };
+        List<CSItemInfo> rewards = PuzzleWorld.SeasonRewards();
+        if (rewards.Count == 0) return new CSResReceiveCustomMapReward { result = Result.Fail };
+        PuzzleWorld.SeasonRewardReceived = true;
+        var res = new CSResReceiveCustomMapReward { result = Result.Success };
+        res.rewards.AddRange(rewards);
+        return res;
     }
 
     // achievements
@@ -314,6 +383,7 @@ public partial class Handlers
 
     static CSResFinishGuide Handle(CSReqFinishGuide req)
     {
+        PuzzleWorld.FinishedGuides.Add((int)req.guideID);
         return new CSResFinishGuide();
     }
 

@@ -1,4 +1,6 @@
+using System.Reflection;
 using csproto;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -6,19 +8,46 @@ namespace Game.Tests
     public class PuzzleGuideTests
     {
         [Fact]
-        public void AGuideTheServerTriggersIsReportedFinishedOnceAllItsStepsAreDone()
+        public void TheHallsGuideTheServerTriggersPointsAtEachStepsButton_AndIsReportedFinishedOnceAllAreClicked()
         {
             using (var game = new PuzzleGame())
             {
-                // the server's push, as the connection raises it
-                var push = new CSMsgResponse { Body = new CSMsgResBody { TriggerGuide = new CSNotifyTriggerGuide { guideID = 9100001 } } };
-                GameSystem.EventMgr.TriggerEvent(new NetEvent(CSProtoExtension.GetProtocolID(typeof(CSNotifyTriggerGuide)), push));
+                UILevelCustomRank hall = null;
+                UITeacher teacher = null;
+                game.OnScene("LevelCustomRank", () =>
+                {
+                    hall = PuzzleHallTests.Hall();
+                    hall.m_matchBtn.gameObject.AddComponent<BoxCollider>();
+                    // the targets the guide's steps name: 1 the help button, 2 the match button
+                    hall.m_uiObj.SetActive(false);
+                    TeacherDataList targets = hall.m_uiObj.AddComponent<TeacherDataList>();
+                    typeof(TeacherDataList).GetField("m_teachItemList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(targets, new[]
+                    {
+                        new TeachItem { m_targetId = 1, m_teachTarget = hall.m_helpBtn.transform },
+                        new TeachItem { m_targetId = 2, m_teachTarget = hall.m_matchBtn.transform },
+                    });
+                    hall.m_uiObj.SetActive(true);
+                    // the guide's screen, made before its scene loads so that the guide finds it there
+                    teacher = PuzzleGame.Ui<UITeacher>(t =>
+                    {
+                        t.m_pointer = new GameObject("pointer").transform;
+                        t.m_mask = t.gameObject.AddComponent<BoxCollider>();
+                        new GameObject("hand").AddComponent<Animator>().transform.SetParent(t.m_finger.transform);
+                    });
+                });
 
-                // the guide screen reports each step done
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEventType.TeacherAddNext, 9100001));
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(SysEventType.TeacherAddNext, 9100002));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
 
-                Assert.True(game.Until(() => game.Received<CSReqFinishGuide>().Count > 0));
+                Assert.True(game.Until(() => teacher != null && teacher.m_message.Text == "点这里看看关卡怎么玩" && teacher.m_finger.gameObject.activeSelf));
+                Assert.True(teacher.m_uiObj.activeSelf);
+                Assert.Equal(hall.m_helpBtn.transform.position, teacher.m_finger.transform.position);
+                PuzzleGame.Click(hall.m_helpBtn);
+
+                Assert.True(game.Until(() => teacher.m_message.Text == "点这里挑战别人做的关卡" && teacher.m_finger.gameObject.activeSelf));
+                Assert.Empty(game.Received<CSReqFinishGuide>());
+                PuzzleGame.Click(hall.m_matchBtn);
+
+                Assert.True(game.Until(() => !teacher.m_uiObj.activeSelf && game.Received<CSReqFinishGuide>().Count > 0));
                 Assert.Equal(9100001u, Assert.Single(game.Received<CSReqFinishGuide>()).guideID);
             }
         }

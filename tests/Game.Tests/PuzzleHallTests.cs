@@ -27,6 +27,8 @@ namespace Game.Tests
         internal static UILevelCustomRank Hall()
         {
             UILevelCustomRank hall = PuzzleGame.Ui<UILevelCustomRank>();
+            // the scene holds one content, the tab's and the hall's
+            UnityEngine.Object.DestroyImmediate(hall.m_rankTab.m_content.gameObject);
             hall.m_rankTab.m_content = hall.m_rankContent;
             hall.m_rankTab.m_rankTab.m_tabPrefab = PuzzleGame.Template<UILevelCustomRankTabButton>();
             hall.m_rankContent.m_rankScrollGrid.m_prefab = hall.m_rankContent.m_rankItemPrefab;
@@ -54,11 +56,38 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMatchAPassAndAFailUpdateTheMatchedMapsRecord()
+        public void ThreeOfTodaysMapsPassedLightTheDaysStarsAndBringTheDaysRewards_AnUploadSlotIsBought()
+        {
+            using (var game = new PuzzleGame())
+            {
+                PuzzleWorld.DailyPassedMaps.AddRange(new[] { "m1", "m2", "m3" });
+                UILevelCustomRank hall = null;
+                UICustomMapRewardReceive rewards = null;
+                game.OnScene("LevelCustomRank", () =>
+                {
+                    rewards = PuzzleGame.Ui<UICustomMapRewardReceive>();
+                    hall = Hall();
+                });
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
+
+                Assert.True(game.Until(() => PuzzleWorld.DailyRewardsReceived));
+                Assert.True(rewards.m_uiObj.activeSelf);
+                DaldanexIcon reward = rewards.m_grid.GetComponentInChildren<DaldanexIcon>();
+                Assert.Equal(new object[] { "pet coin", 10 }, new object[] { reward.Name, reward.Count });
+                Assert.True(hall.m_stars.All(star => star.m_full.gameObject.activeSelf));
+
+                PuzzleGame.Click(hall.m_buyUploadLimit);
+                Assert.True(game.Until(() => hall.m_uploadLimit.Text == "当前最大上传数:6"));
+            }
+        }
+
+        [Fact]
+        public void AMatchShowsTheMapWithItsPicture_APassAndAFailUpdateItsRecord()
         {
             using (var game = new PuzzleGame())
             {
                 PuzzleWorld.CustomMap map = Map("m1", "Bridge", 0);
+                map.CaptureB64 = Convert.ToBase64String(new Texture2D(8, 8).EncodeToJPG());
                 PuzzleWorld.CustomMaps.Add(map);
                 UILevelCustomRank hall = null;
                 UILevelCustomLevelDetail detail = null;
@@ -70,6 +99,8 @@ namespace Game.Tests
                 PuzzleGame.Click(hall.m_matchBtn);
                 Assert.True(game.Until(() => detail.m_mapName.Text == "Bridge"));
                 Assert.True(detail.m_startChallenge.gameObject.activeSelf);
+                // the hall lists none of the player's maps; the map's picture comes from the server all the same
+                Assert.True(game.Until(() => detail.m_capture.mainTexture != null));
                 Assert.Equal(1, PuzzleWorld.DailyMatchCount);
 
                 PuzzleGame.Click(detail.m_startChallenge);

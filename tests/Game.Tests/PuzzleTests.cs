@@ -99,8 +99,8 @@ namespace Game.Tests
         }
 
         /// <summary>A clean engine and game with a new save, GameRoot up in its root state, and the puzzle's prefabs
-        /// stood in.</summary>
-        static void StartGame()
+        /// stood in; the network connected to the server when one is given.</summary>
+        static void StartGame(StandInServer server = null)
         {
             GameRoot root = StartTests.Boot(false);
             root.m_startState = EGameStateType.Root;
@@ -125,6 +125,13 @@ namespace Game.Tests
             pet.SetActive(true);
             Resources.AddStandInForTest("Prefabs/Pets/p_bird2", pet);
             EngineLoop.Step();
+            if (server == null) return;
+            PuzzleWorld.Reset();
+            // paced so that the server answers within the frames the waits below allow
+            EngineLoop.FrameSleepMilliseconds = 5;
+            bool connected = false;
+            GameSystem.NetSys.ConnectServer("127.0.0.1", server.Port, status => connected = true);
+            Assert.True(EngineLoop.RunUntil(() => connected, 300));
         }
 
         /// <summary>What the battle scenes hold: the level scene a map root and the pet's parent, the battle UI scene
@@ -173,6 +180,8 @@ namespace Game.Tests
                 Transform root = new GameObject("UI Root").AddComponent<UIRoot>().transform;
                 Screen<UILevelMap>("UILevelMap", root);
                 Screen<UILevelDetail>("UILevelDetail", root);
+                Screen<UILevelReward>("UILevelReward", root);
+                Screen<UICertificate>("UICertificate", root);
             }
             else if (scene.name == "LevelMap - Chapter1")
             {
@@ -180,7 +189,7 @@ namespace Game.Tests
                 {
                     items.m_levelsPos = new GameObject("levels");
                     items.m_levelsPos.transform.SetParent(items.transform);
-                    foreach (string name in new[] { "1-1", "1-2" })
+                    foreach (string name in new[] { "1-1", "1-2", "1-3" })
                         Screen<UILevelItem>(name, items.m_levelsPos.transform, item =>
                         {
                             for (int i = 0; i < 3; i++) item.m_stars.Add(Screen<UIStar>("star" + i, item.transform));
@@ -197,6 +206,19 @@ namespace Game.Tests
             else if (scene.name == "LevelCustom - Save")
             {
                 Screen<UISaveMap>("UISaveMap");
+            }
+            else if (scene.name == "BattleSuccess")
+            {
+                Screen<UISuccess>("UISuccess");
+            }
+            else if (scene.name == "LevelCustom - BattleSuccess")
+            {
+                Screen<UILevelCustomBattleSuccess>("UILevelCustomBattleSuccess", null, s =>
+                {
+                    s.m_actionCount = Screen<UILevelCustomActionCount>("actions", s.transform,
+                        a => a.m_actionCount = Screen<DaldanexScrollGrid>("grid", a.transform, g => g.m_prefab = Screen<UILevelCustomActionCountItem>("item", g.transform)));
+                    s.m_stars = new List<UIBattleStar> { Screen<UIBattleStar>("star1", s.transform), Screen<UIBattleStar>("star2", s.transform), Screen<UIBattleStar>("star3", s.transform) };
+                });
             }
             else if (scene.name == "Share - Battle")
             {
@@ -217,14 +239,10 @@ namespace Game.Tests
         {
             using (var server = new StandInServer(0))
             {
-                StartGame();
-                EngineLoop.FrameSleepMilliseconds = 1;
-                bool connected = false;
-                GameSystem.NetSys.ConnectServer("127.0.0.1", server.Port, status => connected = true);
+                StartGame(server);
                 SceneManager.sceneLoaded += OnBattleScenes;
                 try
                 {
-                    Assert.True(EngineLoop.RunUntil(() => connected, 300));
                     GameSystem.EventMgr.TriggerEvent(new GameEvent(EventId.EnterLevel, Level));
                     Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.StoryBattle
                         && UnityEngine.Object.FindObjectOfType<BattleController>() != null && UnityEngine.Object.FindObjectOfType<UIBattle>() != null, 300));
@@ -252,81 +270,127 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void MapEditorSavesANewCustomLevel_ItsFileAndRecordReadBack()
+        public void MapEditorSavesACustomLevel_ItsTestRunWithThreeStarsLetsItBeUploaded()
         {
-            StartGame();
-            SceneManager.sceneLoaded += OnBattleScenes;
-            try
+            using (var server = new StandInServer(0))
             {
-                // the map the create panel makes for the chosen scene: its size, its default tile, a name
-                TelmeDex.SCENES_DATA scene = DICT_SCENES.Para[6000007];
-                var map = new MapDataInfo(scene.SIZE[0], scene.SIZE[1], scene.TILE_DEFAULT) { MapName = "我的森林", FileName = "MapData_0_test", SceneID = scene.ID };
-                GameSystem.EventMgr.TriggerEvent(new GameEvent(EGameEventID.ShowEditorMenue, new BattleMapController { MapData = map, MapID = string.Empty }));
-                UIMapEditorControl control = null;
-                Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.LevelCustom
-                    && (control = UnityEngine.Object.FindObjectOfType<UIMapEditorControl>()) != null
-                    && control.m_mapData != null && control.m_mapData.m_tileList.TrueForAll(t => t.m_rootObj != null)
-                    && UnityEngine.Object.FindObjectOfType<UISaveMap>() != null, 300));
-                EngineLoop.Step();
+                StartGame(server);
+                SceneManager.sceneLoaded += OnBattleScenes;
+                try
+                {
+                    // a map the player has laid out in the forest scene: a road from a start to an end
+                    var map = new BattleMapController { MapID = string.Empty };
+                    map.LoadLevelMapDataFile("MapDataInfo/Battle1-1");
+                    map.MapData.MapName = "我的森林";
+                    map.MapData.FileName = "MapData_0_test";
+                    GameSystem.EventMgr.TriggerEvent(new GameEvent(EGameEventID.ShowEditorMenue, map));
+                    UIMapEditorControl control = null;
+                    Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.LevelCustom
+                        && (control = UnityEngine.Object.FindObjectOfType<UIMapEditorControl>()) != null
+                        && control.m_mapData != null && control.m_mapData.m_tileList.TrueForAll(t => t.m_rootObj != null)
+                        && UnityEngine.Object.FindObjectOfType<UISaveMap>() != null, 300));
+                    EngineLoop.Step();
 
-                UnityEngine.Object.FindObjectOfType<UIMapEditorMenu>().m_save.gameObject.SendMessage("OnClick");
-                EngineLoop.Step();
-                UnityEngine.Object.FindObjectOfType<UISaveMap>().m_confirm.gameObject.SendMessage("OnClick");
-                EngineLoop.Step();
+                    UIMapEditorMenu menu = UnityEngine.Object.FindObjectOfType<UIMapEditorMenu>();
+                    menu.m_save.gameObject.SendMessage("OnClick");
+                    EngineLoop.Step();
+                    UnityEngine.Object.FindObjectOfType<UISaveMap>().m_confirm.gameObject.SendMessage("OnClick");
+                    EngineLoop.Step();
 
-                ObjMap record = Singleton<GameSaver>.Instance.Recoder.MapsManager.FindMyCustomMapWithFileName("MapData_0_test");
-                Assert.Equal("我的森林", record.MapName);
-                Assert.Equal(MapDataState.NotUpload, record.State);
-                var saved = new BattleMapController();
-                Assert.True(saved.LoadCustomMapDataFile("MapData_0_test"));
-                Assert.Equal("我的森林", saved.MapName);
-                Assert.Equal(6000007, saved.SceneID);
-                Assert.Equal(control.m_mapData.m_tileList.Count, saved.MapData.Tiles.Count);
-            }
-            finally
-            {
-                SceneManager.sceneLoaded -= OnBattleScenes;
+                    ObjMap record = Singleton<GameSaver>.Instance.Recoder.MapsManager.FindMyCustomMapWithFileName("MapData_0_test");
+                    Assert.Equal("我的森林", record.MapName);
+                    Assert.Equal(MapDataState.NotUpload, record.State);
+                    var saved = new BattleMapController();
+                    Assert.True(saved.LoadCustomMapDataFile("MapData_0_test"));
+                    Assert.Equal("我的森林", saved.MapName);
+                    Assert.Equal(6000007, saved.SceneID);
+                    Assert.Equal(control.m_mapData.m_tileList.Count, saved.MapData.Tiles.Count);
+
+                    // the test run: two steps forward reach the end with three stars, which offers the upload
+                    menu.m_checkRoad.gameObject.SendMessage("OnClick");
+                    Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.EditorBattle && UnityEngine.Object.FindObjectOfType<UIBattle>() != null
+                        && UnityEngine.Object.FindObjectOfType<UILevelCustomBattleSuccess>() != null, 300));
+                    EngineLoop.Run(10);
+                    Run(UnityEngine.Object.FindObjectOfType<UIBattle>(), typeof(UIForwardDragItem), typeof(UIForwardDragItem));
+                    UILevelCustomBattleSuccess result = UnityEngine.Object.FindObjectOfType<UILevelCustomBattleSuccess>();
+                    Assert.True(EngineLoop.RunUntil(() => result.m_upLoadBtn.gameObject.activeSelf, 600));
+
+                    result.m_upLoadBtn.gameObject.SendMessage("OnClick");
+                    Assert.True(EngineLoop.RunUntil(() => Singleton<GameSaver>.Instance.Recoder.MapsManager.FindMyCustomMapWithFileName("MapData_0_test").State == MapDataState.HadUpLoad, 300));
+                    PuzzleWorld.CustomMap uploaded = Assert.Single(PuzzleWorld.CustomMaps);
+                    Assert.Equal(3, uploaded.Info.stars);
+                    Assert.Equal("MapData_0_test", uploaded.Map.FileName);
+                }
+                finally
+                {
+                    SceneManager.sceneLoaded -= OnBattleScenes;
+                }
             }
         }
-    
 
         [Fact]
-        public void LevelMapShowsTheChapter_ItsStarsAndLocks_ALevelsDetailEntersIt()
+        public void LevelMapShowsTheChapter_ItsStarsAndLocks_EachPassOpensTheNextLevelAndTheLastBringsTheCertificate()
         {
-            StartGame();
-            ObjPlayer player = Singleton<GameSaver>.Instance.Recoder;
-            player.FindLevelInChapter(player.CurChapter, Level).LevelCompleted(2);
-            SceneManager.sceneLoaded += OnBattleScenes;
-            try
+            using (var server = new StandInServer(0))
             {
-                GameRoot.SwitchToState(EGameStateType.LevelMap);
-                Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.LevelMap
-                    && UnityEngine.Object.FindObjectOfType<UILevelItem>() != null, 300));
-                EngineLoop.Run(5);
+                StartGame(server);
+                ObjPlayer player = Singleton<GameSaver>.Instance.Recoder;
+                player.FindLevelInChapter(player.CurChapter, Level).LevelCompleted(2);
+                SceneManager.sceneLoaded += OnBattleScenes;
+                try
+                {
+                    GameRoot.SwitchToState(EGameStateType.LevelMap);
+                    Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.LevelMap
+                        && UnityEngine.Object.FindObjectOfType<UILevelItem>() != null, 300));
+                    EngineLoop.Run(5);
 
-                Assert.Equal("魔法森林", UnityEngine.Object.FindObjectOfType<UILevelMap>().m_titleLabel.Text);
-                UILevelItem[] items = UnityEngine.Object.FindObjectOfType<UILevelItems>().m_levelsPos.GetComponentsInChildren<UILevelItem>();
-                Assert.Equal(new[] { true, true, false }, items[0].m_stars.ConvertAll(star => star.m_full.gameObject.activeSelf));
-                Assert.True(items[0].m_selected.gameObject.activeSelf);
-                Assert.True(items[1].m_lock.gameObject.activeSelf);
+                    Assert.Equal("魔法森林", UnityEngine.Object.FindObjectOfType<UILevelMap>().m_titleLabel.Text);
+                    UILevelItem[] items = UnityEngine.Object.FindObjectOfType<UILevelItems>().m_levelsPos.GetComponentsInChildren<UILevelItem>();
+                    Assert.Equal(new[] { true, true, false }, items[0].m_stars.ConvertAll(star => star.m_full.gameObject.activeSelf));
+                    Assert.True(items[0].m_selected.gameObject.activeSelf);
+                    Assert.True(items[1].m_lock.gameObject.activeSelf);
 
-                // the second level wants three stars of the chapter, which has two
-                UIEventListener.Get(items[1].gameObject).onClick(items[1].gameObject);
-                Assert.Contains("1 颗星星", UnityEngine.Object.FindObjectOfType<UILevelMap>().m_tips.TipsText);
+                    // the second level wants three stars of the chapter, which has two
+                    UIEventListener.Get(items[1].gameObject).onClick(items[1].gameObject);
+                    Assert.Contains("1 颗星星", UnityEngine.Object.FindObjectOfType<UILevelMap>().m_tips.TipsText);
 
-                UIEventListener.Get(items[0].gameObject).onClick(items[0].gameObject);
-                UILevelDetail detail = UnityEngine.Object.FindObjectOfType<UILevelDetail>();
-                Assert.Equal("让小鸟走到宝箱", detail.m_detail.Text);
-                detail.m_enterBtn.gameObject.SendMessage("OnClick");
-                Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.StoryBattle, 300));
-                Assert.Equal(Level, player.CurLevel);
-            }
-            finally
-            {
-                SceneManager.sceneLoaded -= OnBattleScenes;
+                    // the first level again for its third star, then each level the pass before opened; the third fills the chapter
+                    CHAPTER_DATA chapter = DICT_CHAPTER.Para[player.CurChapter];
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Assert.False(items[i].m_lock.gameObject.activeSelf);
+                        UIEventListener.Get(items[i].gameObject).onClick(items[i].gameObject);
+                        UILevelDetail detail = UnityEngine.Object.FindObjectOfType<UILevelDetail>();
+                        if (i == 0) Assert.Equal("让小鸟走到宝箱", detail.m_detail.Text);
+                        detail.m_enterBtn.gameObject.SendMessage("OnClick");
+                        Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.StoryBattle
+                            && UnityEngine.Object.FindObjectOfType<UIBattle>() != null && UnityEngine.Object.FindObjectOfType<UISuccess>() != null, 300));
+                        Assert.Equal(chapter.LEVELS[i], player.CurLevel);
+                        EngineLoop.Run(10);
+                        Run(UnityEngine.Object.FindObjectOfType<UIBattle>(), typeof(UIForwardDragItem), typeof(UIForwardDragItem));
+                        UISuccess success = UnityEngine.Object.FindObjectOfType<UISuccess>();
+                        // the server's answer is in (it unlocks the next level, the last brings the certificate)
+                        Assert.True(EngineLoop.RunUntil(() => success.m_closeBtn.gameObject.activeSelf && (i < 2
+                            ? player.FindLevelInChapter(chapter.ID, chapter.LEVELS[i + 1]).Unlocked : player.FindItemInBag(chapter.CER) != null), 600));
+                        success.m_closeBtn.gameObject.SendMessage("OnClick");
+                        Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.LevelMap
+                            && UnityEngine.Object.FindObjectOfType<UILevelItem>() != null, 300));
+                        EngineLoop.Run(5);
+                        items = UnityEngine.Object.FindObjectOfType<UILevelItems>().m_levelsPos.GetComponentsInChildren<UILevelItem>();
+                    }
+
+                    // the pass's rewards show first, the certificate once they are closed
+                    UICertificate certificate = UnityEngine.Object.FindObjectOfType<UICertificate>();
+                    Assert.NotEqual("魔法森林的星星你全拿到了", certificate.m_comment.Text);
+                    UnityEngine.Object.FindObjectOfType<UILevelReward>().m_confirmBtn.gameObject.SendMessage("OnClick");
+                    Assert.Equal("魔法森林的星星你全拿到了", certificate.m_comment.Text);
+                }
+                finally
+                {
+                    SceneManager.sceneLoaded -= OnBattleScenes;
+                }
             }
         }
-    
 
         [Fact]
         public void HomeShelfShowsTheBookOnSale_ItsDetailNamesTheChapterAndItsSpeakers()
@@ -345,7 +409,7 @@ namespace Game.Tests
             GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.MainHome_Show));
             UIChapterItem book = Array.Find(home.m_chapters.m_grid.GetComponentsInChildren<UIChapterItem>(), b => b != home.m_chapters.m_prefab);
             Assert.Equal("魔法森林", book.m_bookName.Text);
-            Assert.Equal("2/6", book.m_bookStars.Text);
+            Assert.Equal("2/9", book.m_bookStars.Text);
 
             UIEventListener.Get(book.gameObject).onClick(book.gameObject);
             Assert.Equal("小鸟的第一段旅程", detail.m_description.Text);
