@@ -89,6 +89,13 @@ public static class PuzzleWorld
         return true;
     }
 
+    /// <summary>Puts rewards in the bag; the push of those items at their new counts.</summary>
+    public static CSNotifyUpdateGameCharInfo Give(List<CSItemInfo> rewards)
+    {
+        foreach (CSItemInfo item in rewards) Bag[(int)item.id] = Count((int)item.id) + item.count;
+        return CharInfo(rewards.Select(item => (int)item.id).ToArray());
+    }
+
     /// <summary>The push of the player's record: those items at their counts, every pet, every decoration owned.</summary>
     public static CSNotifyUpdateGameCharInfo CharInfo(params int[] items)
     {
@@ -229,14 +236,14 @@ public partial class Handlers
         return new CSResCustomMapCapture { result = 1, mapID = req.mapID, capture_b64 = map.CaptureB64, capture_name = map.Info.fileName };
     }
 
-    static CSResReceiveDailyMissionReward Handle(CSReqReceiveDailyMissionReward req)
+    static object[] Handle(CSReqReceiveDailyMissionReward req)
     {
         List<CSItemInfo> rewards = PuzzleWorld.DailyRewards();
-        if (rewards.Count == 0) return new CSResReceiveDailyMissionReward { result = ReceiveResult.NO_REWARDS };
+        if (rewards.Count == 0) return new object[] { new CSResReceiveDailyMissionReward { result = ReceiveResult.NO_REWARDS } };
         PuzzleWorld.DailyRewardsReceived = true;
         var res = new CSResReceiveDailyMissionReward { result = ReceiveResult.RRECEIVE_SUCCESS };
         res.rewards.AddRange(rewards);
-        return res;
+        return new object[] { PuzzleWorld.Give(rewards), res };
     }
 
     // matches and challenges
@@ -318,14 +325,14 @@ public partial class Handlers
         return res;
     }
 
-    static CSResReceiveCustomMapReward Handle(CSReqReceiveCustomMapReward req)
+    static object[] Handle(CSReqReceiveCustomMapReward req)
     {
         List<CSItemInfo> rewards = PuzzleWorld.SeasonRewards();
-        if (rewards.Count == 0) return new CSResReceiveCustomMapReward { result = Result.Fail };
+        if (rewards.Count == 0) return new object[] { new CSResReceiveCustomMapReward { result = Result.Fail } };
         PuzzleWorld.SeasonRewardReceived = true;
         var res = new CSResReceiveCustomMapReward { result = Result.Success };
         res.rewards.AddRange(rewards);
-        return res;
+        return new object[] { PuzzleWorld.Give(rewards), res };
     }
 
     // achievements

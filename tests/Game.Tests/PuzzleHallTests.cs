@@ -70,10 +70,11 @@ namespace Game.Tests
                 });
                 GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
 
+                DaldanexIcon reward = null;
+                Assert.True(game.Until(() => rewards != null && rewards.m_uiObj.activeSelf && (reward = rewards.m_grid.GetComponentInChildren<DaldanexIcon>()) != null));
                 Assert.True(game.Until(() => PuzzleWorld.DailyRewardsReceived));
-                Assert.True(rewards.m_uiObj.activeSelf);
-                DaldanexIcon reward = rewards.m_grid.GetComponentInChildren<DaldanexIcon>();
                 Assert.Equal(new object[] { "pet coin", 10 }, new object[] { reward.Name, reward.Count });
+                Assert.True(game.Until(() => game.Record.FindItemInBag(220101)?.Count == 10));
                 Assert.True(hall.m_stars.All(star => star.m_full.gameObject.activeSelf));
 
                 PuzzleGame.Click(hall.m_buyUploadLimit);

@@ -63,10 +63,10 @@ namespace Game.Tests
 
                 Assert.True(rank.m_rankReward.m_receiveBtn.isEnabled);
                 PuzzleGame.Click(rank.m_rankReward.m_receiveBtn);
-                Assert.True(game.Until(() => received.m_uiObj.activeSelf));
-                Assert.Equal(2, received.m_grid.transform.childCount);
+                Assert.True(game.Until(() => received.m_uiObj.activeSelf && received.m_grid.transform.childCount == 2));
                 Assert.False(rank.m_rankReward.m_receiveBtn.isEnabled);
                 Assert.True(PuzzleWorld.SeasonRewardReceived);
+                Assert.True(game.Until(() => game.Record.FindItemInBag(2000001) != null));
             }
         }
     }
