@@ -139,6 +139,8 @@ public static class SceneStandIn
                 continue;
             object value = f.GetValue(target);
             Type ft = f.FieldType;
+            // a list of curves holds the one drawn in the editor
+            if (value is List<AnimationCurve> curves && curves.Count == 0) curves.Add(new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.3f, 1)));
             if (value != null && !(value is UnityEngine.Object o && !o))
                 continue;
             if (ft == typeof(string)) f.SetValue(target, "");
@@ -151,6 +153,8 @@ public static class SceneStandIn
                 a.SetValue(Child(host, f.Name + "[0]", ft.GetElementType(), depth - 1), 0);
                 f.SetValue(target, a);
             }
+            // an array of art: blank sprites, as many as the building type icon's backgrounds (five)
+            else if (ft == typeof(Sprite[])) f.SetValue(target, new[] { BlankSprite(), BlankSprite(), BlankSprite(), BlankSprite(), BlankSprite() });
             else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
             else if (typeof(IList).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
                 f.SetValue(target, Activator.CreateInstance(ft));
@@ -170,6 +174,11 @@ public static class SceneStandIn
                 f.SetValue(target, inner);
             }
         }
+    }
+
+    static Sprite BlankSprite()
+    {
+        return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
     }
 
     static IEnumerable<FieldInfo> AllFields(Type type)
@@ -211,6 +220,14 @@ public static class SceneStandIn
             slider.handleRect.SetParent(go.transform, false);
         }
         if (c is Image image) image.material = new Material(Shader.Find("UI/Default")) { name = "Default UI Material" };
+        // a scroll view scrolls its content
+        if (go.GetComponent<ScrollRect>() is ScrollRect scroll && scroll.content == null)
+        {
+            scroll.content = new GameObject("Content", typeof(RectTransform)).GetComponent<RectTransform>();
+            scroll.content.SetParent(go.transform, false);
+        }
+        // a sprite renderer shows its (blank) sprite
+        if (c is SpriteRenderer renderer) renderer.sprite = BlankSprite();
         // the engine's and the UI kits' own components keep their defaults
         if (c != null && type.Assembly == typeof(TT2ControlCenter).Assembly) Wire(c, depth);
         go.SetActive(true);

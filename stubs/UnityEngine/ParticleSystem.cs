@@ -61,7 +61,7 @@ namespace UnityEngine
         [SerializeField] bool m_loop = true, m_playOnAwake = true, m_emissionEnabled = true, m_colorOverLifetimeEnabled, m_shapeEnabled = true;
         [SerializeField] int m_maxParticles = 1000;
         [SerializeField] MinMaxCurve m_startLifetime = 5f, m_startSpeed = 5f, m_startSize = 1f, m_startDelay = 0f, m_startRotation = 0f, m_rateOverTime = 10f;
-        [SerializeField] MinMaxGradient m_startColor = Color.white, m_colorOverLifetime = Color.white;
+        [SerializeField] MinMaxGradient m_startColor = Color.white, m_colorOverLifetime = new Gradient();  // colour over lifetime is a white gradient, as in Unity
         [SerializeField] ParticleSystemScalingMode m_scalingMode = ParticleSystemScalingMode.Local;
         [SerializeField] ParticleSystemSimulationSpace m_simulationSpace;
 
