@@ -19,6 +19,10 @@ namespace Game.Tests
                 f.SetValue(null, null);
             foreach (Type t in new[] { typeof(LoginBase), typeof(PayBase), typeof(GameSaver), typeof(GamePlayer) })
                 typeof(Singleton<>).MakeGenericType(t).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            // the login SDK lives as long as the program too: answers still pending for the last game are dropped
+            const BindingFlags sdk = BindingFlags.Static | BindingFlags.NonPublic;
+            ((System.Collections.IList)typeof(GameLogin).GetField("s_pending", sdk).GetValue(null)).Clear();
+            typeof(GameLogin).GetField("s_login", sdk).SetValue(null, null);
             foreach (string store in new[] { "m_StoreController", "m_StoreExtensionProvider" })
                 typeof(Purchaser).GetField(store, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
