@@ -391,10 +391,9 @@ public partial class Handlers
     /// <summary>An ad watched to its end gives the exchange shop's coins.</summary>
     static object[] Handle(CSReqWatchAdvertisement req)
     {
-        PuzzleWorld.Bag[PuzzleWorld.PetCoin] = PuzzleWorld.Count(PuzzleWorld.PetCoin) + PuzzleWorld.AdCoins;
         return new object[]
         {
-            PuzzleWorld.CharInfo(PuzzleWorld.PetCoin),
+            PuzzleWorld.Give(new List<CSItemInfo> { new CSItemInfo { id = PuzzleWorld.PetCoin, count = PuzzleWorld.AdCoins } }),
             new CSResWatchAdvertisement { result = Result.Succeed, itemID = PuzzleWorld.PetCoin, itemCount = PuzzleWorld.AdCoins },
         };
     }
