@@ -29,6 +29,7 @@ public class LevelMapSys : GameSystem
             new SysEventData((int)EventId.ShowLevelPassedReward, SetLevelRewardsShow),
             new SysEventData((int)EventId.InitialAchievementState, SetCertificateShow),
             new SysEventData((int)EventId.ShowLastPassedLevelReview, SetShowReview),
+            new SysEventData(EEventType.MainHome_ChapterDetailEnter, EnterChapter),
         };
     }
 
@@ -96,6 +97,13 @@ public class LevelMapSys : GameSystem
                 GameSystem.EventMgr.TriggerEvent(new GameEvent(EventId.LevelItemsShow));
             }
         }
+    }
+
+    private bool EnterChapter(IEvent evt)
+    {
+        Singleton<GameSaver>.Instance.Recoder.CurChapter = (int)evt.GetParam1();
+        GameRoot.SwitchToState(EGameStateType.LevelMap);
+        return true;
     }
 
     private bool SetShowReview(IEvent evt)

@@ -414,6 +414,21 @@ namespace Game.Tests
             UIEventListener.Get(book.gameObject).onClick(book.gameObject);
             Assert.Equal("小鸟的第一段旅程", detail.m_description.Text);
             Assert.Equal("猫头鹰", detail.m_npcGrid.GetComponentInChildren<UINPCIntro>().m_name.Text);
+
+            // the detail's confirm enters the chapter's level map
+            SceneManager.sceneLoaded += OnBattleScenes;
+            try
+            {
+                detail.m_confirmBtn.gameObject.SendMessage("OnClick");
+                Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.LevelMap
+                    && UnityEngine.Object.FindObjectOfType<UILevelItems>() != null, 300));
+                Assert.Equal(7100001, player.CurChapter);
+                Assert.Equal("魔法森林", UnityEngine.Object.FindObjectOfType<UILevelMap>().m_titleLabel.Text);
+            }
+            finally
+            {
+                SceneManager.sceneLoaded -= OnBattleScenes;
+            }
         }
     }
 }
