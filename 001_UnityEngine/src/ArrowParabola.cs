@@ -62,7 +62,7 @@ public class ArrowParabola : MonoBehaviour
                 m_state = ArrowParabolaState.Update;
                 break;
             case ArrowParabolaState.Update:
-                deltaTime += timeDeltaTime;
+                deltaTime = Mathf.Min(deltaTime + timeDeltaTime, time);
                 this.transform.localPosition = m_startPos + GetPosition(deltaTime * Speed);
                 // The arrow faces the point one step ahead on the curve, which aims it along its
                 // path.
