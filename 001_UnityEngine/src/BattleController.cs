@@ -324,7 +324,7 @@ public class BattleController : MonoBehaviour
             {
                 List<int> scoring = m_mapController.MapData.Scoring;
 
-                if (conditionCount == 0)
+                if (conditionCount == 0 || conditionCount < scoring[0])
                 {
                     return 1;
                 }
