@@ -194,6 +194,7 @@ public class BattleMapController
 
         foreach (var tile in MapData.Tiles)
         {
+            tile.m_tileParent = null;
             CreateNewTile(tile);
         }
 
