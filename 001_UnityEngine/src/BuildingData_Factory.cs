@@ -220,7 +220,7 @@ public class BuildingData_Factory : BuildingData_Base
                 }
             }
         }
-        float buffValue_FactoryTimeDown = TT2ControlCenter.Instance.m_mapData.m_combination.GetBuffValue_FactoryTimeDown(this);
+        float buffValue_FactoryTimeDown = (TT2ControlCenter.Instance && TT2ControlCenter.Instance.m_mapData != null) ? TT2ControlCenter.Instance.m_mapData.m_combination.GetBuffValue_FactoryTimeDown(this) : 0f;
         float num2 = this.m_BUILDING_DATA.m_RES_DATA.WORK_PERIOD;
         // Halves the configured period, scales it by research and combination buff, then by the
         // skill time cut, e.g. 10 s with no bonuses gives 5 s.
