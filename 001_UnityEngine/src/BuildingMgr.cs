@@ -62,9 +62,8 @@ public class BuildingMgr : UIBase, IInitSelf
     {
         if (!res.m_res)
         {
-            // This only skips one frame and then carries on, so a false m_res still runs the whole
-            // sequence.
-            yield return 0;
+            // A false m_res ends the sequence here without running any of it.
+            yield break;
         }
 
         if (res.m_combinationRoot.Count > 0)
