@@ -81,6 +81,7 @@ public class BuildingToolsPanel : UIAnimation, IInitSelf
     {
         base.Show(null);
         SelectBuilding(building);
+        m_canvasGroup.blocksRaycasts = true;
     }
 
     protected override void OnHided(IEvent evt)
