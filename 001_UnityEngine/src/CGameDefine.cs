@@ -178,9 +178,9 @@ public struct FrameInfo
 [Flags]
 public enum ETimerUpdateType
 {
-    UpdateIn30,                         //30帧更新一次
-    UpdateIn60,                         //60帧更新一次
-    NoNeedInPursue,                     //不需要追帧
+    UpdateIn30 = 1,                     //30帧更新一次
+    UpdateIn60 = 2,                     //60帧更新一次
+    NoNeedInPursue = 4,                 //不需要追帧
     Update30NoPursue = UpdateIn30 | NoNeedInPursue,     //30帧更新并且不需要追帧 只属于MainPlane
 }
 
