@@ -102,9 +102,10 @@ public class CommonTimeMgr : UnitySingleton<CommonTimeMgr>
         // valid for that second.
         if (m_curDateTime.Second != now.Second || m_curDateTime.Minute != now.Minute || m_curDateTime.Hour != now.Hour)
         {
-            m_nowTimeStamp = GetTimeStamp(now);
-            m_nowTimeStamp_ToString1 = TimeToString(m_nowTimeStamp);
-            m_nowTimeStamp_ToStringChinese = TimeToString_Chinese(m_nowTimeStamp);
+            int stamp = GetTimeStamp(now);
+            m_nowTimeStamp_ToString1 = TimeToString(stamp);
+            m_nowTimeStamp_ToStringChinese = TimeToString_Chinese(stamp);
+            m_nowTimeStamp = stamp;
         }
     }
 
