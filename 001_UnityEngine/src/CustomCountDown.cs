@@ -116,6 +116,7 @@ public class CustomCountDown
 
                 m_delay_end_flag = true;
                 remain_delta_time = (next_time - m_delay);
+                m_cur_time = 0;
             }
         }
 
