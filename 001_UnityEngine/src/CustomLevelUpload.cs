@@ -76,9 +76,9 @@ public class CustomLevelUpload : MonoBehaviour, IRequestHandler
         Debugger.LogDebug("[dev] 上传返回message = {0}" , m_message);
         Dictionary<string, object> resultDict=Singleton<JsonSerialize>.Instance.DecodeJsonToDict(m_message);
         object msgOd="";
-        // If "error_msg" is missing, msgOd becomes null and the ToString call below throws.
+        // If "error_msg" is missing, msgOd becomes null and the message is left empty.
         resultDict.TryGetValue("error_msg",out msgOd);
-        m_message = msgOd.ToString();
+        m_message = msgOd == null ? "" : msgOd.ToString();
         
         // A readable response counts as success even when it carries an error_msg; that text is
         // passed on as the message.
