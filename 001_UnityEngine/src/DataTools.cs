@@ -58,8 +58,8 @@ public class DataTools
                 continue;
             }
 
-            // Any generic field value, including a Dictionary, is rebuilt as a List of its first
-            // type argument holding cloned elements.
+            // A generic field value is rebuilt as a List of its first type argument holding cloned
+            // elements when the field accepts a List, otherwise as its own type.
             if (Fields.GetType().IsGenericType)
             {
                 Type[] genericTypes = Fields.GetType().GetGenericArguments();
@@ -67,9 +67,20 @@ public class DataTools
                 {
                     Type genericType = genericTypes[0];
                     object listGeneric = CreateGeneric(typeof(List<>), genericType);
+                    if (!f.FieldType.IsInstanceOfType(listGeneric))
+                    {
+                        listGeneric = Activator.CreateInstance(Fields.GetType());
+                    }
                     if (listGeneric != null)
                     {
-                        if (Fields.GetType().IsGenericType)
+                        if (listGeneric is System.Collections.IDictionary)
+                        {
+                            foreach (System.Collections.DictionaryEntry entry in (System.Collections.IDictionary)Fields)
+                            {
+                                ((System.Collections.IDictionary)listGeneric).Add(DeepClone(entry.Key), DeepClone(entry.Value));
+                            }
+                        }
+                        else if (Fields.GetType().IsGenericType)
                         {
                             foreach (var item in (Fields as System.Collections.IEnumerable))
                             {
@@ -100,11 +111,15 @@ public class DataTools
             }
         }
         // Properties are read from the static type T, not the runtime type, and a property with no
-        // setter would throw on SetValue.
+        // setter is skipped.
         foreach (PropertyInfo p in typeof(T).GetProperties(BindingFlags.Instance
                 | BindingFlags.Public
                 | BindingFlags.NonPublic))
         {
+            if (!p.CanWrite)
+            {
+                continue;
+            }
             var properties = p.GetValue(obj, null);
             if (properties == null)
             {
