@@ -15,6 +15,8 @@ public class ExchangePetItem : MonoBehaviour
 
     public Shader PrefabShader { get; private set; }
 
+    private Material[] prefabMaterials;
+
     /// <summary>
     /// Keeps the prefab's shader so ResetPrefabShader can undo the not-owned look.
     /// </summary>
@@ -24,6 +26,7 @@ public class ExchangePetItem : MonoBehaviour
         PetData = petData;
         FittingList = new List<int>();
         PrefabShader = petPrefab.GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterial.shader;
+        prefabMaterials = petPrefab.GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterials;
 
         ResetDecorationInRecord();
     }
@@ -126,9 +129,13 @@ public class ExchangePetItem : MonoBehaviour
         Material[] mats = transform.GetComponentInChildren<SkinnedMeshRenderer>().materials;
         if (mats != null)
         {
-            foreach (Material m in mats)
+            for (int i = 0; i < mats.Length; i++)
             {
-                m.shader = PrefabShader;
+                mats[i].shader = PrefabShader;
+                if (prefabMaterials != null && i < prefabMaterials.Length && prefabMaterials[i] != null)
+                {
+                    mats[i].CopyPropertiesFromMaterial(prefabMaterials[i]);
+                }
             }
         }
     } 
