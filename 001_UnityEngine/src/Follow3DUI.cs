@@ -347,12 +347,12 @@ public class Follow3DUI : UIBase, IInitSelf
         UIBuildingHeadIcon item = m_buildingIcons.Find(x => TT2Helper.EqualsPos(x.m_buildingData.m_pos, data.m_pos));//查看是否有同类型的工厂
         if (item)
         {
-            // Data that is no longer useful loses its icon, and then falls through so that a new
-            // icon can be created for the same cell.
+            // Data that is no longer useful loses its icon, and no new icon is created for it.
             if (data.m_useful == false)
             {
                 m_buildingIcons.Remove(item);
                 GameObject.Destroy(item.gameObject);
+                return;
             }
             else if (item.m_buildingData.m_BUILDING_DATA.m_type != data.m_BUILDING_DATA.m_type || item.m_buildingData.m_BUILDING_DATA.m_prefabId != data.m_BUILDING_DATA.m_prefabId)
             {
