@@ -151,7 +151,7 @@ public class Health : MonoBehaviour {
         }
 
         // Example: max 3, current 1 leaves icon 0 shown and hides icons 1 and 2.
-        for (int i = m_currentHealth; i < m_health; ++i)
+        for (int i = Mathf.Max(0, m_currentHealth); i < m_health; ++i)
         {
             m_uiObjectList[i].gameObject.SetActive(false);
         }
