@@ -6,9 +6,10 @@ public class JsonHelper
 
     public JsonHelper(string json)
     {
-        // An empty string leaves m_dict null, so DecodeElement then throws.
+        // An empty string leaves m_dict empty, so DecodeElement logs and returns null.
         if (string.IsNullOrEmpty(json))
         {
+            m_dict = new Dictionary<string, object>();
             return;
         }
 
