@@ -499,7 +499,7 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
         Debugger.Log("[kove] 踩雷前总分数 {0}", TotalScore);
         // The penalty grows with mines already cleared, not mines left. Example: base 5, 20 mines,
         // 12 left gives 5 * 8 = 40 points lost.
-        int deductionScore = m_baseDeduction * (m_mineCount - m_uiBorad.LeftMineCount);
+        int deductionScore = m_baseDeduction * (m_mapData.Mines - m_uiBorad.LeftMineCount);
         m_gameRecord.AddScore(-deductionScore);
         m_gameRecord.AddExplosionTime();
         Debugger.Log("[kove] 踩雷后总分数 {0}  减分 = {1}", TotalScore, deductionScore);
