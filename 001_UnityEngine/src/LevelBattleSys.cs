@@ -50,8 +50,9 @@ public class LevelBattleSys : GameSystem
     /// </summary>
     void UnLoadScene()
     {
-        // Only the callback is removed here. The scene itself stays loaded.
+        // Only the callback is removed here; the next state's scene load unloads the scene.
         SceneManager.sceneLoaded -= OnUILoaded;
+        m_levelBattleStateSys = null;
     }
 
     /// <summary>
@@ -248,6 +249,7 @@ public class LevelBattleSys : GameSystem
     
     public override void SysLeave()
     {
+        UnLoadScene();
         base.SysLeave();
     }
 
