@@ -5,7 +5,7 @@ public class Lottery
 {
     public List<LotteryItem> m_lotteryItems;
 
-    public Lottery() { }
+    public Lottery() { m_lotteryItems = new List<LotteryItem>(); }
 
     public Lottery(List<LotteryItem> item)
     {
