@@ -92,7 +92,7 @@ public partial class ObjPlayer
         m_businessmanSys.OnEnterGame(m_time.m_offlineTimeStamp);
         m_shop.OnEnterGame(m_time.m_offlineTimeStamp);
         m_combination.OnEnterGame(m_time.m_offlineTimeStamp);
-        m_combination.OnEnterGame(m_time.m_offlineTimeStamp);
+        m_market.OnEnterGame(m_time.m_offlineTimeStamp);
         m_teacher.OnEnterGame(m_time.m_offlineTimeStamp);
         m_systemValue.OnEnterGame(m_time.m_offlineTimeStamp);
         m_mission.OnEnterGame(m_time.m_offlineTimeStamp);
