@@ -476,9 +476,8 @@ public class ObjShare : ObjBase
                 }
                 else
                 {
-                    // A broken streak resets to 0, so the share that breaks it does not count
-                    // itself.
-                    DailyShareCount = 0;
+                    // A broken streak restarts at 1, counting the share that breaks it.
+                    DailyShareCount = 1;
                     Debugger.LogDebug("[tovi] 连续分享失败  连续分享次数重置");
                 }
 
