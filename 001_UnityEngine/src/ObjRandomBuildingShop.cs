@@ -267,8 +267,8 @@ public class ObjRandomBuildingShop : ISaveData, IPauseGame
     }
     /// <summary>
     /// Picks uniformly among non-skill series whose top unlocked level meets the unlock level.
-    /// CanGetHighLevelBuilding does not skip skill series, so this list can be empty and the index
-    /// step would then throw.
+    /// CanGetHighLevelBuilding does not skip skill series, so this list can be empty; a normal card
+    /// is drawn instead.
     /// </summary>
     ObjBuildingCard GetHighLevelBuildingCard()
     {
@@ -284,6 +284,8 @@ public class ObjRandomBuildingShop : ISaveData, IPauseGame
             if (curLevel >= m_highLevelRandomNeedUnlockLevel)
                 lottery.Add(new HighLevelRandomCardData(seriesIds[i], curLevel));
         }
+        if (lottery.Count == 0)
+            return GetNormalRandomCard();
         var rand = UnityEngine.Random.Range(0, lottery.Count);
         var lotteryData = lottery[rand].GetRandomBuildingID();
         var cardData = new ObjBuildingCard()
