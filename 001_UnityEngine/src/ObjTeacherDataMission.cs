@@ -147,8 +147,11 @@ public class ObjTeacherDataMission : ObjTeacherData
                 }
                 break;
             case EPlayerOperationType.HouseDressEquipment:
-                // This adds for any mission type, with no check of e.
-                m_progress += count;
+                // Only equipment lessons count dressing a house.
+                if (e == ETeacherMissionType.AllHouseHasEquipment || e == ETeacherMissionType.HouseDressAssignEquipment)
+                {
+                    m_progress += count;
+                }
                 break;
             case EPlayerOperationType.EquipmentAddExp:
                 if (e == ETeacherMissionType.UpgradeEquipmentTimes)
