@@ -31,9 +31,8 @@ public class PermutationFxMgr : UIBase, IInitSelf
     }
 
     void UpdateFx(BuildingPermutationData data) {
-        // Runs before the null check below, so it reads data.m_building while data may still be
-        // null.
-        PermutationFxData fxData = m_fxDatas.Find(x => TT2Helper.EqualsPos(x.m_pos, data.m_building.m_pos));
+        // Runs before the null check below, so the lookup is skipped while data is null.
+        PermutationFxData fxData = data == null ? null : m_fxDatas.Find(x => TT2Helper.EqualsPos(x.m_pos, data.m_building.m_pos));
         // No combinations or no permutation support: release any existing effects and drop the
         // entry.
         if (data == null || data.m_combinationDatas.Count == 0 || !data.m_building.m_BUILDING_DATA.m_hasPermutation) {
