@@ -19,15 +19,15 @@ public class PermutationFxSquare : MonoBehaviour
 
             if (m_particles == null) {
                 // Sized once to maxParticles; GetParticles fills only the live ones, and
-                // SetParticles writes the whole buffer back.
+                // SetParticles writes back only that many.
                 m_particles = new ParticleSystem.Particle[m_ps.main.maxParticles];
             }
-            m_ps.GetParticles(m_particles);
+            int count = m_ps.GetParticles(m_particles);
             if (m_particles != null) {
-                for (int i = 0; i < m_particles.Length; i++) {
+                for (int i = 0; i < count; i++) {
                     m_particles[i].startColor = color;
                 }
-                m_ps.SetParticles(m_particles);
+                m_ps.SetParticles(m_particles, count);
             }
         }
     }
