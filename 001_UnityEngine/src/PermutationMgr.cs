@@ -46,7 +46,7 @@ public class PermutationMgr : IInitSelf
                 // Each road starts at this building and has as many buildings as the series list
                 // has entries.
                 List<List<BuildingData_Base>> roads = GetChildRoads(buildingData, DATA.BUILDING_SERIES_ID.ToList());
-                if (roads.Count == 0) {
+                if (roads == null || roads.Count == 0) {
                     continue;
                 }
                 foreach (List<BuildingData_Base> road in roads) {
@@ -123,7 +123,7 @@ public class PermutationMgr : IInitSelf
             }
         }
         else {
-            GetChildRoads(building, seriesIds, building, newBaseRoad, roads);
+            GetChildRoads(building, seriesIds, baseRoads[baseRoads.Count - 1], newBaseRoad, roads);
         }
     }
 
