@@ -67,8 +67,16 @@ public class Popout_Bag : PopoutBase
         base.OnShowed(evt);
 
         // Opening always starts on the items tab. If it is already on, setting it again raises no
-        // change event and the grid keeps its old contents.
-        m_bag.isOn = true;
+        // change event, so its grid is rebuilt here from current data.
+        if (m_bag.isOn)
+        {
+            m_bagGrid.ClearChildren();
+            m_bagGrid.CreateChildren(GetBagItems());
+        }
+        else
+        {
+            m_bag.isOn = true;
+        }
     }
 
     private List<ItemData> GetBagItems()
