@@ -102,7 +102,7 @@ public class Popout_BusinessmanUpgrade : PopoutBase
 
         // UIBusinessmanUpgradeItem针对的数据列表
         m_changeDatas.Clear();
-        m_changeDatas = Singleton<GameSaver>.Instance.Recoder.m_businessmanSys.m_businessman.m_businessmanDatas;
+        m_changeDatas.AddRange(Singleton<GameSaver>.Instance.Recoder.m_businessmanSys.m_businessman.m_businessmanDatas);
 
         if (arg != null)
         {
