@@ -38,8 +38,13 @@ public class Popout_TeacherMission : PopoutBase
         TT2Helper.SetValue(m_progressSlider, data.ProgressSlider);
         TT2Helper.SetText(m_progressTx, "{0}/{1}", data.m_progress, data.m_maxProgress);
         // Only the first reward entry is shown; an id of 0 or below means no reward, and the item
-        // keeps its previous data.
-        if (m_reward && Singleton<GameSaver>.Instance.Recoder.m_teacher.m_teacherData.m_TEACHER.MISSION_REWARD_ID[0] > 0)
+        // is hidden.
+        bool hasReward = Singleton<GameSaver>.Instance.Recoder.m_teacher.m_teacherData.m_TEACHER.MISSION_REWARD_ID[0] > 0;
+        if (m_reward)
+        {
+            TT2Helper.SetGameObjectActive(m_reward.gameObject, hasReward);
+        }
+        if (m_reward && hasReward)
         {
             m_reward.SetData(new ItemData(Singleton<GameSaver>.Instance.Recoder.m_teacher.m_teacherData.m_TEACHER.MISSION_REWARD_ID[0], Singleton<GameSaver>.Instance.Recoder.m_teacher.m_teacherData.m_TEACHER.MISSION_REWARD_COUNT[0]));
         }
@@ -49,7 +54,7 @@ public class Popout_TeacherMission : PopoutBase
             UnitySingleton<AudioClipManager>.Instance.PlayAudio(AudioClipScene.Teacher_Finished);
 
             // The fly effect needs an icon position and a positive count.
-            if (m_reward != null && m_reward.m_icon != null && m_reward.m_data!=null && m_reward.m_data.m_count>0)
+            if (hasReward && m_reward != null && m_reward.m_icon != null && m_reward.m_data!=null && m_reward.m_data.m_count>0)
             {
                 GameSystem.EventMgr.TriggerEvent(new UIItemFly_HandlerEventArgs(m_reward.m_icon.transform.position, null, m_reward.m_data, EAddItemType.ui));
                 UnitySingleton<AudioClipManager>.Instance.PlayAudio(AudioClipScene.Harvest);
