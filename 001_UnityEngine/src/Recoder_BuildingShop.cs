@@ -180,8 +180,7 @@ public class ObjBuildingShop: ISaveData
             {
                 num = DATA.NEED_COUNT;
             }
-            // Once the new card's row is found the loop breaks, so this card's own base price is
-            // taken only if its row came earlier in the dictionary.
+            // Once both the new card's row and this card's own base price are found the loop breaks.
             if (m_newBuilding != null && m_newBuilding != buildingCard)
             {
                 int needCount = 0;
@@ -192,7 +191,10 @@ public class ObjBuildingShop: ISaveData
                     // 300 gives 300 / 10 / 1.5 = 20.
                     multi = (int)(needCount / 10f / 1.5f);
                     log += string.Format("新建筑{0}的基础价格:{1}，乘数调整为:{2}\n", m_newBuilding.m_buildingID, needCount, multi);
-                    break;
+                    if (num != 0)
+                    {
+                        break;
+                    }
                 }
             }
         }
