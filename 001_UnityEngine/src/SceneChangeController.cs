@@ -127,9 +127,9 @@ public class SceneChangeController : UnitySingleton<SceneChangeController>
         lds.Clear();
         foreach (string name in nextSceneName)
         {
-            // Activation stays off so every new scene reaches 0.9 first and all activate together.
+            // Only the last scene holds activation, because Unity queues later loads behind a held one.
             var asyncLoad = SceneManager.LoadSceneAsync(name, LoadSceneMode.Additive);
-            asyncLoad.allowSceneActivation = false;
+            asyncLoad.allowSceneActivation = lds.Count != nextSceneName.Count - 1;
             LoadingData ld = new LoadingData(name, asyncLoad);
             lds.Add(ld);
         }
@@ -153,7 +153,7 @@ public class SceneChangeController : UnitySingleton<SceneChangeController>
         //开始切换
         foreach (LoadingData ld in lds)
         {
-            // All scenes are allowed to activate at once after each reached 0.9.
+            // Any scene still held is allowed to activate once every load reached 0.9.
             ld.m_async.allowSceneActivation = true;
         }
 
