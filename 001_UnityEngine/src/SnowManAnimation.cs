@@ -255,9 +255,10 @@ public class SnowManAnimation : TileAnimtion{
     {
         if (toolID == m_noseID || toolID == m_handID || toolID == m_hatID)
         {
-            // Also throws for a nose, hand or hat ID whose part was present from the start, since
+            // A nose, hand or hat ID whose part was present from the start is not needed, since
             // only missing parts are in m_lostPart.
-            if (0 < (CurrentHp & (int)m_lostPart[toolID]))
+            SnowManLostPart lostPart;
+            if (m_lostPart.TryGetValue(toolID, out lostPart) && 0 < (CurrentHp & (int)lostPart))
             {
                 // Clears the part's bit; e.g. missing nose and hat, then the nose tool leaves only
                 // the hat bit.
