@@ -181,8 +181,11 @@ public class StrollPeopleObj : MonoBehaviour, IPointerClickHandler {
                 case EPeopleMaterialType.Normal:
                     // Alpha is put back to 1 on the fading material before the shared material
                     // replaces it.
-                    m_meshRenderer.materials[0].SetFloat("_AlphaScale", 1f);
+                    Material fadeMaterial = m_meshRenderer.materials[0];
+                    fadeMaterial.SetFloat("_AlphaScale", 1f);
                     m_meshRenderer.materials = new Material[] { TT2ControlCenter.Instance.m_peopleMgr.m_tt2Material };
+                    if (fadeMaterial != TT2ControlCenter.Instance.m_peopleMgr.m_tt2Material)
+                        Destroy(fadeMaterial);
                     break;
                 case EPeopleMaterialType.Lucency:
                     // Lucency swaps in a new alpha-blended material that keeps the current
@@ -192,6 +195,8 @@ public class StrollPeopleObj : MonoBehaviour, IPointerClickHandler {
                     Material newMaterial = new Material(Shader.Find("UnityShaderBook/AlphaBlendingZWrite"));
                     newMaterial.mainTexture = tex;
                     m_meshRenderer.materials = new Material[] { newMaterial };
+                    if (oldMaterial != TT2ControlCenter.Instance.m_peopleMgr.m_tt2Material)
+                        Destroy(oldMaterial);
                     break;
                 default:
                     break;
