@@ -49,14 +49,16 @@ public class TGSDKAD : ADInterface
                 TGSDK.ShowAd(m_adScenes[adScene]);
                 return;
             }
-            // This path reports Failed to GameDataManager only; no OnAdFailed event is raised, so
-            // Advertising's callback is not called.
+            // This path raises OnAdFailed and reports Failed to GameDataManager, so
+            // Advertising's callback is called.
             Debugger.LogError("[devC] TGSDK Ad Scene {0} is not Ready!", m_adScenes[adScene]);
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.OnAdFailed));
             UnitySingleton<GameDataManager>.Instance.AdFinished("Failed", TGSDK.GetSceneNameById(m_adScenes[adScene]));
         }
         else
         {
             Debugger.LogError("[devC] TGSDK Ad Scene {0} had not SceneID!", adScene);
+            GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.OnAdFailed));
             UnitySingleton<GameDataManager>.Instance.AdFinished("Failed", adScene.ToString());
         }
         
