@@ -304,17 +304,22 @@ public static class TT2Helper
 
         foreach (GraphicRaycaster graphicRaycaster in graphicRaycasters)
         {
-            // Results build up in one shared list across raycasters, and the last entry overall is
+            // Results build up in one shared list across raycasters; the topmost entry overall is
             // returned.
             graphicRaycaster.Raycast(eventData, list);
+        }
 
-            if (list.Count > 0)
+        if (list.Count > 0)
+        {
+            list.Sort((a, b) =>
             {
-                for (int i = 0; i < list.Count; i++)
-                {
-                    result = list[i].gameObject;
-                }
-            }
+                int layerA = SortingLayer.GetLayerValueFromID(a.sortingLayer);
+                int layerB = SortingLayer.GetLayerValueFromID(b.sortingLayer);
+                if (layerA != layerB) { return layerB.CompareTo(layerA); }
+                if (a.sortingOrder != b.sortingOrder) { return b.sortingOrder.CompareTo(a.sortingOrder); }
+                return b.depth.CompareTo(a.depth);
+            });
+            result = list[0].gameObject;
         }
 
         return result;

@@ -9,6 +9,12 @@ namespace UnityEngine
         public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
     }
 
+    /// <summary>The stand-in's project has the one sorting layer, Default (id 0, value 0), and keeps ids as their values.</summary>
+    public static class SortingLayer
+    {
+        public static int GetLayerValueFromID(int id) { return id; }
+    }
+
     public class Renderer : Component
     {
         Material[] m_shared = new Material[0];
