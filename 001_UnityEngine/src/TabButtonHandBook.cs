@@ -121,15 +121,15 @@ public class TabButtonHandBook : DaldanexTabItem
 
 
         }
-        // Stops at the first new entry, so m_newItems holds at most one id per fill, and the
-        // red-dot check below is skipped on that path.
+        // Stops at the first new entry, so m_newItems holds at most one id per fill, and then
+        // runs the red-dot check below.
         for (int i = 0; i < idList.Count; i++)
         {
             var item = Singleton<GameSaver>.Instance.Recoder.FindItemInBag(idList[i]);
             if (item != null && item.IsNew)
             {
                 m_newItems.Add(idList[i]);
-                return;
+                break;
             }
         }
         CheckRedDotShow();
