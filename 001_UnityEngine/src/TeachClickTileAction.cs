@@ -53,10 +53,9 @@ public class TeachClickTileAction
     {
         if (Input.GetMouseButtonDown(0))
         {
-            // Assumes the ray hits an object; a click that hits nothing would give a null object
-            // here.
+            // The ray may hit no object; such a click is ignored.
             GameObject gameObject = m_mapEditorControl.CameraRay();
-            Tile component = gameObject.GetComponentInChildren<Tile>();
+            Tile component = gameObject != null ? gameObject.GetComponentInChildren<Tile>() : null;
             if (component != null)
             {
                 MapEditorTileData data = component.m_data;
