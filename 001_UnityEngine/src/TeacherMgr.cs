@@ -1283,6 +1283,10 @@ public class TeacherMgr : UIBase, IInitSelf
                 // without it the loop would keep picking the same dead entry.
                 TT2ControlCenter.Instance.m_popoutMgr.m_popouts.RemoveAll(x => x == null);
             }
+            else
+            {
+                yield return null;
+            }
         }
         yield return new WaitForEndOfFrame();
     }
@@ -1670,9 +1674,8 @@ public class TeacherMgr : UIBase, IInitSelf
         var trash = TT2ControlCenter.Instance.m_uiController.m_trash;
         trash.m_isTeaching = true;
         trash.Show();
-        // ShopItem is dereferenced before the null check on the next line, so the check does not
-        // guard this call.
-        var fromTarget = populationAndJobs.ShopItem.GetComponent<RectTransform>();
+        // ShopItem may be missing, so its RectTransform is read only when it is present.
+        var fromTarget = populationAndJobs.ShopItem != null ? populationAndJobs.ShopItem.GetComponent<RectTransform>() : null;
         var toTarget = trash.m_trashTrans;
         if(populationAndJobs.ShopItem != null)
             yield return DragToTrash(fromTarget, toTarget);
