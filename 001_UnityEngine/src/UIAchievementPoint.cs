@@ -106,7 +106,7 @@ public class UIAchievementPoint : UIBase
         {
             m_slider.m_value = 1f;
             m_process.Text = string.Format("{0}/{1}", total, total);
-            m_receiveBtn.SetCanReceive(true);
+            m_receiveBtn.SetCanReceive(curData != null);
         }
         else
         {
