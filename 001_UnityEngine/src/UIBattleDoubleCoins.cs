@@ -79,7 +79,8 @@ public class UIBattleDoubleCoins : UIBase
         if (result)
         {
             GameSystem.EventMgr.TriggerEvent(new GameEvent(START_PVE_GAME_DOUBLE_COINS));
-            m_coinsCount.Text = m_gameRecord.TotalCoins.ToString();
+            if (m_gameRecord != null)
+                m_coinsCount.Text = m_gameRecord.TotalCoins.ToString();
             ShowADBtn(false);
             m_doubleTips.gameObject.SetActive(false);
         }
