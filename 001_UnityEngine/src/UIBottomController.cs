@@ -43,7 +43,6 @@ public class UIBottomController : UIBase, IInitSelf
 		{
 			animation.Show();
 			animation.Play(DaldanexAnimation.PlayMode.Forward, null);
-			animation.Play(DaldanexAnimation.PlayMode.Rewind, null);
 		}
 		yield break;
 	}
