@@ -206,7 +206,7 @@ public class UIBusinessman : UIBase, IInitSelf
 			if (!animOrderIds.Contains(i.m_orderId))
 			{
 				TT2Helper.AddItem(animOrderIds, i.m_orderId);
-				UIOrderGridItem uIOrderGridItem = this.m_gridItems.Find((UIOrderGridItem x) => x != null && x.m_gridData.m_orderId == i.m_orderId);
+				UIOrderGridItem uIOrderGridItem = this.m_gridItems.Find((UIOrderGridItem x) => x != null && x.m_gridData != null && x.m_gridData.m_orderId == i.m_orderId);
 				if (uIOrderGridItem != null)
 				{
 					uIOrderGridItem.CompleteOrder(delegate
@@ -228,7 +228,7 @@ public class UIBusinessman : UIBase, IInitSelf
 										if (!animOrderIds.Contains(j.m_orderId))
 										{
 											TT2Helper.AddItem(animOrderIds, j.m_orderId);
-											UIOrderGridItem skillItem = this.m_gridItems.Find((UIOrderGridItem x) => x != null && x.m_gridData.m_orderId == j.m_orderId);
+											UIOrderGridItem skillItem = this.m_gridItems.Find((UIOrderGridItem x) => x != null && x.m_gridData != null && x.m_gridData.m_orderId == j.m_orderId);
 											if (skillItem != null)
 											{
 												skillItem.Reshow(false, delegate
@@ -274,9 +274,8 @@ public class UIBusinessman : UIBase, IInitSelf
 				while (enumerator.MoveNext())
 				{
 					ObjOrderGridData i = enumerator.Current;
-					// Unlike CompleteOrder, no null check runs here, so a destroyed item or empty
-					// grid data would throw.
-					UIOrderGridItem gridItem = this.m_gridItems.Find((UIOrderGridItem x) => x.m_gridData.m_gridId == i.m_gridId);
+					// As in CompleteOrder, destroyed items and items with empty grid data are skipped.
+					UIOrderGridItem gridItem = this.m_gridItems.Find((UIOrderGridItem x) => x != null && x.m_gridData != null && x.m_gridData.m_gridId == i.m_gridId);
 					if (gridItem)
 					{
 						gridItem.Reshow(false, delegate
