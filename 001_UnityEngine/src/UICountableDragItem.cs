@@ -236,11 +236,13 @@ public abstract class UICountableDragItem : UIDragDropItem
                     if (delta.y < 0)
                     {
                         // This moves the outline box's real local position down by its height, and
-                        // that change is kept, not undone.
+                        // puts it back once the slot position has been read.
                         Vector3 localPos = m_outLineBox.transform.localPosition;
+                        Vector3 originalLocalPos = localPos;
                         localPos.y -= m_outLineBox.height;
                         m_outLineBox.transform.localPosition = localPos;
                         m_localPos = m_reparentTarget.InverseTransformPoint(m_outLineBox.transform.position);
+                        m_outLineBox.transform.localPosition = originalLocalPos;
                     }
                     else
                     {
