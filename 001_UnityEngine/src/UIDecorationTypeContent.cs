@@ -46,9 +46,10 @@ public class UIDecorationTypeContent : MonoBehaviour
             // Each icon gets its own render texture copy, so decorations do not draw into one
             // shared target.
             RenderTexture decorationTexture = (RenderTexture)Instantiate(m_renderTexturePrefab);
-            // Throws when the decoration has no camera, since SetDecorationCameraActive then
+            // Skipped when the decoration has no camera, since SetDecorationCameraActive then
             // returns null.
-            decorationCamera.targetTexture = decorationTexture;
+            if (decorationCamera != null)
+                decorationCamera.targetTexture = decorationTexture;
 
             //  UIIcon
             UIDecorationIcon decorationIcon = NGUITools.AddChild(m_grid.gameObject, m_decorationIconPrefab.gameObject).GetComponent<UIDecorationIcon>();
