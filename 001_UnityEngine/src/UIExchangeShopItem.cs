@@ -20,6 +20,7 @@ public class UIExchangeShopItem : ScrollGridItem
 
     #region 存储当前物品的相关信息
     EXCHANGE_SHOP_DATA m_exchangeShopData;
+    bool m_buyPending;
     #endregion
 
     #region Unity回调
@@ -81,15 +82,18 @@ public class UIExchangeShopItem : ScrollGridItem
     private bool HandleRespBuyNewPet(IEvent evt)
     {
         CSMsgResBody msgBody = ((CSMsgResponse)evt.GetParam1()).Body;
+        bool buyPending = m_buyPending;
+        m_buyPending = false;
         if (msgBody.BuyNewPet.result != 0)
         {
             SetExchangeButtonState();
             GameSystem.EventMgr.TriggerEvent(new GameEvent((int)EUiEvents.SetDecorationInactive, m_exchangeShopData));
             GameSystem.EventMgr.TriggerEvent(new GameEvent((int)EUiEvents.UpdateMainSceneCoin));
 
-            // Logs the price of whichever entry this instance currently holds as spent.
-            GameDataManager.Instance.GameItemUsed("宠物币", m_exchangeShopData.SPEND_ITEM_COUNT,
-                string.Format("购买宠物:{0}", m_exchangeShopData.REWARD));
+            // Logs the price of this entry as spent only when this instance sent the buy request.
+            if (buyPending)
+                GameDataManager.Instance.GameItemUsed("宠物币", m_exchangeShopData.SPEND_ITEM_COUNT,
+                    string.Format("购买宠物:{0}", m_exchangeShopData.REWARD));
         }
         return false;
     }
@@ -253,6 +257,7 @@ public class UIExchangeShopItem : ScrollGridItem
         int msgId = msgBody.Construct(typeof(CSReqBuyNewPet));
 
         msgBody.BuyNewPet.exchangeItemID = (uint)m_exchangeShopData.ID;
+        m_buyPending = true;
 
         GameSystem.NetSys.SendMsg(msgBody, msgId);
     }
