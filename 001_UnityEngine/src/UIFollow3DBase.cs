@@ -79,8 +79,8 @@ public class UIFollow3DBase : TT2_MouseEventBase
         m_canvasTf = m_canvas.GetComponent<RectTransform>();
         m_rt = GetComponent<RectTransform>();
         m_uiCamera = m_canvas.worldCamera;
-        // The offset is added only to the stored fixed position; tracking a transform in
-        // UpdatePosition uses the raw position without it.
+        // The offset is added to the stored fixed position; tracking a transform in
+        // UpdatePosition adds it to the target's position as well.
         m_3dPosition = pos + m_signHeightOffset;
         Vector2 vec;
 
@@ -120,7 +120,7 @@ public class UIFollow3DBase : TT2_MouseEventBase
             if (m_targetTf)
             {
                 Vector2 vec;
-                RectTransformUtility.ScreenPointToLocalPointInRectangle(m_canvasTf, TT2ControlCenter.Instance.m_cam.m_camera.WorldToScreenPoint(m_targetTf.transform.position), m_uiCamera, out vec);
+                RectTransformUtility.ScreenPointToLocalPointInRectangle(m_canvasTf, TT2ControlCenter.Instance.m_cam.m_camera.WorldToScreenPoint(m_targetTf.transform.position + m_signHeightOffset), m_uiCamera, out vec);
                 if (m_rt.anchoredPosition != vec)
                 {
                     m_rt.anchoredPosition = vec;
