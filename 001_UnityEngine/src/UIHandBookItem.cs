@@ -51,13 +51,14 @@ public class UIHandBookItem : ScrollGridItem
             {
                 m_redDot.ShowRedDot();
             }
-            // Cells are reused, so a cell that last showed an owned entry keeps that click handler
-            // when refilled with an unowned one.
+            // Cells are reused, so the tint is reset here and the handler is cleared below.
+            m_item.Icon.color = Color.white;
             UIEventListener.Get(gameObject).onClick = delegate (GameObject go) { OnClick_Item(); };
         }
         else
         {
             m_item.Icon.color = new Color(0f, 0f, 0f);
+            UIEventListener.Get(gameObject).onClick = null;
         }
         SetLocking(m_objItem == null);
         // The link is set last so that selection can reach this cell.
