@@ -307,32 +307,29 @@ public class UILevelBorad : UIBase
                         rightBorder.AddElement(m_elements[i][j]);
                     }
 
-                    // Inner rows get a top or bottom edge where the cell above or below is empty;
-                    // the first and last rows were handled just above, so the check stays in
-                    // range.
-                    if (i > 0 && i < m_elements.Length - 1)
+                    // A top or bottom edge is added where the cell above or below is empty; the
+                    // index checks keep each lookup in range.
                     {
-                        if (m_elements[i-1][j].IsEmpty())
+                        if (i > 0 && m_elements[i-1][j].IsEmpty())
                         {
                             topB.AddElement(m_elements[i][j]);
                         }
 
-                        if (m_elements[i+1][j].IsEmpty())
+                        if (i < m_elements.Length - 1 && m_elements[i+1][j].IsEmpty())
                         {
                             bottomB.AddElement(m_elements[i][j]);
                         }
                     }
 
-                    // Same rule sideways: inner columns get a side edge next to an empty cell,
-                    // while the outer columns were handled above.
-                    if (j > 0 && j < m_elements[i].Length - 1)
+                    // Same rule sideways: a side edge is added next to an empty cell, with the
+                    // index checks keeping each lookup in range.
                     {
-                        if (m_elements[i][j-1].IsEmpty())
+                        if (j > 0 && m_elements[i][j-1].IsEmpty())
                         {
                             leftBorder.AddElement(m_elements[i][j]);
                         }
 
-                        if (m_elements[i][j+1].IsEmpty())
+                        if (j < m_elements[i].Length - 1 && m_elements[i][j+1].IsEmpty())
                         {
                             rightBorder.AddElement(m_elements[i][j]);
                         }
