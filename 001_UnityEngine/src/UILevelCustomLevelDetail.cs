@@ -73,6 +73,10 @@ public class UILevelCustomLevelDetail : UIBase
     private void SetCapture()
     {
         
+        if (m_mapObj == null)
+        {
+            return;
+        }
         Texture2D tex = MapEditorTools.LoadIcon(m_mapObj.FileName);
         if (tex != null)
         {
