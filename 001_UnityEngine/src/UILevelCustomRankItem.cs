@@ -144,10 +144,14 @@ public class UILevelCustomRankItem : ScrollGridItem
             m_designerIcon.mainTexture = ResLoader.Load<Texture>(dict_petsData.ICON);
         }
 
-        // An empty designer name keeps the label's previous text.
+        // An empty designer name clears the label's previous text.
         if (!string.IsNullOrEmpty(m_mapObj.DesignerName))
         {
             m_designerName.Text = m_mapObj.DesignerName;
+        }
+        else
+        {
+            m_designerName.Text = string.Empty;
         }
     }
 
