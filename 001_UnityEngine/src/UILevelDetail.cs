@@ -94,7 +94,8 @@ public class UILevelDetail : UIBase
         Debugger.LogDebug("[kovo] 关卡详情收起！！TWEENPOSITION:{0}", m_tweenPosition.transform.localPosition);
         // Plays the tween back and disables the mask at once, so the panel cannot be dismissed
         // twice.
-        m_tweenPosition.Play(true);
+        m_tweenPosition.Play(false);
+        m_isShowingDetail = false;
         m_mask.enabled = false;
     }
 
