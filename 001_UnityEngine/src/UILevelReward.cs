@@ -83,10 +83,17 @@ public class UILevelReward : UIBase
     }
 
     /// <summary>
-    /// Items are added and never removed here, so the grid keeps items from earlier showings.
+    /// Items from earlier showings are removed before the current rewards are added.
     /// </summary>
     protected override void OnShowed(IEvent evt = null)
     {
+        for (int i = m_grid.transform.childCount - 1; i >= 0; i--)
+        {
+            Transform child = m_grid.transform.GetChild(i);
+            if (child == m_rewardPrefab.transform || child.GetComponent<DaldanexIcon>() == null) continue;
+            child.parent = null;
+            Destroy(child.gameObject);
+        }
 
         foreach (int id in m_rewardActions)
         {
