@@ -270,15 +270,15 @@ public class UILevelSuccessResult : UIBase
                     yield return new WaitForSeconds(m_curFirework.main.duration);
                 }
 
-                // When picks repeat, this loop spins without yielding until the random pick
-                // changes. With a single firework it never yields.
+                // When picks repeat, this loop waits one frame per pick until the random pick
+                // changes.
                 int r = UnityEngine.Random.Range(0, m_fireworks.Length);
                 if (m_curFirework != m_fireworks[r])
                 {
                     m_curFirework = m_fireworks[r];
                     m_curFirework.gameObject.SetActive(false);
                 }
-               
+                yield return null;
             }
         }
     }
