@@ -30,9 +30,8 @@ public class UILongPressButton : MonoBehaviour , IPointerDownHandler, IPointerUp
                 if (m_pressTime >= m_pressMaxTime)
                 {
                     m_state = EUILongPressButtonState.Press;
-                    // Reset so the next stage counts its own time; with defaults the fast repeat
+                    // Keep counting from pointer down; with defaults the fast repeat
                     // starts 1 + 3 = 4 seconds after pointer down.
-                    m_pressTime = 0f;
                 }
                 break;
             case EUILongPressButtonState.Press:
@@ -45,7 +44,7 @@ public class UILongPressButton : MonoBehaviour , IPointerDownHandler, IPointerUp
                     onPress.Invoke();
                 }
                 m_pressTime += Time.deltaTime;
-                if (m_pressTime >= m_press2MaxTime)
+                if (m_pressTime >= m_pressMaxTime + m_press2MaxTime)
                 {
                     m_state = EUILongPressButtonState.Press2;
                 }
