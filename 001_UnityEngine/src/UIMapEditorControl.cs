@@ -302,6 +302,11 @@ public class UIMapEditorControl : MonoBehaviour
             data.m_statusObjParent.transform.localScale = Vector3.one;
             data.m_statusObjParent.transform.localPosition = Vector3.zero;
         }
+        else
+        {
+            data.m_statusObjParent.transform.parent = TileRoot.transform;
+            data.m_statusObjParent.transform.localPosition = Vector3.zero;
+        }
 
         ChangeTileStatus(data, data.m_statusId);
     }
@@ -364,6 +369,8 @@ public class UIMapEditorControl : MonoBehaviour
 
         if (data.m_level > 0)
         {
+            AddStep();
+            m_isAddStep = true;
             DeleteTile(data);
             return data;
         }
@@ -924,7 +931,7 @@ public class UIMapEditorControl : MonoBehaviour
     public MapEditorTileData SetEndTile(int row, int col, int level)
     {
         MapEditorTileData oldData = m_mapData.GetEndTile();
-        oldData.m_statusId = MapEditorMapData.endPointID;
+        oldData.m_statusId = 0;
         oldData.m_specialTile = SpecialTile.None;
         NGUITools.DestroyChildren(oldData.m_statusObjParent.transform);
 
