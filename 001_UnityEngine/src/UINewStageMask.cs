@@ -15,14 +15,13 @@ public class UINewStageMask : MonoBehaviour {
     {
         if (m_animation)
         {
-            m_animation.Play(DaldanexAnimation.PlayMode.Forward);
             if (onShowed != null)
             {
                 // The callback is replaced only when one is given; with null, an earlier
                 // OnForwardFinished callback stays.
                 m_animation.OnForwardFinished = onShowed;
             }
-            m_animation.Play(DaldanexAnimation.PlayMode.Backward);
+            m_animation.Play(DaldanexAnimation.PlayMode.Forward);
         }
     }
 
