@@ -100,9 +100,10 @@ public class UIOrderGridItem : UIPrefab {
 
     public void UpdateOrderData()
     {
-        // A grid id of 0 marks an empty slot; m_orderData keeps its old value.
+        // A grid id of 0 marks an empty slot; m_orderData is cleared.
         if (m_gridData == null || m_gridData.m_gridId == 0)
         {
+            m_orderData = null;
             m_notOrderObjs.ForEach(x =>
             {
                 TT2Helper.SetGameObjectActive(x, true);
