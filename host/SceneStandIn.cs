@@ -219,6 +219,8 @@ public static class SceneStandIn
             slider.fillRect.SetParent(go.transform, false);
             slider.handleRect.SetParent(go.transform, false);
         }
+        // a button draws with the image on its object, as the editor's UI button does
+        if (c is Button button) button.targetGraphic = go.AddComponent<Image>();
         if (c is Image image) image.material = new Material(Shader.Find("UI/Default")) { name = "Default UI Material" };
         // a scroll view scrolls its content
         if (go.GetComponent<ScrollRect>() is ScrollRect scroll && scroll.content == null)

@@ -123,6 +123,8 @@ public class UIPeopleAndJobCount : MonoBehaviour
         // is reached.
         m_unlockAreaTargetAnim.DORewind();
         TT2Helper.SetGameObjectActive(m_unlockAreaFx.gameObject, false);
+        m_unlockAreaTargetButton.interactable = true;
+        m_unlockAreaTargetButton.image.raycastTarget = true;
         foreach (var mapArea in DICT_MAP_AREA.Para.Values)
         {
             // Only the current area with a next area gives a goal; the last area falls through to
