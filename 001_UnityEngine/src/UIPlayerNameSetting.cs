@@ -45,7 +45,7 @@ public class UIPlayerNameSetting : UIBase {
 			}
 		}
 
-		return false;
+		return outLength > MAX_NAME_LENGTH;
 	}
 
 
