@@ -136,12 +136,12 @@ public class UIResearchItem : UIPrefab
 
         EQUIPMENT_DATA NEXT_LEVEL_DATA = null;
         // Next-level data stays null at max level, which leaves the delta strings empty.
-        if (TT2Helper.EquipmentCanUpgrade(DATA.ID))
+        if (DATA != null && TT2Helper.EquipmentCanUpgrade(DATA.ID))
         { 
             DICT_EQUIPMENT.Para.TryGetValue(TT2Helper.EquipmentGetNextLevelId(DATA.ID), out NEXT_LEVEL_DATA);
         }
 
-        if (m_buffGrid)
+        if (m_buffGrid && DATA != null)
         {
             List<UIResearchBuffItemData> datas = new List<UIResearchBuffItemData>();
             switch (TT2Helper.EquipmentGetDresserType(DATA.ID))
