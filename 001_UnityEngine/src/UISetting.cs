@@ -147,7 +147,11 @@ public class UISetting : UIBase
             QualityLevel qualityLevel = QualityLevel.Ultra;
             if (s_qualityNames.TryGetValue(opt.text, out qualityLevel) && qualityLevel.ToString().Equals(level))
             {
-                m_qualitySettings.value = m_qualitySettings.options.IndexOf(opt);
+                int index = m_qualitySettings.options.IndexOf(opt);
+                if (m_qualitySettings.value == index)
+                    m_qualitySettings.onValueChanged.Invoke(index);
+                else
+                    m_qualitySettings.value = index;
                 break;
             }
         }
