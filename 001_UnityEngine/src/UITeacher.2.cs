@@ -197,6 +197,7 @@ public class UITeacher : UIBase {
     IEnumerator StartTeach()
     {
         m_teachIdx = 0;
+        m_canDoNext = true;
         if (m_teachers != null)
         {
             Debugger.LogDebug("[tutor]  m_teachers.length = {0}", m_teachers.Length);
