@@ -86,6 +86,8 @@ public class TeachClickAction
 
     private void DoNextTeach(GameObject go = null)
     {
+        if (go != null)
+            UIEventListener.Get(go).onClick -= DoNextTeach;
         m_uiTeacher.ToggleFinger(false, false, false);
         m_uiTeacher.DoNext(true);
         // Clearing the delegate stops FindTargetGameObject from polling after the step ends.
@@ -121,7 +123,7 @@ public class TeachClickAction
 
 /// <summary>
 /// Drag step: moves the finger from a drag source to a drop point. It completes when the target
-/// grid gains exactly one child of the dragged item's type.
+/// grid gains a child of the dragged item's type.
 /// </summary>
 public class TeachDragAction
 {
@@ -232,16 +234,16 @@ public class TeachDragAction
         {
             // 找出移动目标
             List<Transform> childList = m_targetGrid.GetChildList();
-            // Only a single new child counts. If two or more are added, the step never completes.
-            if(childList.Count - m_curChildCount == 1)
+            // Any new child of the dragged item's type completes the step.
+            for (int i = m_curChildCount; i < childList.Count; ++i)
             {
-                UICountableDragItem child = childList[m_curChildCount].GetComponent<UICountableDragItem>();
+                UICountableDragItem child = childList[i].GetComponent<UICountableDragItem>();
                 if (child != null && child.GetType() == m_dragTargetType)
                 {
                     m_uiTeacher.ToggleFinger(false, false, false);
                     m_uiTeacher.SetSignControl(false);
                     m_uiTeacher.DoNext(true);
-                    break;
+                    yield break;
                 }
             }
 
