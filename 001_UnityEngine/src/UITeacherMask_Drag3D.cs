@@ -64,26 +64,27 @@ public class UITeacherMask_Drag3D : UITeacherMask_Base {
                             m_intervalTime = 0;
                             m_state = EFingerState.Moving;
                             // Each pass restarts from the start point.
-                            m_finger.transform.position = m_fromPos;
+                            ((RectTransform)m_finger.transform).anchoredPosition3D = m_fromPos;
                         }
                     }
                     break;
                 case EFingerState.Moving: {
 
-                        var curPos = m_finger.transform.position;
+                        var fingerRect = (RectTransform)m_finger.transform;
+                        var curPos = fingerRect.anchoredPosition3D;
                         // Each frame covers 8% of the remaining distance, e.g. 100 units away
                         // moves 8, then 7.36. The speed eases out and depends on frame count, not
                         // time.
                         var nextPos = Vector3.Lerp(curPos, m_toPos, 0.08f);
-                        m_finger.transform.position = nextPos;
+                        fingerRect.anchoredPosition3D = nextPos;
                         // Within 1 unit counts as arrived; an exact match would never be reached
                         // by the lerp.
-                        if (Vector3.Distance(m_finger.transform.position, m_toPos) <= 1) {
+                        if (Vector3.Distance(fingerRect.anchoredPosition3D, m_toPos) <= 1) {
 
                             m_state = EFingerState.Wait;
                             m_intervalTime = 0;
                             // Hides the finger during the wait by moving it far off screen.
-                            m_finger.transform.position = Vector3.one * 100000;
+                            fingerRect.anchoredPosition3D = Vector3.one * 100000;
                         }
                     }
                     break;

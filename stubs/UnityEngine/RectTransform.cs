@@ -35,6 +35,11 @@ namespace UnityEngine
             get { return (Vector2)m_localPosition - AnchorReference; }
             set { Vector2 p = AnchorReference + value; m_localPosition = new Vector3(p.x, p.y, m_localPosition.z); }
         }
+        public Vector3 anchoredPosition3D
+        {
+            get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, m_localPosition.z); }
+            set { anchoredPosition = value; m_localPosition.z = value.z; }
+        }
         /// <summary>The rectangle in local space (relative to the pivot).</summary>
         public Rect rect
         {
