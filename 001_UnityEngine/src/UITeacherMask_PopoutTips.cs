@@ -29,7 +29,7 @@ public class UITeacherMask_PopoutTips : UITeacherMask_Base {
         Vector3 targetPos = transform.InverseTransformPoint(targetUI.position);
 
         var pos2 = targetPos;
-        var verPos = GetTargetUIVerticalPosition(targetPos);
+        var verPos = GetTargetUIVerticalPosition(targetUI.position);
         // The tip keeps this overlay's horizontal position and only moves vertically.
         pos2.x = transform.localPosition.x;
 
