@@ -293,6 +293,7 @@ public class WSConnectionCSharp : NetConnectionBase
                 GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.ReconnectFinish));
             }
             m_connStatus    = ConnectionStatus.ConnSuccess;
+            m_retryTimes    = 10;
             NetState        = ENetStateType.Connected;
             Debugger.Log("Net Connected!!!!!!" );
         }
