@@ -111,10 +111,10 @@ public class DaldanexScrollGrid : VeldaDexBase
         }
         else if (moveType == UIScrollView.Movement.Horizontal)
         {
-            // In horizontal mode cellWidth is measured against the height and cellHeight against
-            // the width, so the roles of the two cell sizes are swapped.
-            rowCount = Mathf.FloorToInt(m_widget.height / m_grid.cellWidth);
-            itemCountPerRow = Mathf.FloorToInt(m_widget.width / m_grid.cellHeight);
+            // In horizontal mode a row is a column: visible columns come from the width and
+            // cellWidth, and items per column from the height and cellHeight.
+            rowCount = Mathf.FloorToInt(m_widget.width / m_grid.cellWidth);
+            itemCountPerRow = Mathf.FloorToInt(m_widget.height / m_grid.cellHeight);
         }
 
         // Rounds up so a partly filled last row still counts. For example, 10 items at 3 per row
@@ -131,7 +131,7 @@ public class DaldanexScrollGrid : VeldaDexBase
         }
         else
         {
-            itemRows = CreateMultiRow<T>(rowCount, itemCountPerRow, m_grid, moveType, m_prefab.gameObject, m_prefabBg, datas, userData);
+            itemRows = CreateMultiRow<T>(Mathf.Max(rowCount, totalRowCount - 1), itemCountPerRow, m_grid, moveType, m_prefab.gameObject, m_prefabBg, datas, userData);
         }
         // The panel position at build time is the reference for all later scroll offsets.
         lastPos = m_panel.transform.localPosition;
@@ -333,30 +333,32 @@ public class DaldanexScrollGrid : VeldaDexBase
     /// </summary>
     private void MoveItemRow<T>(int curIndex, List<DaldanexScrollGridItemBg> items, int itemCountPerRow, UIGrid grid, UIScrollView.Movement moveType, IList datas, List<object> userData = null) where T : ScrollGridItem
     {
+        UIWidget parentWidget = m_grid.transform.parent.GetComponentInParent<UIWidget>();
+        Vector2 toParentLeftPos = m_grid.GetComponent<DaldanexSimpleGrid>().m_toParentLeftPos;
+        float leftOffset = -parentWidget.width / 2 + toParentLeftPos.x;
         for (int i = 0; i < items.Count; i++)
         {
             if (moveType == UIScrollView.Movement.Vertical)
             {
                 if (itemCountPerRow % 2 != 0)
                 {
-                    // Unlike CreateItemPerRow, no left offset is subtracted here, and the
-                    // even-count branches use different divisors.
-                    items[i].transform.localPosition = new Vector3(grid.cellWidth * (-itemCountPerRow / 2 + i), grid.cellHeight * -curIndex, 0f);
+                    // Uses the same placement as CreateItemPerRow, including the left offset.
+                    items[i].transform.localPosition = new Vector3(grid.cellWidth * (-itemCountPerRow / 2 + i) - leftOffset, grid.cellHeight * -curIndex, 0f);
                 }
                 else
                 {
-                    items[i].transform.localPosition = new Vector3(grid.cellWidth * (-itemCountPerRow / 2.5f + i), grid.cellHeight * -curIndex, 0f);
+                    items[i].transform.localPosition = new Vector3(grid.cellWidth * (-itemCountPerRow / 2 + i + 0.5f) - leftOffset, grid.cellHeight * -curIndex, 0f);
                 }
             }
             else if (moveType == UIScrollView.Movement.Horizontal)
             {
                 if (itemCountPerRow % 2 != 0)
                 {
-                    items[i].transform.localPosition = new Vector3(grid.cellWidth * curIndex, grid.cellHeight * (itemCountPerRow / 2 - i), 0f);
+                    items[i].transform.localPosition = new Vector3(grid.cellWidth * curIndex - leftOffset, grid.cellHeight * (itemCountPerRow / 2 - i), 0f);
                 }
                 else
                 {
-                    items[i].transform.localPosition = new Vector3(grid.cellWidth * curIndex, grid.cellHeight * (itemCountPerRow / 1.5f - i), 0f);
+                    items[i].transform.localPosition = new Vector3(grid.cellWidth * curIndex - leftOffset, grid.cellHeight * (itemCountPerRow / 2 - i - 0.5f), 0f);
                 }
             }
 
