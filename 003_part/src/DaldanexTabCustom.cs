@@ -32,8 +32,8 @@ public class DaldanexTabCustom : DaldanexTabSimple
 	
 	protected override void CreateChildren(int tabCount, IList datas = null, List<object> userData = null)
 	{
-		// Data and user data are not passed on, so tabs built here are never filled with data.
-		base.CreateChildren(m_tabCount = tabCount);
+		// Data and user data are passed on so the tabs built here are filled with data.
+		base.CreateChildren(m_tabCount = tabCount, datas, userData);
 		AddContent(m_tabs, m_contents);
 	}
 	
