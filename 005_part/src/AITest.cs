@@ -73,10 +73,10 @@ public class AITest : MonoBehaviour
                 {
                     switch (m_playerPreRow[col])
                     {
-                        // A None profession leaves ch null, and the AddSkill call that follows
-                        // dereferences it.
+                        // A None profession, or one this demo does not build, creates no character, so this slot is skipped.
                         case EnumCharacterProfession.None:
-                            break;
+                        default:
+                            continue;
                         case EnumCharacterProfession.Warrior:
                             ch = Singleton<GameCharacterManager>.Instance.CreateCharacterWarrior(tag, chPos, fsm, CharacterAnimationParams.ExamplePig(), "p_pig_1_first");
                             break;
