@@ -252,7 +252,7 @@ public abstract class Buff
     }
     public float m_spurtingAttackAngle
     {
-        get { return m_buffData.m_spurtingAttackRadius; }
+        get { return m_buffData.m_spurtingAttackAngle; }
     }
     /// <summary>
     /// Stored as a percentage. For example, 50 becomes 0.5.
