@@ -76,7 +76,7 @@ public class BuffFactory
             Character targetCharacter = TargetHelper.GetCharacter(target);
             if (targetCharacter == null)
             {
-                return;
+                continue;
             }
 
             // Each target gets its own buff instance, so timers and state are not shared between
@@ -93,6 +93,11 @@ public class BuffFactory
     // Buff->产生方式->在地图上
     private static void CreateBuffInPosition(string buffId, int creater, int[] targetArr)
     {
+        if (Helper.IsArrayNull(targetArr))
+        {
+            return;
+        }
+
         // Characters that cannot be found are skipped and the rest still receive the buff.
         foreach (int target in targetArr)
         {
