@@ -105,7 +105,7 @@ public class CharacterAttackManager
 
         m_isAttacking = false;
 
-        // None leaves m_attackBase null, and Update then calls into it once attacking has started
+        // None leaves m_attackBase null, and Update then skips it even once attacking has started
         // and attacking is allowed.
         switch (m_owner.DataManager.DataBase.m_enumNormalAttackType)
         {
@@ -135,7 +135,7 @@ public class CharacterAttackManager
             return;
         }
 
-        if (m_canCharacterAttack)
+        if (m_canCharacterAttack && m_attackBase != null)
         {
             // While attacking is blocked the state machine is frozen, not reset, so it resumes
             // mid-cycle.
@@ -220,9 +220,9 @@ public class CharacterAttackManager
     {
         foreach (int targetId in targetIdArr)
         {
-            // The endAc callbacks are not passed on to the single-target overload, so multi-target
-            // hits do not run them.
-            AttackTarget(targetId, attackValueMagnification);
+            // The endAc callbacks are passed on to the single-target overload, so multi-target
+            // hits run them too.
+            AttackTarget(targetId, attackValueMagnification, endAc);
         }
     }
 
