@@ -128,8 +128,8 @@ public class CharacterDataBase
                 _attackRange = 1.0f;
                 m_enumNormalAttackType = EnumNormalAttackType.Close;
                 break;
-            // Arrow, CavalryFar and CavalryClose all get the Far normal attack and share one
-            // effect resource name; only the range differs (10, 5, 4).
+            // Arrow and CavalryFar get the Far normal attack and share one
+            // effect resource name; only the range differs (10, 5).
             case EnumCharacterProfession.Arrow:
                 _attackRange = 10f;
                 m_enumNormalAttackType = EnumNormalAttackType.Far;
@@ -140,11 +140,10 @@ public class CharacterDataBase
                 m_enumNormalAttackType = EnumNormalAttackType.Far;
                 m_farAttackEffectResName = "ability_poison_01";
                 break;
-            // CavalryClose is set to Far with a 4 unit range, so it fires the ranged effect
-            // despite its name.
+            // CavalryClose is a close-combat unit with the same 1 unit range as Soldier.
             case EnumCharacterProfession.CavalryClose:
-                _attackRange = 4f;
-                m_enumNormalAttackType = EnumNormalAttackType.Far;
+                _attackRange = 1.0f;
+                m_enumNormalAttackType = EnumNormalAttackType.Close;
                 m_farAttackEffectResName = "ability_poison_01";
                 break;
             // Any other profession keeps range 0 and no far-attack effect name.
