@@ -101,6 +101,10 @@ public class CharacterStateManager
     public FSMStateBase GetState(FSMStateId id)
     {
         // Returns the first state with the id, or null; duplicate ids are never reached.
+        if (m_stateList == null)
+        {
+            return null;
+        }
         var result = m_stateList.Find((temp) => temp.m_stateId == id);
         return result;
     }
