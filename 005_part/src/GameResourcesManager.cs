@@ -43,8 +43,11 @@ public class GameResourcesManager
         }
 
         GameObject asset = Resources.Load<GameObject>(path + modelName);
-        // A failed load still adds null to the list, and later loops that read .name without a
-        // null check will throw on it.
+        // A failed load adds nothing to the list and returns false.
+        if (asset == null)
+        {
+            return false;
+        }
         m_gameObjectAssets.Add(asset);
         return true;
     }
@@ -58,8 +61,8 @@ public class GameResourcesManager
                 return go;
             }
         }
-        // Tries the bird folder first; the pig folder is tried only if the bird call reports the
-        // name as already cached.
+        // Tries the bird folder first; the pig folder is tried only if the bird call returns false
+        // (name already cached or load failed).
         if (!AddPath("Skills/Model/meshes/pets/birds/", name))
         {
             AddPath("Skills/Model/meshes/pets/pigs/", name);
