@@ -72,6 +72,7 @@ public class ObjectPool : Singleton<ObjectPool>
         if (m_goList.ContainsKey(name))
         {
             List<GameObject> list = m_goList[name];
+            list.RemoveAll(pooled => pooled == null);
             if (!Helper.IsListNull(list))
             {
                 // Hands out the first pooled instance, reactivated but still parented to the pool.
