@@ -174,9 +174,9 @@ public class Skill
                 }
             }
 			
-            // The callback is added with += on every successful start and never removed, so after
-            // N starts End invokes N callbacks.
-            this.m_onSkillEnd += onSkillEnd;
+            // The callback replaces the previous one on every successful start, so End invokes
+            // only the latest callback.
+            this.m_onSkillEnd = onSkillEnd;
 			// End is scheduled at the total time; nodes whose start times exceed m_timeTotal may
 			// never fire once the timer is ended.
 			TimingCallbackMap timingCallbackMap01 = new TimingCallbackMap(m_timeTotal, End);
