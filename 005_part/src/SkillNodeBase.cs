@@ -46,7 +46,10 @@ public abstract class SkillNodeBase
 
         // The event is prepared before the next-node list is resolved, so the event already holds
         // its owning node.
-        m_event.PrepareEvent(createrId,m_skill,this);
+        if (m_event != null)
+        {
+            m_event.PrepareEvent(createrId,m_skill,this);
+        }
         
         // 获取下一个node节点的准备
         m_nextNodeList = m_skill.GetEventNodeList(m_nextNodeName);
@@ -63,7 +66,10 @@ public abstract class SkillNodeBase
         Vector3 position = m_skill.InitialPosition ;
         Vector3 direction = m_skill.InitialDirection;
 
-        m_event.StartEvent(targetId,position,direction);
+        if (m_event != null)
+        {
+            m_event.StartEvent(targetId,position,direction);
+        }
     }
     
     /// <summary>
@@ -71,7 +77,10 @@ public abstract class SkillNodeBase
     /// </summary>
     public virtual void StartNode(int targetId,Vector3 pos, Vector3 dir)
     {
-        m_event.StartEvent(targetId, pos, dir);
+        if (m_event != null)
+        {
+            m_event.StartEvent(targetId, pos, dir);
+        }
     }
 
     /// <summary>
