@@ -122,11 +122,11 @@ public class SkillTimer
 				this.OnInterval();
 			}
 			this.m_intervalCount--;
-			// The loop keeps running after End, so a large step can push the count below zero,
-			// after which it never equals zero again.
+			// The loop stops at End, so no interval fires after it.
 			if (this.m_intervalCount == 0)
 			{
 				this.End();
+				break;
 			}
 		}
 	}
@@ -180,8 +180,8 @@ public class SkillTimer
 		// interval.
 		intervalTime = Mathf.Clamp(intervalTime, Time.deltaTime, 3.40282347E+38f);
 		// Whole intervals only; e.g. 5 seconds at 2 gives 2 intervals, dropping the remainder. A
-		// count of zero never reaches zero by decrement.
-		int intervalCount = Mathf.Clamp((int)(totalTime / intervalTime), 0, 2147483647);
+		// total shorter than one interval still runs a single interval.
+		int intervalCount = Mathf.Clamp((int)(totalTime / intervalTime), 1, 2147483647);
 		this.CountDown(intervalCount, intervalTime, delay, immediatelyStartBuff, OnStart, OnUpdate, OnInterval, OnEnd);
 	}
 
