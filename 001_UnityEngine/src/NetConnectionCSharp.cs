@@ -387,6 +387,7 @@ public class NetConnectionCSharp : NetConnectionBase
 				GameSystem.EventMgr.TriggerEvent(new GameEvent(EEventType.NetReconnected));
 			}
 			m_connStatus = ConnectionStatus.ConnSuccess;
+			m_retryTimes = 10;
 			NetState = ENetStateType.Connected;
 			Debugger.Log("Net Connected!!!!!!");
 		}
