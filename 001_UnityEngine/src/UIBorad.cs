@@ -295,27 +295,24 @@ public class UIBorad : UIBase
                 {
                     right.AddElement(m_elements[i][j]);
                 }
-                // Only interior rows check neighbours, so the board's outer edge comes only from
-                // the first/last row rules above. This also keeps the i-1 and i+1 indexes in
-                // range.
-                if(i>0&&i<m_elements.Length-1)
+                // An edge is also added next to an empty neighbour; the index checks keep each
+                // lookup in range.
                 {
-                    if (m_elements[i - 1][j].IsEmpty())///上面为空白区，为一个新边
+                    if (i > 0 && m_elements[i - 1][j].IsEmpty())///上面为空白区，为一个新边
                     {
                         top.AddElement(m_elements[i][j]);
                     }
-                    if (m_elements[i + 1][j].IsEmpty())///下面为空白区
+                    if (i < m_elements.Length - 1 && m_elements[i + 1][j].IsEmpty())///下面为空白区
                     {
                         bottom.AddElement(m_elements[i][j]);
                     }
                 }
-                if(j>0&&j<m_elements[i].Length-1)
                 {
-                    if (m_elements[i][j - 1].IsEmpty())///左边为空白区
+                    if (j > 0 && m_elements[i][j - 1].IsEmpty())///左边为空白区
                     {
                         left.AddElement(m_elements[i][j]);
                     }
-                    if (m_elements[i][j + 1].IsEmpty())///右边为空白区
+                    if (j < m_elements[i].Length - 1 && m_elements[i][j + 1].IsEmpty())///右边为空白区
                     {
                         right.AddElement(m_elements[i][j]);
                     }
