@@ -50,6 +50,7 @@ public class BattleSys : GameSystem {
 	private void UnLoadScene()
 	{
 		SceneManager.sceneLoaded -= OnUILoaded;
+		m_battleStateSys = null;
 	}
 
 	protected virtual void OnUILoaded(Scene scene, LoadSceneMode sceneMode)
@@ -266,7 +267,7 @@ public class BattleSys : GameSystem {
 	}
 
 	public override void SysLeave() {
-		
+		UnLoadScene();
 		base.SysLeave();
 
 	}
