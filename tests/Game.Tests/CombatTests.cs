@@ -83,6 +83,17 @@ namespace Game.Tests
             Assert.Equal(new[] { FSMStateId.Pursue, FSMStateId.Attack }, p2States.Take(2));
             Assert.Equal(new[] { FSMStateId.Death, FSMStateId.CharacterOver }, p2States.Skip(p2States.Count - 2));
             Assert.False(p1.IsDeath);
+
+            // 2001 reaches a target listed after an unknown one; a long frame deals it once, as its timer stops at its end.
+            Character p3 = Warrior("Player02", 100f);
+            BuffFactory.CreateBuff("2001", p1.CharacterGameId, 987654, p3.CharacterGameId);
+            Singleton<GameBuffManager>.Instance.Update(0.5f);
+            Assert.Equal(p3.HpMax - 40f, p3.HpCur);
+            // a total shorter than the interval still runs one interval to the end
+            bool ended = false;
+            new SkillTimer().CountDown(0.05f, 0.5f, 0f, false, OnEnd: () => ended = true);
+            Singleton<GameBuffManager>.Instance.Update(0.6f);
+            Assert.True(ended);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using csproto;
 using UnityEngine;
 using Xunit;
@@ -99,8 +100,10 @@ namespace Game.Tests
                 Assert.Equal(cells.Count(e => e.IsVisited()) * DICT_CLINET_CONST.Para[5].VALUE0, score);
                 Assert.Equal(score.ToString(), scene.Get<UIGameInfo>().m_uiScore.m_scoreLabel.Text);
 
-                // a mine takes the only life: the revive offer is declined and the round ends
+                // a mine takes the only life and the deduction for the level's one mine stepped on of its three:
+                // the revive offer is declined and the round ends
                 Click(cells.First(e => e.isMine));
+                Assert.Equal(score - DICT_CLINET_CONST.Para[6].VALUE0, ctrl.TotalScore);
                 Assert.Equal(BattleStateID.Failed, LevelBattleStateSys.Instance.CurStateID);
                 Assert.True(adTips.m_uiObj.activeSelf);
                 Click(adTips.m_cancelBtn);
@@ -133,12 +136,19 @@ namespace Game.Tests
                 scene.Build();
                 EnterLevelBattleSys();
                 ObjPlayer player = Singleton<GamePlayer>.Instance.PlayerObj;
+                ParticleSystem.MainModule firework = success.m_fireworks[0].main;
+                firework.duration = 0.1f;
 
                 // level 1 won: the server hands its coins back into the bag
                 GameSystem.EventMgr.TriggerEvent(new GameEvent(E_GameEvent.EvtEnterLevelBattle));
                 Assert.True(EngineLoop.RunUntil(() => LevelBattleStateSys.Instance.CurStateID == BattleStateID.Playing, 300));
                 Win(board);
-                Assert.True(EngineLoop.RunUntil(() => success.m_uiObj.activeSelf && player.FindItemInBag(1000001) != null, 600));
+                // the screen's only firework (made short) plays and is picked again: the frames (run aside, so that a frozen
+                // frame fails the test) go on with the screen shown
+                Task<bool> shown = Task.Run(() => EngineLoop.RunUntil(() => success.m_uiObj.activeSelf && player.FindItemInBag(1000001) != null, 600)
+                    && !EngineLoop.RunUntil(() => !success.m_uiObj.activeSelf, 30));
+                Assert.True(shown.Wait(TimeSpan.FromSeconds(30)), "the game froze");
+                Assert.True(shown.Result);
                 CSReqUpdateLevelRecord won = server.Requests.OfType<CSReqUpdateLevelRecord>().Single();
                 Assert.Equal(0u, won.isLose);
                 uint coins = won.Rewards.Single(r => r.ID == 1000001).Count;

@@ -83,6 +83,8 @@ namespace Game.Tests
                 Assert.Equal(0, game.Record.Bag.FindItem(PetCoin).Count);
                 Assert.True(shop.Ui.m_scrollView.gameObject.activeSelf);
                 Assert.Equal("Standard", shop.Exhibition.m_petExhibit.CurrentPet.GetComponentInChildren<SkinnedMeshRenderer>().materials[0].shader.name);
+                // no longer the black of a pet not owned: the prefab's material colour (white) is back
+                Assert.Equal(Color.white, shop.Exhibition.m_petExhibit.CurrentPet.GetComponentInChildren<SkinnedMeshRenderer>().materials[0].color);
             }
         }
 

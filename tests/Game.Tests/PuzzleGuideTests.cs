@@ -18,15 +18,6 @@ namespace Game.Tests
                 {
                     hall = PuzzleHallTests.Hall();
                     hall.m_matchBtn.gameObject.AddComponent<BoxCollider>();
-                    // the targets the guide's steps name: 1 the help button, 2 the match button
-                    hall.m_uiObj.SetActive(false);
-                    TeacherDataList targets = hall.m_uiObj.AddComponent<TeacherDataList>();
-                    typeof(TeacherDataList).GetField("m_teachItemList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(targets, new[]
-                    {
-                        new TeachItem { m_targetId = 1, m_teachTarget = hall.m_helpBtn.transform },
-                        new TeachItem { m_targetId = 2, m_teachTarget = hall.m_matchBtn.transform },
-                    });
-                    hall.m_uiObj.SetActive(true);
                     // the guide's screen, made before its scene loads so that the guide finds it there
                     teacher = PuzzleGame.Ui<UITeacher>(t =>
                     {
@@ -37,6 +28,21 @@ namespace Game.Tests
                 });
 
                 GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
+
+                // the hall does not hold the guide's targets yet, so the first run ends at its first step
+                FieldInfo step = typeof(UITeacher).GetField("m_teachData", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(game.Until(() => teacher != null && step.GetValue(teacher) != null && !teacher.m_uiObj.activeSelf));
+                // the targets the guide's steps name: 1 the help button, 2 the match button
+                hall.m_uiObj.SetActive(false);
+                TeacherDataList targets = hall.m_uiObj.AddComponent<TeacherDataList>();
+                typeof(TeacherDataList).GetField("m_teachItemList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(targets, new[]
+                {
+                    new TeachItem { m_targetId = 1, m_teachTarget = hall.m_helpBtn.transform },
+                    new TeachItem { m_targetId = 2, m_teachTarget = hall.m_matchBtn.transform },
+                });
+                hall.m_uiObj.SetActive(true);
+                // shown again once they are in, the guide runs from its first step
+                GameSystem.EventMgr.TriggerEvent(new GameEvent((int)SysEventType.TeacherShow));
 
                 Assert.True(game.Until(() => teacher != null && teacher.m_message.Text == "点这里看看关卡怎么玩" && teacher.m_finger.gameObject.activeSelf));
                 Assert.True(teacher.m_uiObj.activeSelf);

@@ -558,7 +558,8 @@ namespace Game.Tests
             Assert.Equal(5, Town.Count(Town.Diamond));
         }
 
-        // A27: the GM item panel adds 99999999 of the item picked in its list.
+        // A27: the GM item panel adds 99999999 of the item picked in its list; a tap on its stage item unlocks the next
+        // stage, which is built behind the new-stage mask and finishes once the mask has hidden.
         [Fact]
         public void TheGmPanelAddsTheItemPicked()
         {
@@ -567,6 +568,13 @@ namespace Game.Tests
             EngineLoop.Run(2);
             gm.m_itemDd.value = gm.m_itemDd.options.FindIndex(o => o.text == "diamond");
             Assert.Equal(99999999, Town.Count(Town.Diamond));
+
+            bool finished = false;
+            GameSystem.EventMgr.AddListener(EEventType.UnlockStageFinished, e => { finished = true; return false; });
+            Input.SetTouch(new Touch { phase = TouchPhase.Ended });
+            Town.Item<UIGM_UnlockState>(Town.Center.m_uiController, "GM stage").OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+            Assert.True(EngineLoop.RunUntil(() => finished, 30));
+            Assert.NotNull(Town.Center.m_floorMgr.GetFloorObj(new CellPosition(3, 3)));  // stage 2's 7x7 ground
         }
 
         // A26: the settings panel opens on the town's setting button event and keeps the music volume chosen; its About
