@@ -25,7 +25,7 @@ public partial class GameSaver : Singleton<GameSaver>
         try
         {
             // one save at a time: two at once both open the file (the second throws on its thread, which ends the program)
-            Thread thread = new Thread(()=> { lock (this) XXXX.Save(Recoder, m_savePath); });
+            Thread thread = new Thread(()=> { lock (this) EncryptedFile.Save(Recoder, m_savePath); });
             thread.Start();
         }
         catch(Exception ex)
@@ -58,7 +58,7 @@ public partial class GameSaver : Singleton<GameSaver>
         {
             try
             {
-                Recoder = XXXX.Load<ObjPlayer>(m_savePath);
+                Recoder = EncryptedFile.Load<ObjPlayer>(m_savePath);
             }
             catch(Exception ex)
             {

@@ -16,7 +16,7 @@ public partial class GameSaver
     private bool m_isLoad = false;
 }
 
-public class XXXX
+public class EncryptedFile
 {
     public static readonly byte[] key = { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08 };
     public static readonly byte[] iv = { 0x08, 0x07, 0x06, 0x05, 0x04, 0x03, 0x02, 0x01 };

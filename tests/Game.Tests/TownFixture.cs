@@ -46,13 +46,13 @@ namespace Game.Tests
             ObjPlayer saved = null;
             for (int i = 0; i < 500 && saved == null; i++)
             {
-                try { saved = XXXX.Load<ObjPlayer>(GameSaver.m_savePath); }
+                try { saved = EncryptedFile.Load<ObjPlayer>(GameSaver.m_savePath); }
                 catch (Exception) { System.Threading.Thread.Sleep(10); }
             }
             if (edit != null)
             {
                 edit(saved);
-                XXXX.Save(saved, GameSaver.m_savePath);
+                EncryptedFile.Save(saved, GameSaver.m_savePath);
             }
             Boot(Application.persistentDataPath);
             Start();

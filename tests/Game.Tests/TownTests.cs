@@ -26,7 +26,7 @@ namespace Game.Tests
             Assert.True(Town.Buy(Town.House1, 0, 0));
 
             EngineLoop.RunUntil(() => File.Exists(GameSaver.m_savePath), 46 * 30);
-            EngineLoop.RunUntil(() => { try { return XXXX.Load<ObjPlayer>(GameSaver.m_savePath) != null; } catch { return false; } }, 300);
+            EngineLoop.RunUntil(() => { try { return EncryptedFile.Load<ObjPlayer>(GameSaver.m_savePath) != null; } catch { return false; } }, 300);
 
             Town.Boot(Application.persistentDataPath);
             Town.Start();
