@@ -297,25 +297,21 @@ public class UIBorad : UIBase
                 }
                 // An edge is also added next to an empty neighbour; the index checks keep each
                 // lookup in range.
+                if (i > 0 && m_elements[i - 1][j].IsEmpty())///上面为空白区，为一个新边
                 {
-                    if (i > 0 && m_elements[i - 1][j].IsEmpty())///上面为空白区，为一个新边
-                    {
-                        top.AddElement(m_elements[i][j]);
-                    }
-                    if (i < m_elements.Length - 1 && m_elements[i + 1][j].IsEmpty())///下面为空白区
-                    {
-                        bottom.AddElement(m_elements[i][j]);
-                    }
+                    top.AddElement(m_elements[i][j]);
                 }
+                if (i < m_elements.Length - 1 && m_elements[i + 1][j].IsEmpty())///下面为空白区
                 {
-                    if (j > 0 && m_elements[i][j - 1].IsEmpty())///左边为空白区
-                    {
-                        left.AddElement(m_elements[i][j]);
-                    }
-                    if (j < m_elements[i].Length - 1 && m_elements[i][j + 1].IsEmpty())///右边为空白区
-                    {
-                        right.AddElement(m_elements[i][j]);
-                    }
+                    bottom.AddElement(m_elements[i][j]);
+                }
+                if (j > 0 && m_elements[i][j - 1].IsEmpty())///左边为空白区
+                {
+                    left.AddElement(m_elements[i][j]);
+                }
+                if (j < m_elements[i].Length - 1 && m_elements[i][j + 1].IsEmpty())///右边为空白区
+                {
+                    right.AddElement(m_elements[i][j]);
                 }
             }
         }

@@ -309,30 +309,26 @@ public class UILevelBorad : UIBase
 
                     // A top or bottom edge is added where the cell above or below is empty; the
                     // index checks keep each lookup in range.
+                    if (i > 0 && m_elements[i-1][j].IsEmpty())
                     {
-                        if (i > 0 && m_elements[i-1][j].IsEmpty())
-                        {
-                            topB.AddElement(m_elements[i][j]);
-                        }
+                        topB.AddElement(m_elements[i][j]);
+                    }
 
-                        if (i < m_elements.Length - 1 && m_elements[i+1][j].IsEmpty())
-                        {
-                            bottomB.AddElement(m_elements[i][j]);
-                        }
+                    if (i < m_elements.Length - 1 && m_elements[i+1][j].IsEmpty())
+                    {
+                        bottomB.AddElement(m_elements[i][j]);
                     }
 
                     // Same rule sideways: a side edge is added next to an empty cell, with the
                     // index checks keeping each lookup in range.
+                    if (j > 0 && m_elements[i][j-1].IsEmpty())
                     {
-                        if (j > 0 && m_elements[i][j-1].IsEmpty())
-                        {
-                            leftBorder.AddElement(m_elements[i][j]);
-                        }
+                        leftBorder.AddElement(m_elements[i][j]);
+                    }
 
-                        if (j < m_elements[i].Length - 1 && m_elements[i][j+1].IsEmpty())
-                        {
-                            rightBorder.AddElement(m_elements[i][j]);
-                        }
+                    if (j < m_elements[i].Length - 1 && m_elements[i][j+1].IsEmpty())
+                    {
+                        rightBorder.AddElement(m_elements[i][j]);
                     }
                 }
             }
