@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>The town builder's jobs (A1-A27 of the survey), each through the game's own classes.</summary>
+    /// <summary>The town builder's jobs, each through the game's own classes.</summary>
     public class TownTests
     {
         public TownTests()
@@ -13,7 +13,7 @@ namespace Game.Tests
             Town.Boot();
         }
 
-        // A2: a first run makes the town and its records; the autosave writes them; the next start loads them.
+        // a first run makes the town and its records; the autosave writes them; the next start loads them.
         [Fact]
         public void TheTownIsMadeOnTheFirstRunAndLoadedFromItsAutosave()
         {
@@ -37,7 +37,7 @@ namespace Game.Tests
     
         static void Play() { EngineLoop.Run(90); }
 
-        // A3: a building card bought onto an empty cell places the building and takes its price; without the
+        // a building card bought onto an empty cell places the building and takes its price; without the
         // money the card stays unbought.
         [Fact]
         public void BuyingAHouseCardPlacesTheHouseAndCostsItsPrice()
@@ -59,7 +59,7 @@ namespace Game.Tests
             Assert.Equal(10, Town.Count(Town.Gold));
         }
 
-        // A4: a building moves onto an empty cell, swaps with another building and sells for a quarter of its
+        // a building moves onto an empty cell, swaps with another building and sells for a quarter of its
         // card's price; it does not move onto a taken cell.
         [Fact]
         public void ABuildingMovesSwapsAndSells()
@@ -95,7 +95,7 @@ namespace Game.Tests
             Assert.Equal(System.Math.Floor(gold + cardPrice / 4), Town.Count(Town.Gold)); // the bag keeps whole counts
         }
 
-        // A5: three equal buildings side by side merge into one of the next level where the last was placed.
+        // three equal buildings side by side merge into one of the next level where the last was placed.
         [Fact]
         public void ThreeHousesSideBySideMergeIntoTheNextLevel()
         {
@@ -126,7 +126,7 @@ namespace Game.Tests
             Play();
         }
 
-        // A6: a sawmill worked by the people of a house next to it makes wood over its work period; harvesting
+        // a sawmill worked by the people of a house next to it makes wood over its work period; harvesting
         // moves the wood into the bag and empties the sawmill.
         [Fact]
         public void ASawmillWorkedByItsNeighboursMakesWoodThatIsHarvested()
@@ -146,7 +146,7 @@ namespace Game.Tests
             Assert.Equal(0, sawmill.ProductionCount);
         }
     
-        // A8: with enough people (and the gold it asks to be held) the next map area opens; with too few people it stays shut.
+        // with enough people (and the gold it asks to be held) the next map area opens; with too few people it stays shut.
         [Fact]
         public void TheNextAreaOpensForItsPeopleAndPrice()
         {
@@ -166,7 +166,7 @@ namespace Game.Tests
             Assert.True(((BuildingData_Wasteland)Town.At(2, 0)).CanUnLock);
         }
 
-        // A7: a wasteland cell of an open area is dug for its price and turns into open ground, paying its exp.
+        // a wasteland cell of an open area is dug for its price and turns into open ground, paying its exp.
         [Fact]
         public void AWastelandCellOfAnOpenAreaIsDugIntoGround()
         {
@@ -190,7 +190,7 @@ namespace Game.Tests
             Assert.Equal(10, Town.Recoder.m_char.m_exp);
         }
 
-        // A23 (and A7's obstacles): two hours away, a sawmill's wood waits as offline earnings and rubble has
+        // two hours away, a sawmill's wood waits as offline earnings and rubble has
         // grown on open ground; watching the ad doubles the earnings, and rubble is removed for its price.
         [Fact]
         public void TwoHoursAwayBringOfflineWoodAndRubble()
@@ -220,7 +220,7 @@ namespace Game.Tests
             Assert.True(Town.Count(Town.Gold) < gold);
         }
     
-        // A10: a businessman's order asks for wood; without the wood it is not completed, with it the wood
+        // a businessman's order asks for wood; without the wood it is not completed, with it the wood
         // goes and its pay comes in gold.
         [Fact]
         public void ABusinessmanOrderIsCompletedWithItsWoodForItsPay()
@@ -243,7 +243,7 @@ namespace Game.Tests
             Assert.Equal(System.Math.Floor(gold + order.GetEarnAmount()), Town.Count(Town.Gold));
         }
 
-        // A16: exp past the level's need raises the character a level, opens the level-up popout and puts the
+        // exp past the level's need raises the character a level, opens the level-up popout and puts the
         // series that level unlocks (the sawmill) in the building shop.
         [Fact]
         public void ExpRaisesTheLevelAndUnlocksTheNextSeries()
@@ -259,7 +259,7 @@ namespace Game.Tests
             Assert.NotNull(Town.Shown<Popout_LevelUp>());
         }
 
-        // A24: the bag keeps what is added and refuses to give more than it holds.
+        // the bag keeps what is added and refuses to give more than it holds.
         [Fact]
         public void TheBagGivesOnlyWhatItHolds()
         {
@@ -273,7 +273,7 @@ namespace Game.Tests
             Assert.Equal(0, Town.Count(Town.Wood));
         }
 
-        // A24: once a sawmill stands, the card tab lists the wood card; upgraded with its upgrade cards, it stays the
+        // once a sawmill stands, the card tab lists the wood card; upgraded with its upgrade cards, it stays the
         // one card of its kind after a restart.
         [Fact]
         public void AnUpgradedItemCardStaysTheOnlyCardOfItsKindAfterARestart()
@@ -292,7 +292,7 @@ namespace Game.Tests
             Assert.Equal(2, card.m_itemCard.m_exp);
         }
 
-        // A13: a briefcase bought in the shop for diamonds (the shop takes the price, its button puts the chest in
+        // a briefcase bought in the shop for diamonds (the shop takes the price, its button puts the chest in
         // the bag) opens into gold and is counted as opened.
         [Fact]
         public void ABriefcaseIsBoughtForDiamondsAndOpensIntoGold()
@@ -312,7 +312,7 @@ namespace Game.Tests
             Assert.Equal(1, ItemDataHelper.GetCount(Town.Recoder.m_systemValue.m_openBriefcase, Town.Briefcase));
         }
 
-        // A14 (and A2's new day): the market stocks its stalls as a new day starts; it sells wood for gold at its
+        // the market stocks its stalls as a new day starts; it sells wood for gold at its
         // stall's price, and nothing without the gold.
         [Fact]
         public void TheMarketSellsWoodForGold()
@@ -332,7 +332,7 @@ namespace Game.Tests
             Assert.Equal(100 - 2 * stall.m_preItemNeedCount, Town.Count(Town.Gold));
         }
 
-        // A18: the first mission (build a house) completes once a house stands, pays its reward and brings the
+        // the first mission (build a house) completes once a house stands, pays its reward and brings the
         // next mission of its kind.
         [Fact]
         public void BuildingAHouseCompletesTheFirstMission()
@@ -351,7 +351,7 @@ namespace Game.Tests
             Assert.Contains(missions.m_missionDatas, m => m.m_missionId == 502);
         }
 
-        // A12: research buys exp for the sawmill's saw with gold until the saw reaches its next level.
+        // research buys exp for the sawmill's saw with gold until the saw reaches its next level.
         [Fact]
         public void ResearchUpgradesTheSawForGold()
         {
@@ -369,7 +369,7 @@ namespace Game.Tests
             Assert.Equal(gold - 150, Town.Count(Town.Gold));
         }
     
-        // A22: watching the ad of the diamond popout pays diamonds, more with each watch of the day.
+        // watching the ad of the diamond popout pays diamonds, more with each watch of the day.
         [Fact]
         public void WatchingTheDiamondAdPaysMoreEachTime()
         {
@@ -383,7 +383,7 @@ namespace Game.Tests
             Assert.Equal(2, Town.Recoder.m_buyDiamond.BuyRecordToday);
         }
 
-        // A20: the lucky draw spins to a prize from its table and pays it, and the button's glow goes out; the next
+        // the lucky draw spins to a prize from its table and pays it, and the button's glow goes out; the next
         // draw waits out the cooldown unless an ad is watched; the next day brings the day's draws again.
         [Fact]
         public void TheLuckyDrawPaysAPrizeAndAnAdSkipsItsCooldown()
@@ -415,7 +415,7 @@ namespace Game.Tests
             Assert.True(Town.Recoder.m_luckyDraw.CanUse());
         }
 
-        // A21: a building of the diamond shop, chosen in its list, is bought for diamonds into the building cards;
+        // a building of the diamond shop, chosen in its list, is bought for diamonds into the building cards;
         // without the diamonds the buy button stays off.
         [Fact]
         public void ADiamondShopBuildingIsBoughtIntoTheCards()
@@ -438,7 +438,7 @@ namespace Game.Tests
             Assert.Contains(Town.Recoder.m_randomBuildingShop.m_cardList, c => c.m_buildingCard != null && c.m_buildingCard.m_buildingID == Town.House2);
         }
     
-        // A25: the tutorial starts at its first dialog; going on runs the taught steps to the closing dialog,
+        // the tutorial starts at its first dialog; going on runs the taught steps to the closing dialog,
         // whose end pays its reward and opens every feature.
         [Fact]
         public void TheTutorialRunsToItsEndAndOpensTheFeatures()
@@ -458,7 +458,7 @@ namespace Game.Tests
             Assert.Equal(20, Town.Count(Town.Diamond));
         }
 
-        // A9: houses bring people (a merged house the people of its three); four people earn the first
+        // houses bring people (a merged house the people of its three); four people earn the first
         // population reward.
         [Fact]
         public void HousesBringPeopleAndFourEarnAReward()
@@ -476,7 +476,7 @@ namespace Game.Tests
             Assert.True(Town.Recoder.m_populationRewards.CanReceiveReward(4));
         }
 
-        // A11: the school starts its skill only once repaired, and not again while it runs.
+        // the school starts its skill only once repaired, and not again while it runs.
         [Fact]
         public void TheSchoolIsRepairedAndStartsItsSkill()
         {
@@ -493,7 +493,7 @@ namespace Game.Tests
             Assert.False(Town.Center.StartSkill(school));
         }
 
-        // A15: a house beside a sawmill makes the combination of the two, whose reward is paid once.
+        // a house beside a sawmill makes the combination of the two, whose reward is paid once.
         [Fact]
         public void AHouseBesideASawmillUnlocksTheirCombination()
         {
@@ -508,7 +508,7 @@ namespace Game.Tests
             Assert.False(Town.Recoder.m_combination.GetReward(1).m_res);
         }
 
-        // A17: the character-event timer's new event raises the event button, which opens the event's dialog;
+        // the character-event timer's new event raises the event button, which opens the event's dialog;
         // choosing "help" there lends the neighbour 50 gold for 5 diamonds and reputation.
         [Fact]
         public void ACharacterEventRaisesItsButtonAndDialog()
@@ -535,7 +535,7 @@ namespace Game.Tests
             Assert.Equal(reputation + 5, Town.Recoder.m_char.Reputation);
         }
 
-        // A19: once the sawmill is unlocked, a daily mission asks for sawmills and wood; done, it pays diamonds.
+        // once the sawmill is unlocked, a daily mission asks for sawmills and wood; done, it pays diamonds.
         [Fact]
         public void ADailyMissionForSawmillsAndWoodPaysWhenDone()
         {
@@ -558,7 +558,7 @@ namespace Game.Tests
             Assert.Equal(5, Town.Count(Town.Diamond));
         }
 
-        // A27: the GM item panel adds 99999999 of the item picked in its list; a tap on its stage item unlocks the next
+        // the GM item panel adds 99999999 of the item picked in its list; a tap on its stage item unlocks the next
         // stage, which is built behind the new-stage mask and finishes once the mask has hidden.
         [Fact]
         public void TheGmPanelAddsTheItemPicked()
@@ -577,7 +577,7 @@ namespace Game.Tests
             Assert.NotNull(Town.Center.m_floorMgr.GetFloorObj(new CellPosition(3, 3)));  // stage 2's 7x7 ground
         }
 
-        // A26: the settings panel opens on the town's setting button event and keeps the music volume chosen; its About
+        // the settings panel opens on the town's setting button event and keeps the music volume chosen; its About
         // button shows the About row.
         [Fact]
         public void TheSettingsOpenAndKeepTheMusicVolume()
@@ -600,7 +600,7 @@ namespace Game.Tests
             Assert.Equal("a town builder", shown.m_contentTx.text);
         }
 
-        // A3 and A4: one finger drags a building card onto an empty tile, which buys its building there, and taps the tile,
+        // one finger drags a building card onto an empty tile, which buys its building there, and taps the tile,
         // which selects that building (through the card's and the tile's own pointer handlers). The town is started
         // again past its tutorial, so that the random building cards are dealt.
         [Fact]
