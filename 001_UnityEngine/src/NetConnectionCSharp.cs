@@ -76,52 +76,52 @@ public class NetConnectionCSharp : NetConnectionBase
 
 		protected void ScanPackets()
 		{
-			// flag is never set to true, so each call parses at most one frame. Further buffered
+			// scanNext is never set to true, so each call parses at most one frame. Further buffered
 			// frames wait for the next loop in Main.
-			bool flag;
+			bool scanNext;
 			do
 			{
-				flag = false;
+				scanNext = false;
 				// With fewer than 12 bytes the head is incomplete. The continue goes to the loop
 				// test and leaves the bytes for a later read.
 				if ((long)m_recBufOffset < 12L)
 				{
 					continue;
 				}
-				int num = 12;
-				byte[] array2 = new byte[num];
-				Array.Copy(m_recBuf, array2, array2.Length);
+				int headLength = 12;
+				byte[] headBytes = new byte[headLength];
+				Array.Copy(m_recBuf, headBytes, headBytes.Length);
 				CSMsgHead cSMsgHead = new CSMsgHead();
-				int num2 = cSMsgHead.unpack(array2, Consts.CS_PROTO_VERSION);
-				if (num2 != 0)
+				int unpackResult = cSMsgHead.unpack(headBytes, Consts.CS_PROTO_VERSION);
+				if (unpackResult != 0)
 				{
 					Debugger.LogError("cmdid = " + cSMsgHead.CmdID);
-					Debugger.LogError("CNetSysScan packet Head error: " + num2);
+					Debugger.LogError("CNetSysScan packet Head error: " + unpackResult);
 				}
 				// A body this long can never fit in the buffer, so all buffered bytes are
 				// discarded.
-				if (cSMsgHead.PkgLength > (uint)(m_recBuf.Length - num))
+				if (cSMsgHead.PkgLength > (uint)(m_recBuf.Length - headLength))
 				{
 					Debugger.LogError("cmdid = " + cSMsgHead.CmdID);
 					Debugger.LogError("CNetSysScan packet length error: " + cSMsgHead.PkgLength);
 					m_recBufOffset = 0;
 					break;
 				}
-				int num3 = (int)cSMsgHead.PkgLength;
+				int bodyLength = (int)cSMsgHead.PkgLength;
 				// The body is not fully received yet, so the bytes stay buffered.
-				if (m_recBufOffset < num + num3)
+				if (m_recBufOffset < headLength + bodyLength)
 				{
 					break;
 				}
-				MemoryStream memoryStream = new MemoryStream(m_recBuf, num, num3);
-				byte[] array3 = memoryStream.ToArray();
+				MemoryStream memoryStream = new MemoryStream(m_recBuf, headLength, bodyLength);
+				byte[] bodyBytes = memoryStream.ToArray();
 				// This must match the sender's setting, since the same Cipher call with key
 				// enciphers outgoing bodies.
 				if (GS_CLIENT_ENCRYPT.Equals(1))
 				{
-					NetThread.Cipher(ref array3, key);
+					NetThread.Cipher(ref bodyBytes, key);
 				}
-				memoryStream = new MemoryStream(array3);
+				memoryStream = new MemoryStream(bodyBytes);
 				CSMsgResBody body = null;
 				try
 				{
@@ -141,25 +141,25 @@ public class NetConnectionCSharp : NetConnectionBase
 				if (body != null) m_NetConnection.EnqueueRespondMsg(cSMsgResponse);
 				// Shifts leftover bytes to the front. For example, with 100 bytes buffered and a
 				// 40-byte body, the frame takes 52 bytes, 48 move down and the offset becomes 48.
-				int num4 = num + num3;
-				if (m_recBufOffset > num4)
+				int frameLength = headLength + bodyLength;
+				if (m_recBufOffset > frameLength)
 				{
-					int num5 = num4;
-					int num6 = 0;
-					while (num5 < m_recBufOffset)
+					int srcIndex = frameLength;
+					int dstIndex = 0;
+					while (srcIndex < m_recBufOffset)
 					{
-						m_recBuf[num6] = m_recBuf[num5];
-						num5++;
-						num6++;
+						m_recBuf[dstIndex] = m_recBuf[srcIndex];
+						srcIndex++;
+						dstIndex++;
 					}
-					m_recBufOffset -= num4;
+					m_recBufOffset -= frameLength;
 				}
 				else
 				{
 					m_recBufOffset = 0;
 				}
 			}
-			while (flag && !IsTerminateFlagSet());
+			while (scanNext && !IsTerminateFlagSet());
 		}
 	}
 
@@ -188,7 +188,7 @@ public class NetConnectionCSharp : NetConnectionBase
 		{
 			while (!IsTerminateFlagSet())
 			{
-				bool flag = false;
+				bool queueEmpty = false;
 				CSMsgRequest cSMsgRequest = null;
 				lock (m_msgToSend)
 				{
@@ -199,7 +199,7 @@ public class NetConnectionCSharp : NetConnectionBase
 					}
 					else
 					{
-						flag = true;
+						queueEmpty = true;
 					}
 				}
 				if (cSMsgRequest != null)
@@ -208,25 +208,25 @@ public class NetConnectionCSharp : NetConnectionBase
 					cSMsgRequest.Head.MsgSeq = m_connectCSharp.MsgSeq;
 					MemoryStream memoryStream = new MemoryStream();
 					Serializer.Serialize(memoryStream, cSMsgRequest.Body);
-					long num = memoryStream.Length;
+					long bodyLength = memoryStream.Length;
 					try
 					{
-						byte[] array = new byte[num];
+						byte[] bodyBytes = new byte[bodyLength];
 						memoryStream.Position = 0L;
-						memoryStream.Read(array, 0, array.Length);
+						memoryStream.Read(bodyBytes, 0, bodyBytes.Length);
 						if (GS_CLIENT_ENCRYPT.Equals(1))
 						{
-							NetThread.Cipher(ref array, key);
+							NetThread.Cipher(ref bodyBytes, key);
 						}
-						int num2 = array.Length;
+						int pkgLength = bodyBytes.Length;
 						// PkgLength is the body length after ciphering, since that is what the
 						// receiver reads. The length, CmdID and MsgSeq written below form the head
 						// the receiver unpacks.
-						cSMsgRequest.Head.PkgLength = (uint)num2;
-						Writer.Write((uint)array.Length);
+						cSMsgRequest.Head.PkgLength = (uint)pkgLength;
+						Writer.Write((uint)bodyBytes.Length);
 						Writer.Write(cSMsgRequest.Head.CmdID);
 						Writer.Write(cSMsgRequest.Head.MsgSeq);
-						NetStream.Write(array, 0, num2);
+						NetStream.Write(bodyBytes, 0, pkgLength);
 						NetStream.Flush();
 					}
 					catch (IOException ex)
@@ -236,7 +236,7 @@ public class NetConnectionCSharp : NetConnectionBase
 						Debugger.LogError("CNetSys:SenderThread, Main: " + ex.InnerException.Message);
 					}
 				}
-				if (flag)
+				if (queueEmpty)
 				{
 					System.Threading.Thread.Sleep(15);
 				}
@@ -539,7 +539,7 @@ public class NetConnectionCSharp : NetConnectionBase
 		}
 		else
 		{
-			bool flag = false;
+			bool optionsSet = false;
 			try
 			{
 				mTcpClient.NoDelay = true;
@@ -547,26 +547,26 @@ public class NetConnectionCSharp : NetConnectionBase
 				mTcpClient.ReceiveTimeout = TcpClientReceiveTimeout;
 				mTcpClient.SendBufferSize = TcpClientSendBufferSize;
 				mTcpClient.SendTimeout = TcpClientSendTimeout;
-				flag = true;
+				optionsSet = true;
 			}
 			catch (Exception ex)
 			{
-				flag = false;
+				optionsSet = false;
 				if (ex is SocketException)
 				{
-					SocketException ex2 = (SocketException)ex;
+					SocketException socketException = (SocketException)ex;
 					// Error 10055 while setting socket options is tolerated, and the connection is
 					// kept.
-					if (ex2.ErrorCode == 10055)
+					if (socketException.ErrorCode == 10055)
 					{
-						flag = true;
+						optionsSet = true;
 					}
 				}
 				Debugger.LogError("CNetSys:CallBackMethod: exception " + ex.Message);
 			}
 			finally
 			{
-				if (!flag)
+				if (!optionsSet)
 				{
 					netConnectionCSharp.NetState = ENetStateType.ConnectServerError;
 				}
