@@ -123,12 +123,12 @@ public class SceneCameraBase : UIBase
 	{
 		get
 		{
-			bool flag = true;
+			bool canControl = true;
 			if (TT2ControlCenter.Instance != null)
 			{
-				flag &= !TT2ControlCenter.Instance.m_uiController.m_mapAreaMgr.m_isUnlockingArea;
+				canControl &= !TT2ControlCenter.Instance.m_uiController.m_mapAreaMgr.m_isUnlockingArea;
 			}
-			return flag;
+			return canControl;
 		}
 	}
 
@@ -218,12 +218,12 @@ public class SceneCameraBase : UIBase
 		}
 		// Spherical offset: pitch splits the distance into horizontal and vertical parts, and yaw
 		// turns the horizontal part around the pivot.
-		float num = this.m_z_distance * Mathf.Cos(this.m_y_rad);
-		float num2 = this.m_z_distance * Mathf.Sin(this.m_y_rad);
+		float horizontalDistance = this.m_z_distance * Mathf.Cos(this.m_y_rad);
+		float heightOffset = this.m_z_distance * Mathf.Sin(this.m_y_rad);
 		Vector3 position;
-		position.x = this.m_rotatePosition.x + num * Mathf.Cos(this.m_x_rad);
-		position.z = this.m_rotatePosition.z + num * Mathf.Sin(this.m_x_rad);
-		position.y = this.m_rotatePosition.y + num2;
+		position.x = this.m_rotatePosition.x + horizontalDistance * Mathf.Cos(this.m_x_rad);
+		position.z = this.m_rotatePosition.z + horizontalDistance * Mathf.Sin(this.m_x_rad);
+		position.y = this.m_rotatePosition.y + heightOffset;
 		// Icon and move work runs only on frames where the camera actually moved; isMoving reports
 		// that to other code.
 		if (this.m_cameraParent.transform.position != position)
@@ -325,12 +325,12 @@ public class SceneCameraBase : UIBase
 		this.m_cameraParent.transform.position = this.m_camera.transform.position;
 		this.m_cameraParent.transform.rotation = this.m_camera.transform.rotation;
 		this.m_camera.transform.SetParent(this.m_cameraParent);
-		float x = (this.m_left_limit + (float)MapData.Left) * (float)MapData.m_cellWidth;
-		float num = (this.m_right_limit + (float)MapData.Right) * (float)MapData.m_cellWidth;
-		this.m_positionLimit_x = new Vector2(x, num);
-		float num2 = (this.m_top_limit + (float)MapData.Top) * (float)MapData.m_cellWidth;
-		float x2 = (this.m_bottom_limit + (float)MapData.Bottom) * (float)MapData.m_cellWidth;
-		this.m_positionLimit_z = new Vector2(x2, num2);
+		float minX = (this.m_left_limit + (float)MapData.Left) * (float)MapData.m_cellWidth;
+		float maxX = (this.m_right_limit + (float)MapData.Right) * (float)MapData.m_cellWidth;
+		this.m_positionLimit_x = new Vector2(minX, maxX);
+		float maxZ = (this.m_top_limit + (float)MapData.Top) * (float)MapData.m_cellWidth;
+		float minZ = (this.m_bottom_limit + (float)MapData.Bottom) * (float)MapData.m_cellWidth;
+		this.m_positionLimit_z = new Vector2(minZ, maxZ);
 		// The zoom-out limit grows with the stage: stage 1 gives 300, stage 3 gives 300 + 2 * 50 =
 		// 400.
 		this.m_zLimitMax = this.m_zInitLimitMax + this.m_zLimitDelta * (float)(Singleton<GameSaver>.Instance.Recoder.m_map.m_stage.m_stageID - 1);
@@ -356,14 +356,14 @@ public class SceneCameraBase : UIBase
 	/// </summary>
 	private Vector3 LineToPlanePoint(Vector3 point, Vector3 direct, Vector3 planeNormal, Vector3 planePoint)
 	{
-		float num = Vector3.Dot(planePoint - point, planeNormal) / Vector3.Dot(direct, planeNormal);
-		if (float.IsNaN(num))
+		float rayDistance = Vector3.Dot(planePoint - point, planeNormal) / Vector3.Dot(direct, planeNormal);
+		if (float.IsNaN(rayDistance))
 		{
 			return Vector3.zero;
 		}
 		// The parameter is scaled by the normalized direction, so this is exact only when direct
 		// is already unit length, as a transform's forward is.
-		return num * direct.normalized + point;
+		return rayDistance * direct.normalized + point;
 	}
 
 	/// <summary>
@@ -419,17 +419,17 @@ public class SceneCameraBase : UIBase
 		}
 		// Screen drag is inverted so the map follows the finger, then turned to match the camera's
 		// yaw.
-		Vector3 vector = new Vector3(-delta.x, 0f, -delta.y) * this.m_xzMoveSpeed * this.m_xzMoveSpeedRatio;
-		Vector3 vector2 = this.m_rotatePosition - this.m_cameraParent.position;
-		vector2 = Vector3.ProjectOnPlane(vector2, Vector3.up);
+		Vector3 moveDelta = new Vector3(-delta.x, 0f, -delta.y) * this.m_xzMoveSpeed * this.m_xzMoveSpeedRatio;
+		Vector3 viewDirection = this.m_rotatePosition - this.m_cameraParent.position;
+		viewDirection = Vector3.ProjectOnPlane(viewDirection, Vector3.up);
 		// The arctangent only covers half a turn, so a view direction with negative z flips the
 		// move vector to cover the other half.
-		bool flag = (vector2.x < 0f && vector2.z < 0f) || (vector2.x > 0f && vector2.z < 0f);
-		float num = vector2.x / vector2.z;
-		num = Mathf.Atan(num);
-		num = 57.29578f * num;
-		vector = Quaternion.Euler(new Vector3(0f, num, 0f)) * vector * (float)((!flag) ? 1 : -1);
-		this.m_rotatePosition += vector;
+		bool facesNegativeZ = (viewDirection.x < 0f && viewDirection.z < 0f) || (viewDirection.x > 0f && viewDirection.z < 0f);
+		float yaw = viewDirection.x / viewDirection.z;
+		yaw = Mathf.Atan(yaw);
+		yaw = 57.29578f * yaw;
+		moveDelta = Quaternion.Euler(new Vector3(0f, yaw, 0f)) * moveDelta * (float)((!facesNegativeZ) ? 1 : -1);
+		this.m_rotatePosition += moveDelta;
 		// The pivot stays inside the map bounds plus the margins set in SetCamera.
 		this.m_rotatePosition.x = Mathf.Clamp(this.m_rotatePosition.x, this.m_positionLimit_x.x, this.m_positionLimit_x.y);
 		this.m_rotatePosition.z = Mathf.Clamp(this.m_rotatePosition.z, this.m_positionLimit_z.x, this.m_positionLimit_z.y);
