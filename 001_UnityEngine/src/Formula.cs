@@ -30,7 +30,7 @@ public static class Formula
 
     private static double GetPeopleSignGoldCount(int charLevel)
     {
-        double num = 0.0;
+        double maxBuildingPrice = 0.0;
         List<int> unlockBuildingSeriesIds = TT2Helper.GetUnlockBuildingSeriesIds();
         for (int i = 0; i < unlockBuildingSeriesIds.Count; i++)
         {
@@ -38,13 +38,13 @@ public static class Formula
             ObjBuildingCard normalBuildingCard = Singleton<GameSaver>.Instance.Recoder.m_buildingShop.GetNormalBuildingCard(buildingLevel1IdBySeriesId);
             if (normalBuildingCard != null)
             {
-                num = Math.Max(num, normalBuildingCard.m_price.m_count);
+                maxBuildingPrice = Math.Max(maxBuildingPrice, normalBuildingCard.m_price.m_count);
             }
         }
         // Gold is (level+50)*level plus half the highest unlocked building price, e.g. level 10
         // and price 200 give 700.
-        int num2 = (charLevel + 50) * charLevel;
-        return (double)(num2 + (int)((float)num * 0.5f));
+        int levelGold = (charLevel + 50) * charLevel;
+        return (double)(levelGold + (int)((float)maxBuildingPrice * 0.5f));
     }
 
     private static int GetPeopleSignDiamondCount(int charLevel)
@@ -60,40 +60,40 @@ public static class Formula
     public static LUCKY_DRAW_DATA GetLuckyDrawReward(List<LUCKY_DRAW_DATA> luckyDrawDatas)
     {
         List<ObjLuckyDrawData> record = Singleton<GameSaver>.Instance.Recoder.m_luckyDraw.m_record;
-        List<Formula.LuckyDrawRateData> list = new List<Formula.LuckyDrawRateData>();
-        float num = 0f;
+        List<Formula.LuckyDrawRateData> rateDatas = new List<Formula.LuckyDrawRateData>();
+        float movedRate = 0f;
         float rewardNum = DICT_SERVER_CONSTANT.Para[11003].VALUE2;
         for (int i = 0; i < luckyDrawDatas.Count; i++)
         {
             Formula.LuckyDrawRateData luckyDrawRateData = new Formula.LuckyDrawRateData(luckyDrawDatas[i]);
-            list.Add(luckyDrawRateData);
+            rateDatas.Add(luckyDrawRateData);
             ObjLuckyDrawData objLuckyDrawData = record.Find((ObjLuckyDrawData x) => x.LuckyDrawID == luckyDrawDatas[i].ID);
             if (objLuckyDrawData != null)
             {
                 luckyDrawRateData.m_winningRate = luckyDrawDatas[i].WINNING_RATE - (float)objLuckyDrawData.Count * 0.02f;
-                num += (float)objLuckyDrawData.Count * rewardNum;
+                movedRate += (float)objLuckyDrawData.Count * rewardNum;
             }
         }
-        List<Formula.LuckyDrawRateData> list2 = list.FindAll((Formula.LuckyDrawRateData x) => x.isSpecial);
+        List<Formula.LuckyDrawRateData> specialRateDatas = rateDatas.FindAll((Formula.LuckyDrawRateData x) => x.isSpecial);
         // With no special prizes this divides by zero, but the loop below is then empty.
-        float num2 = num / (float)list2.Count;
-        foreach (Formula.LuckyDrawRateData luckyDrawRateData2 in list2)
+        float addedRatePerSpecial = movedRate / (float)specialRateDatas.Count;
+        foreach (Formula.LuckyDrawRateData specialRateData in specialRateDatas)
         {
-            luckyDrawRateData2.m_winningRate += num2;
+            specialRateData.m_winningRate += addedRatePerSpecial;
         }
-        List<LUCKY_DRAW_DATA> list3 = new List<LUCKY_DRAW_DATA>();
-        for (int j = 0; j < list.Count; j++)
+        List<LUCKY_DRAW_DATA> tickets = new List<LUCKY_DRAW_DATA>();
+        for (int j = 0; j < rateDatas.Count; j++)
         {
             // Rate times 1000 gives ticket count, e.g. 0.05 gives 50 entries; rates at or below
             // zero give none.
-            int num3 = (int)(list[j].m_winningRate * 1000f);
-            for (int k = 0; k < num3; k++)
+            int ticketCount = (int)(rateDatas[j].m_winningRate * 1000f);
+            for (int k = 0; k < ticketCount; k++)
             {
-                list3.Add(list[j].m_data);
+                tickets.Add(rateDatas[j].m_data);
             }
         }
-        int index = UnityEngine.Random.Range(0, list3.Count);
-        return list3[index];
+        int index = UnityEngine.Random.Range(0, tickets.Count);
+        return tickets[index];
     }
 
     public class LuckyDrawRateData
