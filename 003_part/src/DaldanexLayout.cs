@@ -67,51 +67,51 @@ public class DaldanexLayout : VeldaDexBase
         m_panel.topAnchor.target = m_parent;
         m_panel.bottomAnchor.target = m_parent;
 
-        // value gives the relative anchor of each edge on the parent (0 or 1), and value2 gives
+        // relativeAnchor gives the relative anchor of each edge on the parent (0 or 1), and pixelOffset gives
         // the pixel offset. For example, Left with width 200 anchors the right edge at 0 plus 200,
         // making a 200-wide strip along the parent's left side.
-        AnchorValue value = AnchorValueTools.AnchorValueRelative[m_layoutType];
-        AnchorValue value2 = new AnchorValue();
+        AnchorValue relativeAnchor = AnchorValueTools.AnchorValueRelative[m_layoutType];
+        AnchorValue pixelOffset = new AnchorValue();
         switch (m_layoutType)
         {
             case AnchorLayoutType.Left:
                 {
-                    value2 = new AnchorValue(0f, 0f, 0f, m_width);
+                    pixelOffset = new AnchorValue(0f, 0f, 0f, m_width);
                     break;
                 }
             case AnchorLayoutType.Top:
                 {
-                    value2 = new AnchorValue(0f, -m_height, 0f, 0f);
+                    pixelOffset = new AnchorValue(0f, -m_height, 0f, 0f);
                     break;
                 }
             case AnchorLayoutType.Right:
                 {
-                    value2 = new AnchorValue(0f, 0f, -m_width, 0f);
+                    pixelOffset = new AnchorValue(0f, 0f, -m_width, 0f);
                     break;
                 }
             case AnchorLayoutType.Bottom:
                 {
-                    value2 = new AnchorValue(m_height, 0f, 0f, 0f);
+                    pixelOffset = new AnchorValue(m_height, 0f, 0f, 0f);
                     break;
                 }
             case AnchorLayoutType.LeftTop:
                 {
-                    value2 = new AnchorValue(0f, -m_height, 0f, m_width);
+                    pixelOffset = new AnchorValue(0f, -m_height, 0f, m_width);
                     break;
                 }
             case AnchorLayoutType.RightTop:
                 {
-                    value2 = new AnchorValue(0f, -m_height, -m_width, 0f);
+                    pixelOffset = new AnchorValue(0f, -m_height, -m_width, 0f);
                     break;
                 }
             case AnchorLayoutType.RightBottom:
                 {
-                    value2 = new AnchorValue(m_height, 0f, -m_width, 0f);
+                    pixelOffset = new AnchorValue(m_height, 0f, -m_width, 0f);
                     break;
                 }
             case AnchorLayoutType.LeftBottom:
                 {
-                    value2 = new AnchorValue(m_height, 0f, 0f, m_width);
+                    pixelOffset = new AnchorValue(m_height, 0f, 0f, m_width);
                     break;
                 }
             // Center drops every anchor and sizes the clip region to width by height at the
@@ -129,7 +129,7 @@ public class DaldanexLayout : VeldaDexBase
                 }
             case AnchorLayoutType.All:
                 {
-                    value2 = new AnchorValue(0f, 0f, 0f, 0f);
+                    pixelOffset = new AnchorValue(0f, 0f, 0f, 0f);
                     break;
                 }
             case AnchorLayoutType.None:
@@ -155,10 +155,10 @@ public class DaldanexLayout : VeldaDexBase
             }
             else
             {
-                this.m_panel.topAnchor.Set(value.top, value2.top);
-                this.m_panel.bottomAnchor.Set(value.bottom, value2.bottom);
-                this.m_panel.leftAnchor.Set(value.left, value2.left);
-                this.m_panel.rightAnchor.Set(value.right, value2.right);
+                this.m_panel.topAnchor.Set(relativeAnchor.top, pixelOffset.top);
+                this.m_panel.bottomAnchor.Set(relativeAnchor.bottom, pixelOffset.bottom);
+                this.m_panel.leftAnchor.Set(relativeAnchor.left, pixelOffset.left);
+                this.m_panel.rightAnchor.Set(relativeAnchor.right, pixelOffset.right);
             }
         }
         this.m_panel.ResetAndUpdateAnchors();
@@ -195,18 +195,18 @@ public class AnchorValueTools
     /// </summary>
     static AnchorValueTools()
     {
-        Dictionary<AnchorLayoutType, AnchorValue> dictionary = new Dictionary<AnchorLayoutType, AnchorValue>();
-        dictionary.Add(AnchorLayoutType.None, new AnchorValue(-1f, -1f, -1f, -1f));
-        dictionary.Add(AnchorLayoutType.Left, new AnchorValue(1f, 0f, 0f, 0f));
-        dictionary.Add(AnchorLayoutType.Top, new AnchorValue(1f, 1f, 0f, 1f));
-        dictionary.Add(AnchorLayoutType.Right, new AnchorValue(1f, 0f, 1f, 1f));
-        dictionary.Add(AnchorLayoutType.Bottom, new AnchorValue(0f, 0f, 0f, 1f));
-        dictionary.Add(AnchorLayoutType.LeftTop, new AnchorValue(1f, 1f, 0f, 0f));
-        dictionary.Add(AnchorLayoutType.RightTop, new AnchorValue(1f, 1f, 1f, 1f));
-        dictionary.Add(AnchorLayoutType.RightBottom, new AnchorValue(0f, 0f, 1f, 1f));
-        dictionary.Add(AnchorLayoutType.LeftBottom, new AnchorValue(0f, 0f, 0f, 0f));
-        dictionary.Add(AnchorLayoutType.Center, new AnchorValue(-2f, -2f, -2f, -2f));
-        dictionary.Add(AnchorLayoutType.All, new AnchorValue(1f, 0f, 0f, 1f));
-        AnchorValueRelative = dictionary;
+        Dictionary<AnchorLayoutType, AnchorValue> relativeByType = new Dictionary<AnchorLayoutType, AnchorValue>();
+        relativeByType.Add(AnchorLayoutType.None, new AnchorValue(-1f, -1f, -1f, -1f));
+        relativeByType.Add(AnchorLayoutType.Left, new AnchorValue(1f, 0f, 0f, 0f));
+        relativeByType.Add(AnchorLayoutType.Top, new AnchorValue(1f, 1f, 0f, 1f));
+        relativeByType.Add(AnchorLayoutType.Right, new AnchorValue(1f, 0f, 1f, 1f));
+        relativeByType.Add(AnchorLayoutType.Bottom, new AnchorValue(0f, 0f, 0f, 1f));
+        relativeByType.Add(AnchorLayoutType.LeftTop, new AnchorValue(1f, 1f, 0f, 0f));
+        relativeByType.Add(AnchorLayoutType.RightTop, new AnchorValue(1f, 1f, 1f, 1f));
+        relativeByType.Add(AnchorLayoutType.RightBottom, new AnchorValue(0f, 0f, 1f, 1f));
+        relativeByType.Add(AnchorLayoutType.LeftBottom, new AnchorValue(0f, 0f, 0f, 0f));
+        relativeByType.Add(AnchorLayoutType.Center, new AnchorValue(-2f, -2f, -2f, -2f));
+        relativeByType.Add(AnchorLayoutType.All, new AnchorValue(1f, 0f, 0f, 1f));
+        AnchorValueRelative = relativeByType;
     }
 }
