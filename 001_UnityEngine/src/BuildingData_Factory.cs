@@ -82,8 +82,8 @@ public class BuildingData_Factory : BuildingData_Base
                 return this.m_BUILDING_DATA.m_RES_DATA.PRODUCT_COUNT;
             }
             // Output scales linearly with workers, e.g. 3 workers with PRODUCT_COUNT 5 give 15.
-            int num = this.m_workPeople.m_peopleCount * this.m_BUILDING_DATA.m_RES_DATA.PRODUCT_COUNT;
-            return num;
+            int outputCount = this.m_workPeople.m_peopleCount * this.m_BUILDING_DATA.m_RES_DATA.PRODUCT_COUNT;
+            return outputCount;
         }
     }
 
@@ -197,7 +197,7 @@ public class BuildingData_Factory : BuildingData_Base
     /// </summary>
     private void UpdateCycle()
     {
-        float num = 0f;
+        float skillTimeCut = 0f;
         this.m_isTimeSkill = false;
         this.m_isProductionSkill = false;
         // Resets the bonuses so they do not pile up across calls.
@@ -214,18 +214,18 @@ public class BuildingData_Factory : BuildingData_Base
                     {
                         this.m_outputPercent += buildingData_Base.m_BUILDING_DATA.m_SKILL.FACTORY_PRODUCTION_UP;
                         this.m_isProductionSkill |= (buildingData_Base.m_BUILDING_DATA.m_SKILL.FACTORY_PRODUCTION_UP != 0f);
-                        num += buildingData_Base.m_BUILDING_DATA.m_SKILL.FACTORY_TIME_UP;
+                        skillTimeCut += buildingData_Base.m_BUILDING_DATA.m_SKILL.FACTORY_TIME_UP;
                         this.m_isTimeSkill |= (buildingData_Base.m_BUILDING_DATA.m_SKILL.FACTORY_TIME_UP != 0f);
                     }
                 }
             }
         }
         float buffValue_FactoryTimeDown = (TT2ControlCenter.Instance && TT2ControlCenter.Instance.m_mapData != null) ? TT2ControlCenter.Instance.m_mapData.m_combination.GetBuffValue_FactoryTimeDown(this) : 0f;
-        float num2 = this.m_BUILDING_DATA.m_RES_DATA.WORK_PERIOD;
+        float workPeriod = this.m_BUILDING_DATA.m_RES_DATA.WORK_PERIOD;
         // Halves the configured period, scales it by research and combination buff, then by the
         // skill time cut, e.g. 10 s with no bonuses gives 5 s.
-        num2 = 0.5f * (num2 * (1f + Singleton<GameSaver>.Instance.Recoder.m_researchSys.GetFactoryTimeUpPercent(this.m_BUILDING_DATA.m_seriesId) - buffValue_FactoryTimeDown)) * (1f - num);
-        this.m_resProgress.UpdateCycle(num2, this.m_BUILDING_DATA.m_seriesId);
+        workPeriod = 0.5f * (workPeriod * (1f + Singleton<GameSaver>.Instance.Recoder.m_researchSys.GetFactoryTimeUpPercent(this.m_BUILDING_DATA.m_seriesId) - buffValue_FactoryTimeDown)) * (1f - skillTimeCut);
+        this.m_resProgress.UpdateCycle(workPeriod, this.m_BUILDING_DATA.m_seriesId);
     }
 
     /// <summary>
@@ -243,9 +243,9 @@ public class BuildingData_Factory : BuildingData_Base
     private void UpdateStorage()
     {
         // Negative storage bonuses are ignored.
-        float num = Mathf.Clamp(Singleton<GameSaver>.Instance.Recoder.m_researchSys.GetFactoryStorageExPercent(this.m_BUILDING_DATA.m_seriesId), 0f, float.MaxValue);
+        float storageExPercent = Mathf.Clamp(Singleton<GameSaver>.Instance.Recoder.m_researchSys.GetFactoryStorageExPercent(this.m_BUILDING_DATA.m_seriesId), 0f, float.MaxValue);
         // Extra capacity rounds up, e.g. 100 with 15.5% gives 16, so the cap is 116.
-        this.m_storageExtra = Math.Ceiling((double)(this.m_BUILDING_DATA.m_RES_DATA.STORAGE_COUNT * num));
+        this.m_storageExtra = Math.Ceiling((double)(this.m_BUILDING_DATA.m_RES_DATA.STORAGE_COUNT * storageExPercent));
         this.m_storageMax = (double)this.m_BUILDING_DATA.m_RES_DATA.STORAGE_COUNT + this.m_storageExtra;
     }
 }
