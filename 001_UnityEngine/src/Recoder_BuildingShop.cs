@@ -121,13 +121,13 @@ public class ObjBuildingShop: ISaveData
         // group size of 2 give 3. The base price / 10 then scales this value, using integer
         // division.
         int multi = Mathf.CeilToInt((float)curCount / (float)DICT_SERVER_CONSTANT.Para[22002].VALUE1);
-        int num = 0;
+        int basePrice = 0;
         foreach (BUILDING_CARD_DATA DATA in DICT_BUILDING_CARD.Para.Values)
         {
             if (DATA.BUILDING_ID == buildingCard.m_buildingID && DATA.TYPE == 1)
             {
-                num = DATA.NEED_COUNT;
-                multi *= num / 10;
+                basePrice = DATA.NEED_COUNT;
+                multi *= basePrice / 10;
                 break;
             }
         }
@@ -154,7 +154,7 @@ public class ObjBuildingShop: ISaveData
         float businessmanAddBuildingPrice = GetBusinessmanAddBuildingPrice();
         // Price = base + count * multiplier * 1.5, raised by the businessman bonus and the
         // research bonus.
-        double price = (num + curCount * multi * 1.5f) * (1 + businessmanAddBuildingPrice + Singleton<GameSaver>.Instance.Recoder.m_researchSys.GetEquipmentFactoryMoneyUp(buildingCard.m_buildingID));
+        double price = (basePrice + curCount * multi * 1.5f) * (1 + businessmanAddBuildingPrice + Singleton<GameSaver>.Instance.Recoder.m_researchSys.GetEquipmentFactoryMoneyUp(buildingCard.m_buildingID));
         buildingCard.m_price.m_count = price;
         // m_maxPrice only ever grows; a later lower price never reduces it.
         if (price > m_maxPrice)
@@ -173,12 +173,12 @@ public class ObjBuildingShop: ISaveData
         int multi = DICT_SERVER_CONSTANT.Para[22001].VALUE1;
         log += string.Format("基础乘数 = {0}\n", multi);
 
-        int num = 0;
+        int basePrice = 0;
         foreach (BUILDING_CARD_DATA DATA in DICT_BUILDING_CARD.Para.Values)
         {
             if (DATA.BUILDING_ID == buildingCard.m_buildingID && DATA.TYPE == 1)
             {
-                num = DATA.NEED_COUNT;
+                basePrice = DATA.NEED_COUNT;
             }
             // Once both the new card's row and this card's own base price are found the loop breaks.
             if (m_newBuilding != null && m_newBuilding != buildingCard)
@@ -191,7 +191,7 @@ public class ObjBuildingShop: ISaveData
                     // 300 gives 300 / 10 / 1.5 = 20.
                     multi = (int)(needCount / 10f / 1.5f);
                     log += string.Format("新建筑{0}的基础价格:{1}，乘数调整为:{2}\n", m_newBuilding.m_buildingID, needCount, multi);
-                    if (num != 0)
+                    if (basePrice != 0)
                     {
                         break;
                     }
@@ -201,7 +201,7 @@ public class ObjBuildingShop: ISaveData
         log += string.Format("当前乘数 = {0}\n", multi);
         float businessmanAddBuildingPrice = GetBusinessmanAddBuildingPrice();
         // Casting to int comes before the clamp, so the clamp only removes negative results.
-        int price = Mathf.Clamp((int)(num + curCount * multi * (1 + businessmanAddBuildingPrice)), 0, int.MaxValue);
+        int price = Mathf.Clamp((int)(basePrice + curCount * multi * (1 + businessmanAddBuildingPrice)), 0, int.MaxValue);
 
         buildingCard.m_price.m_count = price;
         if (price > m_maxPrice)
