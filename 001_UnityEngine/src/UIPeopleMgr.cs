@@ -213,14 +213,14 @@ public class UIPeopleMgr : UIBase, IInitSelf
             switch (buildingData.m_BUILDING_DATA.m_type)
             {
                 case EBuildingType.Factory:
-                    BuildingData_Factory building1 = (BuildingData_Factory)buildingData;
-                    building1.m_workPeople.ClearPeople();
+                    BuildingData_Factory factory = (BuildingData_Factory)buildingData;
+                    factory.m_workPeople.ClearPeople();
                     break;
                 case EBuildingType.House:
-                    BuildingData_House building2 = (BuildingData_House)buildingData;
-                    building2.m_housePeople = null;
+                    BuildingData_House house = (BuildingData_House)buildingData;
+                    house.m_housePeople = null;
 
-                    CreateWorkPeople(building2);
+                    CreateWorkPeople(house);
                     break;
             }
         }
@@ -242,13 +242,13 @@ public class UIPeopleMgr : UIBase, IInitSelf
 
             #region 从满足条件最少的工作小人开始分配,1.专一小人，只能去固定建筑的，2.小人满足的建筑只有一项
 
-            foreach (SignWorkData list2 in peopleList)
+            foreach (SignWorkData signWork in peopleList)
             {
                 // PeopleCanWork is checked again because earlier assignments in this same pass may
                 // have filled the building.
-                if (list2.m_workBuilding.Count == 1 && list2.m_workBuilding[0].PeopleCanWork(list2.m_people.m_house))
+                if (signWork.m_workBuilding.Count == 1 && signWork.m_workBuilding[0].PeopleCanWork(signWork.m_people.m_house))
                 {
-                    TT2Helper.PeopleGoWork(list2.m_workBuilding[0], list2.m_people, list2.m_people.IdlePeopleCount);
+                    TT2Helper.PeopleGoWork(signWork.m_workBuilding[0], signWork.m_people, signWork.m_people.IdlePeopleCount);
                 }
             }
 
@@ -256,13 +256,13 @@ public class UIPeopleMgr : UIBase, IInitSelf
 
             #region 算上小人已经被建筑收集后满足条件减少的，找到满足条件为1的小人继续以上处理，这样会尽力杜绝浪费 BEG
 
-            foreach (SignWorkData t2 in peopleList)
+            foreach (SignWorkData signWork in peopleList)
             {
                 int availableBuild = 0;
                 BuildingData_Base bd = null;
-                foreach (var bData in t2.m_workBuilding)
+                foreach (var bData in signWork.m_workBuilding)
                 {
-                    if (bData.PeopleCanWork(t2.m_people.m_house))
+                    if (bData.PeopleCanWork(signWork.m_people.m_house))
                     {
                         ++availableBuild;
                         bd = bData;
@@ -273,7 +273,7 @@ public class UIPeopleMgr : UIBase, IInitSelf
                 // exactly one option sends all its idle people there.
                 if (availableBuild == 1 && bd != null)
                 {
-                    TT2Helper.PeopleGoWork(bd, t2.m_people, t2.m_people.IdlePeopleCount);
+                    TT2Helper.PeopleGoWork(bd, signWork.m_people, signWork.m_people.IdlePeopleCount);
                 }
             }
             #endregion
@@ -295,48 +295,48 @@ public class UIPeopleMgr : UIBase, IInitSelf
         peopleList.RemoveAll(x => x.m_workBuilding.Count == 0);
         //按照空余小人数量正序排序
         peopleList.Sort((x, y) => x.m_people.IdlePeopleCount.CompareTo(y.m_people.IdlePeopleCount));
-        foreach (SignWorkData t2 in peopleList)
+        foreach (SignWorkData signWork in peopleList)
         {
-            if (t2.m_workBuilding.Count == 1 && t2.m_workBuilding[0].PeopleCanWork(t2.m_people.m_house))
+            if (signWork.m_workBuilding.Count == 1 && signWork.m_workBuilding[0].PeopleCanWork(signWork.m_people.m_house))
             {
-                TT2Helper.PeopleGoWork(t2.m_workBuilding[0], t2.m_people, t2.m_people.IdlePeopleCount);
+                TT2Helper.PeopleGoWork(signWork.m_workBuilding[0], signWork.m_people, signWork.m_people.IdlePeopleCount);
                 continue;
             }
-            if (t2.m_workBuilding.Count > 0)
+            if (signWork.m_workBuilding.Count > 0)
             {
-                t2.m_workBuilding.RemoveAll(x => !x.PeopleCanWork(t2.m_people.m_house));
+                signWork.m_workBuilding.RemoveAll(x => !x.PeopleCanWork(signWork.m_people.m_house));
                 // With fewer idle people than workplaces, people go one at a time, round robin,
                 // across the buildings that still have room.
-                if (t2.m_people.IdlePeopleCount < t2.m_workBuilding.Count)
+                if (signWork.m_people.IdlePeopleCount < signWork.m_workBuilding.Count)
                 {
-                    while (t2.m_people.IdlePeopleCount > 0 && t2.m_workBuilding.Count > 0)
+                    while (signWork.m_people.IdlePeopleCount > 0 && signWork.m_workBuilding.Count > 0)
                     {
-                        foreach (var v in t2.m_workBuilding)
+                        foreach (var v in signWork.m_workBuilding)
                         {
-                            if (v.PeopleCanWork(t2.m_people.m_house))
+                            if (v.PeopleCanWork(signWork.m_people.m_house))
                             {
-                                TT2Helper.PeopleGoWork(v, t2.m_people, 1);
+                                TT2Helper.PeopleGoWork(v, signWork.m_people, 1);
                             }
                         }
-                        t2.m_workBuilding.RemoveAll(x => !x.PeopleCanWork(t2.m_people.m_house));
+                        signWork.m_workBuilding.RemoveAll(x => !x.PeopleCanWork(signWork.m_people.m_house));
                     }
                     continue;
                 }
-                int num = t2.m_people.IdlePeopleCount;
+                int idleCount = signWork.m_people.IdlePeopleCount;
                 // Otherwise each building gets an even share, truncated: for example 7 people over
                 // 3 buildings gives 2 each.
-                int num2 = (int)((float)num / (float)t2.m_workBuilding.Count);
+                int sharePerBuilding = (int)((float)idleCount / (float)signWork.m_workBuilding.Count);
                 // If the share is 0 or the buildings never fill, this loop keeps running.
-                while (t2.m_people.IdlePeopleCount > 0 && t2.m_workBuilding.Count > 0)
+                while (signWork.m_people.IdlePeopleCount > 0 && signWork.m_workBuilding.Count > 0)
                 {
-                    foreach (var v in t2.m_workBuilding)
+                    foreach (var v in signWork.m_workBuilding)
                     {
-                        if (v.PeopleCanWork(t2.m_people.m_house))
+                        if (v.PeopleCanWork(signWork.m_people.m_house))
                         {
-                            TT2Helper.PeopleGoWork(v, t2.m_people, num2);
+                            TT2Helper.PeopleGoWork(v, signWork.m_people, sharePerBuilding);
                         }
                     }
-                    t2.m_workBuilding.RemoveAll(x => !x.PeopleCanWork(t2.m_people.m_house));
+                    signWork.m_workBuilding.RemoveAll(x => !x.PeopleCanWork(signWork.m_people.m_house));
                 }
             }
         }
@@ -355,15 +355,15 @@ public class UIPeopleMgr : UIBase, IInitSelf
 
     private List<BuildingData_Base> GetRangeWorkBuildings(WorkPeople people)
     {
-        List<BuildingData_Base> list = new List<BuildingData_Base>();
+        List<BuildingData_Base> workBuildings = new List<BuildingData_Base>();
         foreach (var v in TT2ControlCenter.Instance.m_mapData.m_buildingDatas)
         {
             if (v.PeopleCanWork(people.m_house))
             {
-                list.Add(v);
+                workBuildings.Add(v);
             }
         }
-        return list;
+        return workBuildings;
     }
 
     /// <summary>
@@ -375,13 +375,13 @@ public class UIPeopleMgr : UIBase, IInitSelf
         // Houses with no assigned workplaces produce no walkers.
         if (building.m_housePeople != null)
         {
-            foreach (var v2 in building.m_housePeople.m_workPlaces)
+            foreach (var workPlace in building.m_housePeople.m_workPlaces)
             {
                 //指定家产生小人
-                StrollPeopleData strollPeople = m_strollPeopleDatas.Find(x => TT2Helper.EqualsPos(x.m_homeCell.m_pos, building.m_pos) && TT2Helper.EqualsPos(x.m_workCell.m_pos, v2.m_building.m_pos));
+                StrollPeopleData strollPeople = m_strollPeopleDatas.Find(x => TT2Helper.EqualsPos(x.m_homeCell.m_pos, building.m_pos) && TT2Helper.EqualsPos(x.m_workCell.m_pos, workPlace.m_building.m_pos));
                 if (strollPeople == null)
                 {
-                    strollPeople = new StrollPeopleData(building, v2.m_building);
+                    strollPeople = new StrollPeopleData(building, workPlace.m_building);
                     m_strollPeopleDatas.Add(strollPeople);
                 }
 
