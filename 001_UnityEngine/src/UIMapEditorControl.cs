@@ -203,20 +203,20 @@ public class UIMapEditorControl : MonoBehaviour
     /// </summary>
     public List<int> GetLevels()
     {
-        List<int> list = new List<int>();
+        List<int> levels = new List<int>();
         foreach (var item in m_mapData.m_tileList)
         {
             if (item.m_prefabId > 0)
             {
-                if (!list.Contains(item.m_level))
+                if (!levels.Contains(item.m_level))
                 {
-                    list.Add(item.m_level);
+                    levels.Add(item.m_level);
                 }
             }
         }
 
-        list.Sort();
-        return list;
+        levels.Sort();
+        return levels;
     }
 
     public int GetMaxLevel()
