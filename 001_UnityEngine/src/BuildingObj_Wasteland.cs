@@ -63,19 +63,19 @@ public class BuildingObj_Wasteland : BuildingObj_Base
                 showModel = (UnityEngine.Random.Range(0f, 1f) >= 0.5f);
                 break;
         }
-        bool flag = false;
+        bool isSign = false;
         // Sign shows only on the tile at the current area's sign position, when an area can be
         // unlocked and a next one exists.
         if (TT2ControlCenter.Instance.m_mapData.CanUnlockArea() && Singleton<GameSaver>.Instance.Recoder.m_map.m_area.HasNextArea() && TT2Helper.EqualsPos(this.m_buildingData.m_pos, Singleton<GameSaver>.Instance.Recoder.m_map.m_area.m_CURRENT_DATA.SIGN_POSITION[0], Singleton<GameSaver>.Instance.Recoder.m_map.m_area.m_CURRENT_DATA.SIGN_POSITION[1]))
         {
-            flag = true;
+            isSign = true;
         }
         // Nothing changed, so the current model stays and is not rebuilt.
-        if (this.m_isSign == flag && this.m_showModel == showModel)
+        if (this.m_isSign == isSign && this.m_showModel == showModel)
         {
             return;
         }
-        this.m_isSign = flag;
+        this.m_isSign = isSign;
         this.m_showModel = showModel;
         if (this.m_buildingObj != null)
         {
@@ -87,24 +87,24 @@ public class BuildingObj_Wasteland : BuildingObj_Base
             return;
         }
         PREFAB_WASTELAND_DATA prefab_WASTELAND_DATA = DICT_PREFAB_WASTELAND.Para[2];
-        string text = string.Empty;
+        string prefabPath = string.Empty;
         if (prefab_WASTELAND_DATA != null)
         {
-            text = string.Format("{0}{1}", prefab_WASTELAND_DATA.PREFAB_DIRECTORY, prefab_WASTELAND_DATA.PREFABS[UnityEngine.Random.Range(0, prefab_WASTELAND_DATA.PREFABS.Length)]);
+            prefabPath = string.Format("{0}{1}", prefab_WASTELAND_DATA.PREFAB_DIRECTORY, prefab_WASTELAND_DATA.PREFABS[UnityEngine.Random.Range(0, prefab_WASTELAND_DATA.PREFABS.Length)]);
         }
         // The sign overrides the scenery prefab.
-        if (flag)
+        if (isSign)
         {
-            text = FxPath.GetFxPath(EFxType.Fx_Unlocking_Area_Sign);
+            prefabPath = FxPath.GetFxPath(EFxType.Fx_Unlocking_Area_Sign);
         }
-        if (string.IsNullOrEmpty(text))
+        if (string.IsNullOrEmpty(prefabPath))
         {
             return;
         }
-        this.m_buildingObj = UnitySingleton<ObjectManager>.Instance.InstantiateObject(text, true);
+        this.m_buildingObj = UnitySingleton<ObjectManager>.Instance.InstantiateObject(prefabPath, true);
         this.m_buildingObj.transform.SetParent(this.m_buildingRootTf);
         this.m_buildingObj.transform.localPosition = new Vector3(0f, (float)this.m_buildingData.m_BUILDING_DATA.m_floorPos_Y_offset, 0f);
-        if (flag)
+        if (isSign)
         {
             this.m_buildingObj.transform.localRotation = Quaternion.Euler(new Vector3(0f, 135f, 0f));
             // Camera focus and the new-area event happen only the first time an area's sign is
