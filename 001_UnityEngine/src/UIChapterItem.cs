@@ -141,13 +141,13 @@ public class UIChapterItem : ScrollGridItem
 
         // This item may be reused for another chapter, but grey shaders and the seal are never
         // reset, so states only build up.
-        CHAPTER_DATA data0 = (CHAPTER_DATA)datas[index];
-        m_chapterID = data0.ID;
-        SetBookInfo(data0);
-        ObjChapter objectChapter = Singleton<GameSaver>.Instance.Recoder.FindChapter(data0.ID);
+        CHAPTER_DATA chapterData = (CHAPTER_DATA)datas[index];
+        m_chapterID = chapterData.ID;
+        SetBookInfo(chapterData);
+        ObjChapter objectChapter = Singleton<GameSaver>.Instance.Recoder.FindChapter(chapterData.ID);
 
         // A chapter with no prerequisite is written as unlocked in the save data.
-        if (data0.REQUIRE == 0)
+        if (chapterData.REQUIRE == 0)
         {
             objectChapter.Unlocked = true;
         }
