@@ -140,13 +140,13 @@ public static class TT2Helper
         }
     }
 
-    public static Vector2 Transform3DToUIPosition(GameObject uigameObject, Vector3 vector3)
+    public static Vector2 Transform3DToUIPosition(GameObject uigameObject, Vector3 worldPosition)
     {
         Canvas canvas = uigameObject.GetComponentInParent<Canvas>();
         Vector2 localPos = Vector2.zero;
         if (canvas != null)
         {
-            RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas.GetComponent<RectTransform>(), Camera.main.WorldToScreenPoint(vector3), canvas.worldCamera, out localPos);
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas.GetComponent<RectTransform>(), Camera.main.WorldToScreenPoint(worldPosition), canvas.worldCamera, out localPos);
         }
         return localPos;
     }
@@ -300,18 +300,18 @@ public static class TT2Helper
         PointerEventData eventData = new PointerEventData(EventSystem.current);
         eventData.pressPosition = (Vector2)Input.mousePosition;
         eventData.position = (Vector2)Input.mousePosition;
-        List<RaycastResult> list = new List<RaycastResult>();
+        List<RaycastResult> raycastResults = new List<RaycastResult>();
 
         foreach (GraphicRaycaster graphicRaycaster in graphicRaycasters)
         {
             // Results build up in one shared list across raycasters; the topmost entry overall is
             // returned.
-            graphicRaycaster.Raycast(eventData, list);
+            graphicRaycaster.Raycast(eventData, raycastResults);
         }
 
-        if (list.Count > 0)
+        if (raycastResults.Count > 0)
         {
-            list.Sort((a, b) =>
+            raycastResults.Sort((a, b) =>
             {
                 int layerA = SortingLayer.GetLayerValueFromID(a.sortingLayer);
                 int layerB = SortingLayer.GetLayerValueFromID(b.sortingLayer);
@@ -319,7 +319,7 @@ public static class TT2Helper
                 if (a.sortingOrder != b.sortingOrder) { return b.sortingOrder.CompareTo(a.sortingOrder); }
                 return b.depth.CompareTo(a.depth);
             });
-            result = list[0].gameObject;
+            result = raycastResults[0].gameObject;
         }
 
         return result;
@@ -1440,28 +1440,28 @@ public static class TT2Helper
     public static EMissionInTheSameSeriesRes MissionInTheSameSeries(int id1, int id2)
     {
         if (id1 == id2) { return EMissionInTheSameSeriesRes.Yes; }
-        bool bool1 = false, bool2 = false;
+        bool seenId1 = false, seenId2 = false;
         foreach (var item in MissionSeries)
         {
-            bool1 = false;
-            bool2 = false;
-            foreach (var item2 in item.Value)
+            seenId1 = false;
+            seenId2 = false;
+            foreach (var seriesMissionId in item.Value)
             {
-                if (item2 == id1)
-                { bool1 = true; }
-                else if (item2 == id2)
-                { bool2 = true; }
+                if (seriesMissionId == id1)
+                { seenId1 = true; }
+                else if (seriesMissionId == id2)
+                { seenId2 = true; }
 
-                // Because of the else-if, bool2 is only set on elements that are not id1, and a
+                // Because of the else-if, seenId2 is only set on elements that are not id1, and a
                 // match requires id1 to have been seen already.
-                if (bool1)
+                if (seenId1)
                 {
-                    if (bool2) { return EMissionInTheSameSeriesRes.Yes; }
+                    if (seenId2) { return EMissionInTheSameSeriesRes.Yes; }
                 }
             }
             // The first series containing either id settles the result, so later series are never
             // checked.
-            if (bool1 || bool2) { return EMissionInTheSameSeriesRes.No; }
+            if (seenId1 || seenId2) { return EMissionInTheSameSeriesRes.No; }
         }
         return EMissionInTheSameSeriesRes.Continue;
 
