@@ -33,23 +33,23 @@ public class FactoryWorkPeople
             };
             this.m_workPeoples.Add(workFlow_Peoples);
         }
-        int num = 0;
+        int addedCount = 0;
         // Cannot assign more than the source has idle.
         count = ((people.IdlePeopleCount <= count) ? people.IdlePeopleCount : count);
         // Also capped by free slots; the return value is the number actually added.
         if (count > this.m_canAddPeopleCount)
         {
-            num = this.m_canAddPeopleCount;
+            addedCount = this.m_canAddPeopleCount;
             workFlow_Peoples.m_peopleCount += this.m_canAddPeopleCount;
         }
         else
         {
-            num = count;
+            addedCount = count;
             workFlow_Peoples.m_peopleCount += count;
         }
-        this.m_peopleCount += num;
+        this.m_peopleCount += addedCount;
         this.UpdateCorrelationParameter();
-        return num;
+        return addedCount;
     }
 
     private void UpdateCorrelationParameter()

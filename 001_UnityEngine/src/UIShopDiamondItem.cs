@@ -38,8 +38,8 @@ public class UIShopDiamondItem : UnityEngine.MonoBehaviour
         // A nonzero DISCOUNT_PRICE means a sale: the button label is blanked and struck-through
         // original and discount prices show instead. E.g. PRICE 6 and DISCOUNT_PRICE 3 show "原价
         // ￥6.00" and "优惠折扣价 ￥3.00".
-        bool flag = m_shopItemData.DISCOUNT_PRICE != 0;
-        if (flag)
+        bool onSale = m_shopItemData.DISCOUNT_PRICE != 0;
+        if (onSale)
         {
             m_detailBtn.Label.Text = "";
             m_originalPrice.Text = $"[s]原价 ￥{m_shopItemData.PRICE:f2}[/s]";
@@ -49,7 +49,7 @@ public class UIShopDiamondItem : UnityEngine.MonoBehaviour
         {
             m_detailBtn.Label.Text = $"￥{m_shopItemData.PRICE:f2} ";
         }
-        m_originalPrice.gameObject.SetActive(flag);
-        m_dicountPrice.gameObject.SetActive(flag);
+        m_originalPrice.gameObject.SetActive(onSale);
+        m_dicountPrice.gameObject.SetActive(onSale);
     }
 }
