@@ -225,19 +225,19 @@ public class UILevelCustomBattleSuccess : UIBase
             {
                 int result = item.m_curCount;
                 int total = item.m_maxCount;
-                string num = "";
+                string progressText = "";
                 // TYPE 1 shows only the current count, for example "4". Other types show progress,
                 // for example "2/5".
                 if (data.TYPE == 1)
                 {
-                    num = string.Format("{0}", result);
+                    progressText = string.Format("{0}", result);
                 }
                 else
                 {
-                    num = string.Format("{0}/{1}", result, total);
+                    progressText = string.Format("{0}/{1}", result, total);
                 }
 
-                string msg = DaldanexLabelLocalization.GetTranslageText(data.DESCRIPTION) + num;
+                string msg = DaldanexLabelLocalization.GetTranslageText(data.DESCRIPTION) + progressText;
 
                 UIMapEditorSuccessInfo info = UnityEngine.Object.Instantiate(m_successPrefab);
                 info.transform.parent = m_successInfoGrid.transform;
