@@ -24,19 +24,19 @@ public class CodeActionListType
 	public void UpdateCodeActionTypeTabState()
 	{
 		UIActionTypeTab actionTab = null;
-		bool flag = false;
+		bool hasCountedAction = false;
 		if (UIActionListPanel.Instance.m_uiActionTypeTabs != null && UIActionListPanel.Instance.m_uiActionTypeTabs.TryGetValue(TypeID, out actionTab))
 		{
 			foreach (CodeActionItem item in CodeActionList)
 			{
 				if (item.Count != 0)
 				{
-					flag = true;
+					hasCountedAction = true;
 					break;
 				}
 			}
-			Debugger.LogDebug("[ahin] UpdateCodeActionTypeTabState()   flag = {0}",flag);
-			actionTab.SetActive(flag);
+			Debugger.LogDebug("[ahin] UpdateCodeActionTypeTabState()   flag = {0}",hasCountedAction);
+			actionTab.SetActive(hasCountedAction);
 		}
 	}
 }
