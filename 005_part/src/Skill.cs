@@ -179,8 +179,8 @@ public class Skill
             this.m_onSkillEnd = onSkillEnd;
 			// End is scheduled at the total time; nodes whose start times exceed m_timeTotal may
 			// never fire once the timer is ended.
-			TimingCallbackMap timingCallbackMap01 = new TimingCallbackMap(m_timeTotal, End);
-            m_timer.AddTiming(timingCallbackMap01);
+			TimingCallbackMap endTiming = new TimingCallbackMap(m_timeTotal, End);
+            m_timer.AddTiming(endTiming);
 
             m_timer.StartTimer(false);
             GameSkillManager.Instance.Add(this);
