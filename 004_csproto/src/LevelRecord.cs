@@ -161,10 +161,10 @@ public class LevelRecord {
                     break;
             }
         }
-        foreach (var num in NumberShowCount.Keys) {
+        foreach (var shownNumber in NumberShowCount.Keys) {
             var csLevelNC = new csproto.CSLevelNumberCount();
-            csLevelNC.number = (uint)num;
-            csLevelNC.count = (uint)(NumberShowCount[num]);
+            csLevelNC.number = (uint)shownNumber;
+            csLevelNC.count = (uint)(NumberShowCount[shownNumber]);
             csLevelRecord.numberCount.Add(csLevelNC);
         }
         csLevelRecord.hpAdCount = (uint)hpAdCount;
