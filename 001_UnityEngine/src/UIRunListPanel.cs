@@ -53,11 +53,11 @@ public class UIRunListPanel : MonoBehaviour {
     //重置运行中的拖拽控件
     private bool ResetDragItems(IEvent evt)
     {
-        UICountableDragItem temp = null;
+        UICountableDragItem dragItem = null;
         foreach (Transform item in m_runListTable.GetChildList())
         {
-            temp = item.GetComponent<UICountableDragItem>();
-            temp.EnableDragItem();
+            dragItem = item.GetComponent<UICountableDragItem>();
+            dragItem.EnableDragItem();
         }
         return false;
     }
@@ -68,7 +68,7 @@ public class UIRunListPanel : MonoBehaviour {
     /// <param name="itemTranform">控件节点</param>
     public void UpdateScrollView(Transform itemTranform, float itemHeigth = 0)
     {
-        bool flag = false;
+        bool forceScroll = false;
         float tempScroll = m_scroll;
         float tempLength = 0;
         float panelHeight = m_runListScrollView.GetComponent<UIPanel>().height;
@@ -99,7 +99,7 @@ public class UIRunListPanel : MonoBehaviour {
             if (itemLocalPos.y < -30)
             {
                 tempScroll = -1.5f;
-                flag = true;
+                forceScroll = true;
             }
         }
 
@@ -109,7 +109,7 @@ public class UIRunListPanel : MonoBehaviour {
             m_runListScrollView.enabled = true;
             // Scrolls only once the summed height comes within 10 units of the panel height, e.g.
             // 300 of content in a 305 panel.
-            if (tempLength > panelHeight - 10 || flag)
+            if (tempLength > panelHeight - 10 || forceScroll)
             {
                 m_runListScrollView.Scroll(tempScroll);
             }
@@ -145,18 +145,18 @@ public class UIRunListPanel : MonoBehaviour {
     /// </summary>
     public void ShowLock()
     {
-        List<Transform> list = m_runListTable.GetChildList();
-        for (int i = 0, max = list.Count; i < max; i++)
+        List<Transform> runItems = m_runListTable.GetChildList();
+        for (int i = 0, max = runItems.Count; i < max; i++)
         {
-            list[i].GetComponent<UICountableDragItem>().PlayLockAnim();
+            runItems[i].GetComponent<UICountableDragItem>().PlayLockAnim();
         }
     }
 
     // 设置滚动箭头
-    public void SetArrowActive(bool b)
+    public void SetArrowActive(bool active)
     {
-        m_goUpArrow.gameObject.SetActive(b);
-        m_goDownArrow.gameObject.SetActive(b);
+        m_goUpArrow.gameObject.SetActive(active);
+        m_goDownArrow.gameObject.SetActive(active);
     }
 
     public void MoveToLeft()
