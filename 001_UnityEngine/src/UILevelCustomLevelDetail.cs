@@ -60,8 +60,8 @@ public class UILevelCustomLevelDetail : UIBase
         if (string.IsNullOrEmpty (authorName))
 		{    
 			// Falls back to the designer's numeric id when no name is set.
-			int num = m_mapObj.DesignerID;
-			authorName = num.ToString ();		
+			int designerId = m_mapObj.DesignerID;
+			authorName = designerId.ToString ();		
 		}
         m_authorName.Text = authorName;
         m_mapName.Text = m_mapObj.MapName;
@@ -288,11 +288,11 @@ public class UILevelCustomLevelDetail : UIBase
             if (serverMapData != null)
             {
 
-                string str = serverMapData.MapName;
+                string encodedMapName = serverMapData.MapName;
 
                 // The server sends the map name Base64-encoded UTF-8; it is decoded before the
                 // battle uses it.
-                byte[] bytes = Convert.FromBase64String(str);
+                byte[] bytes = Convert.FromBase64String(encodedMapName);
 
                 string name = Encoding.UTF8.GetString(bytes);
 
