@@ -400,8 +400,8 @@ public class UIElement2 : MonoBehaviour
         // play next one
         if(m_rightElement == null && m_bottomElement == null)
         {
-            LevelReadyState s = ((LevelReadyState)LevelBattleStateSys.Instance.GetBattleState(BattleStateID.Ready));
-            s.OnCreateAllElementsFinished();
+            LevelReadyState readyState = ((LevelReadyState)LevelBattleStateSys.Instance.GetBattleState(BattleStateID.Ready));
+            readyState.OnCreateAllElementsFinished();
             return;
         }
         if(m_rightElement != null)
@@ -431,8 +431,8 @@ public class UIElement2 : MonoBehaviour
         // play next one
         if (m_rightElement == null && m_bottomElement == null)
         {
-            LevelBalanceState s = ((LevelBalanceState)LevelBattleStateSys.Instance.GetBattleState(BattleStateID.Balance));
-            s.OnFinishedClosingEffect();
+            LevelBalanceState balanceState = ((LevelBalanceState)LevelBattleStateSys.Instance.GetBattleState(BattleStateID.Balance));
+            balanceState.OnFinishedClosingEffect();
             return;
         }
         if (m_rightElement != null)
