@@ -31,25 +31,25 @@ public class MouseEvent_ : MonoBehaviour
 		if (Input.touchCount == 2)
 		{
 			Touch touch = Input.GetTouch(0);
-			Touch touch2 = Input.GetTouch(1);
+			Touch secondTouch = Input.GetTouch(1);
 			// The grace timer is reset every frame while two fingers touch, and it only counts
 			// down once they lift.
 			MouseEvent_.m_delayCanControlTime = MouseEvent_.m_delayCanControlTimeMax;
-			if (touch.phase == TouchPhase.Moved || touch2.phase == TouchPhase.Moved)
+			if (touch.phase == TouchPhase.Moved || secondTouch.phase == TouchPhase.Moved)
 			{
 				// The first moving frame only records the spread, since there is no earlier
 				// distance to compare with.
 				if (this.m_lastDistance == 0f)
 				{
-					this.m_lastDistance = Vector3.Distance(touch.position, touch2.position);
+					this.m_lastDistance = Vector3.Distance(touch.position, secondTouch.position);
 				}
 				else
 				{
-					float num = Vector3.Distance(touch.position, touch2.position);
+					float fingerDistance = Vector3.Distance(touch.position, secondTouch.position);
 					// Fingers moving apart give a negative delta, for example 100 - 140 = -40
 					// before scaling.
-					TT2ControlCenter.Instance.m_cam.OnTwoMouseMove((this.m_lastDistance - num) * TT2ControlCenter.Instance.m_cam.m_mobileMouseScrollWheel);
-					this.m_lastDistance = num;
+					TT2ControlCenter.Instance.m_cam.OnTwoMouseMove((this.m_lastDistance - fingerDistance) * TT2ControlCenter.Instance.m_cam.m_mobileMouseScrollWheel);
+					this.m_lastDistance = fingerDistance;
 				}
 			}
 		}
