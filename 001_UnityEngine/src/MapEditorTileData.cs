@@ -272,13 +272,13 @@ public class MapEditorTileData
     /// Orders tiles by level only, for use as a sort comparison. Tiles on the same level compare as
     /// equal.
     /// </summary>
-    public int CompareLevel(MapEditorTileData data2)
+    public int CompareLevel(MapEditorTileData other)
     {
-        if (m_level < data2.m_level)
+        if (m_level < other.m_level)
         {
             return -1;
         }
-        else if (m_level == data2.m_level)
+        else if (m_level == other.m_level)
         {
             return 0;
         }
