@@ -428,16 +428,16 @@ public abstract class Buff
                 case BuffValueJubge.无:
                     break;
                 case BuffValueJubge.大于等于:
-                    jubgeFunc = (characterValue, value2) => { return characterValue >= value2; };
+                    jubgeFunc = (characterValue, limit) => { return characterValue >= limit; };
                     break;
                 case BuffValueJubge.小于或等于:
-                    jubgeFunc = (characterValue, value2) =>{ return characterValue <= value2; };
+                    jubgeFunc = (characterValue, limit) =>{ return characterValue <= limit; };
                     break;
             }
             if (jubgeFunc != null)
             {
                 float targetValue = 0f;
-                float value = m_buffData.m_monitorJubgeValue;
+                float limitValue = m_buffData.m_monitorJubgeValue;
                 switch (m_buffData.m_monitorCharacterDataType)
                 {
                     case CharacterDataType.无:
@@ -452,7 +452,7 @@ public abstract class Buff
                     // by 100. For example, 30 becomes 0.3.
                     case CharacterDataType.百分比生命:
                         targetValue = target.DataManager.HpPercent;
-                        value /= 100f;
+                        limitValue /= 100f;
                         break;
                     case CharacterDataType.攻击力:
                         targetValue = target.DataManager.AttackTotal;
@@ -473,7 +473,7 @@ public abstract class Buff
                 // When the condition holds, the linked buff is created on the creator, and this
                 // buff may end itself. When it fails, that buff is removed again, so it lasts only
                 // while the condition is true.
-                if (jubgeFunc(targetValue, value))
+                if (jubgeFunc(targetValue, limitValue))
                 {
                     #region 满足条件触发某Buff
                     // This runs on every tick the condition holds. Whether repeats stack or
@@ -673,9 +673,9 @@ public abstract class Buff
         {
             // Scales the incoming value by a configured percentage. For example, a value of 400 at
             // 25 gives 100 HP or shield.
-            m_onAttackEndWithValue += (p1) => 
+            m_onAttackEndWithValue += (attackValue) => 
             {
-                float newValue = p1 * (m_buffData.m_attackEndWithValueDisposeExValue / 100f);
+                float newValue = attackValue * (m_buffData.m_attackEndWithValueDisposeExValue / 100f);
                 OnAttackEnd(newValue);
             };
         }
