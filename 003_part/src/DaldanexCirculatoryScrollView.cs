@@ -19,10 +19,10 @@ public class DaldanexCirculatoryScrollView : VeldaDexBase
         m_circulatoryItems = new List<CirculatoryItem>();
         for (int i = 0; i < data.Count; i++)
         {
-            GameObject obj = NGUITools.AddChild(m_grid, m_pointPrefab.gameObject);
+            GameObject itemObj = NGUITools.AddChild(m_grid, m_pointPrefab.gameObject);
             // The clone is activated so it shows even when the template object is inactive.
-            obj.gameObject.SetActive(true);
-            CirculatoryItem item = obj.GetComponent<CirculatoryItem>();
+            itemObj.gameObject.SetActive(true);
+            CirculatoryItem item = itemObj.GetComponent<CirculatoryItem>();
 
             // 向剧情集Item填充数据
             item.SetData(data, i);
@@ -32,10 +32,10 @@ public class DaldanexCirculatoryScrollView : VeldaDexBase
         m_csv.SetInfo(m_circulatoryItems);
 
         // 使第一个Item居中
-        var item2 = m_csv.curCenterItem;
+        var centerItem = m_csv.curCenterItem;
         Vector3 pos = m_grid.transform.localPosition;
         // Shifts the grid by the centre item's x. Example: grid at 0 with that item at 240 moves
         // to -240, putting the item at the centre.
-        m_grid.transform.localPosition = new Vector3(pos.x - item2.transform.localPosition.x, pos.y, pos.z);
+        m_grid.transform.localPosition = new Vector3(pos.x - centerItem.transform.localPosition.x, pos.y, pos.z);
     }
 }
