@@ -41,8 +41,8 @@ public class Workflow
         {
             return this.m_updateRes;
         }
-        bool flag = workPeopleCount > 0;
-        if (flag)
+        bool hasWorkers = workPeopleCount > 0;
+        if (hasWorkers)
         {
             // A restored NaN time would otherwise never advance.
             if (float.IsNaN(this.m_periodTime))
