@@ -136,8 +136,8 @@ public class UILevelCustomRankContent : UIBase
 			MapEditorTools.LoadIconInBase64(captureStr.m_captureName, captureStr.m_mapCapture);
 			
 			// Several items can wait on the same map id; all of them are refreshed by one image.
-			List<NoCapture> list = m_noCaptureList.FindAll(x => x.m_mapID == captureStr.m_mapID);
-			foreach (NoCapture nc in list) {
+			List<NoCapture> waitingForMap = m_noCaptureList.FindAll(x => x.m_mapID == captureStr.m_mapID);
+			foreach (NoCapture nc in waitingForMap) {
 				if (nc.m_callBack != null) {
 					nc.m_callBack();
 				}
