@@ -35,13 +35,13 @@ public class UIChar : UIBase, IInitSelf
 			GameObject fxGo = UnitySingleton<ObjectManager>.Instance.InstantiateObject(EFxType.Fx_Level_Up, false);
 			if (fxGo != null)
 			{
-				ParticleSystem component = fxGo.GetComponent<ParticleSystem>();
-				if (component != null)
+				ParticleSystem fxParticle = fxGo.GetComponent<ParticleSystem>();
+				if (fxParticle != null)
 				{
-					component.transform.SetParent(this.m_createFxParent);
-					component.transform.localPosition = Vector3.zero;
-					float num = component.main.duration;
-					new CommonTimer(num, null, false, delegate
+					fxParticle.transform.SetParent(this.m_createFxParent);
+					fxParticle.transform.localPosition = Vector3.zero;
+					float fxDuration = fxParticle.main.duration;
+					new CommonTimer(fxDuration, null, false, delegate
 					{
 						UnitySingleton<ObjectManager>.Instance.ReleaseObject(fxGo, 3, false, true);
 					}, null);
