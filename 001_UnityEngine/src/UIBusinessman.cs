@@ -184,8 +184,8 @@ public class UIBusinessman : UIBase, IInitSelf
 	public int GetCurrentShowBubbleCount()
 	{
 		// Always returns 0.
-		int num = 0;
-		return num;
+		int bubbleCount = 0;
+		return bubbleCount;
 	}
 
 	/// <summary>
@@ -218,11 +218,11 @@ public class UIBusinessman : UIBase, IInitSelf
 							showSkillOrder = true;
 							if (res.m_newOrderRes.m_skillOrders != null && res.m_newOrderRes.m_skillOrders.Count > 0)
 							{
-								using (List<ObjOrderData>.Enumerator enumerator2 = res.m_newOrderRes.m_skillOrders.GetEnumerator())
+								using (List<ObjOrderData>.Enumerator skillOrderEnumerator = res.m_newOrderRes.m_skillOrders.GetEnumerator())
 								{
-									while (enumerator2.MoveNext())
+									while (skillOrderEnumerator.MoveNext())
 									{
-										ObjOrderData j = enumerator2.Current;
+										ObjOrderData j = skillOrderEnumerator.Current;
 										// A skill order that matches one just completed is
 										// skipped, since that grid is already animating.
 										if (!animOrderIds.Contains(j.m_orderId))
@@ -262,14 +262,14 @@ public class UIBusinessman : UIBase, IInitSelf
 	{
 		// RefreshOneGrid may return several grids, and each found item replays its show animation
 		// before it reloads data.
-		List<ObjOrderGridData> list = Singleton<GameSaver>.Instance.Recoder.m_businessmanSys.RefreshOneGrid(item.m_gridData);
+		List<ObjOrderGridData> refreshedGrids = Singleton<GameSaver>.Instance.Recoder.m_businessmanSys.RefreshOneGrid(item.m_gridData);
 		if (this.m_btn.m_drawer.m_curState == UIDrawer.UIDrawerState.Hide)
 		{
 			this.m_btn.UpdatePhoneAnimator();
 		}
-		if (list != null && list.Count > 0)
+		if (refreshedGrids != null && refreshedGrids.Count > 0)
 		{
-			using (List<ObjOrderGridData>.Enumerator enumerator = list.GetEnumerator())
+			using (List<ObjOrderGridData>.Enumerator enumerator = refreshedGrids.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
