@@ -54,9 +54,9 @@ namespace GAME
             // records.
             foreach(var v in this.m_unlockBuildingData)
             {
-                foreach(var v1 in v.m_unlockBuildingIds)
+                foreach(var unlockBuildingId in v.m_unlockBuildingIds)
                 {
-                    if(v1.m_buildingId == buildingId)
+                    if(unlockBuildingId.m_buildingId == buildingId)
                     {
                         return true;
                     }
@@ -102,21 +102,21 @@ namespace GAME
 
         public void CheckBuildingSeries(int seriesID)
         {
-            ObjUnlockBuildingData temp = this.m_unlockBuildingData.Find(x => x.m_seriesId == seriesID);
-            if (temp != null)
+            ObjUnlockBuildingData unlockBuildingData = this.m_unlockBuildingData.Find(x => x.m_seriesId == seriesID);
+            if (unlockBuildingData != null)
             {
                 // Marks the series as seen so its red point goes away; an unknown series is
                 // ignored.
-                temp.m_needShowRedPoint = false;
+                unlockBuildingData.m_needShowRedPoint = false;
             }
         }
 
         public bool IsBuildingSeriesNeedShowRedPoint(int seriesID)
         {
-            ObjUnlockBuildingData temp = this.m_unlockBuildingData.Find(x => x.m_seriesId == seriesID);
-            if (temp != null)
+            ObjUnlockBuildingData unlockBuildingData = this.m_unlockBuildingData.Find(x => x.m_seriesId == seriesID);
+            if (unlockBuildingData != null)
             {
-                return temp.m_needShowRedPoint;
+                return unlockBuildingData.m_needShowRedPoint;
             }
             return false;
         }
