@@ -199,11 +199,11 @@ public class SkillTimer
 
 	public void AddTiming(params TimingCallbackMap[] maps)
 	{
-		TimingCallbackMap[] array = maps;
-		for (int i = 0; i < array.Length; i++)
+		TimingCallbackMap[] timingMaps = maps;
+		for (int i = 0; i < timingMaps.Length; i++)
 		{
-			TimingCallbackMap item = array[i];
-			this.OnTiming.Add(item);
+			TimingCallbackMap map = timingMaps[i];
+			this.OnTiming.Add(map);
 		}
 	}
 
