@@ -28,23 +28,23 @@ public class UIMapEditorControl : MonoBehaviour
         // keeps it at 0 or above.
         set
         {
-            int val = value;
+            int clampedLevel = value;
             if (m_mapData.m_mapDesignerType != MapDesignerType.StoryMode)
             {
                 // GetMaxLevel calls Max on the filled layers, so at least one tile must have
                 // m_prefabId > 0 here.
                 int maxLevel = GetMaxLevel();
-                if (val > maxLevel + 1)
+                if (clampedLevel > maxLevel + 1)
                 {
-                    val = maxLevel + 1;
+                    clampedLevel = maxLevel + 1;
                 }
 
-                val = Mathf.Clamp(val, 0, m_mapData.m_level - 1);
+                clampedLevel = Mathf.Clamp(clampedLevel, 0, m_mapData.m_level - 1);
             }
 
 
-            val = Mathf.Clamp(val, 0, int.MaxValue);
-            m_curLevel = val;
+            clampedLevel = Mathf.Clamp(clampedLevel, 0, int.MaxValue);
+            m_curLevel = clampedLevel;
             // Layer visibility and colliders are refreshed before the label, so both always show
             // the same layer.
             SelectLevel(m_curLevel);
