@@ -161,19 +161,19 @@ public class UISystemButton : MonoBehaviour
         {
             if (item.SPEND_ITEM_COUNT != 0)
             {
-                object obj = null;
+                object ownedReward = null;
                 switch (item.TYPE)
                 {
                     case 1:
-                        obj = Singleton<GameSaver>.Instance.Recoder.FindPet(item.REWARD);
+                        ownedReward = Singleton<GameSaver>.Instance.Recoder.FindPet(item.REWARD);
                         break;
                     case 2:
-                        obj = Singleton<GameSaver>.Instance.Recoder.FindItemInBag(item.REWARD);
+                        ownedReward = Singleton<GameSaver>.Instance.Recoder.FindItemInBag(item.REWARD);
                         break;
                     default:
                         break;
                 }
-                if (obj != null)
+                if (ownedReward != null)
                 {
                     int itemCount = 0;
                     if (itemDict.TryGetValue(item.SPEND_ITEM, out itemCount))
