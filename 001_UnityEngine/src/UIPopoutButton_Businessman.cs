@@ -19,11 +19,11 @@ public class UIPopoutButton_Businessman : UIPopoutButton
 
     protected override List<SysEventData> GetUIEventMap_()
     {
-        List<SysEventData> list = base.GetUIEventMap_();
-        list.Add(new SysEventData(EEventType.CreateNewBusinessman, CreateNewBusinessman));
-        list.Add(new SysEventData(EEventType.UpdateRedPoint_NewBusinessman, UpdateRedPoint));
-        list.Add(new SysEventData(EEventType.UpdateItemCount, UpdateRedPoint));
-        return list;
+        List<SysEventData> eventMap = base.GetUIEventMap_();
+        eventMap.Add(new SysEventData(EEventType.CreateNewBusinessman, CreateNewBusinessman));
+        eventMap.Add(new SysEventData(EEventType.UpdateRedPoint_NewBusinessman, UpdateRedPoint));
+        eventMap.Add(new SysEventData(EEventType.UpdateItemCount, UpdateRedPoint));
+        return eventMap;
     }
 
     private bool CreateNewBusinessman(IEvent evt)
