@@ -69,20 +69,20 @@ public class CheckClickBlankArea: MonoBehaviour
         eventData.pressPosition = Input.mousePosition;
         eventData.position = Input.mousePosition;
 
-        List<RaycastResult> list = new List<RaycastResult>();
+        List<RaycastResult> raycastResults = new List<RaycastResult>();
         if (m_raycastInCanvas != null)
         {
-            m_raycastInCanvas.Raycast(eventData, list);
+            m_raycastInCanvas.Raycast(eventData, raycastResults);
         }
 
         // A hit under any CheckClickBlankArea, not only this one, means the tap was not on blank
         // space.
-        if (list.Count > 0)
+        if (raycastResults.Count > 0)
         {
-            for (int i = 0; i < list.Count; ++i)
+            for (int i = 0; i < raycastResults.Count; ++i)
             {
-                GameObject gameObject = list[i].gameObject;
-                CheckClickBlankArea blankArea = gameObject.GetComponentInParent<CheckClickBlankArea>();
+                GameObject hitObject = raycastResults[i].gameObject;
+                CheckClickBlankArea blankArea = hitObject.GetComponentInParent<CheckClickBlankArea>();
                 if (blankArea != null)
                 {
                     return false;
