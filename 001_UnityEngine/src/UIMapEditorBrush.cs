@@ -29,13 +29,13 @@ public class UIMapEditorBrush : MonoBehaviour
 		{
 			m_controlType = value;
             m_control.m_3DCamera.UpdateMoveState();
-			foreach (var obj in m_brushState)
+			foreach (var brushStateObj in m_brushState)
 			{
-                obj.SetActive(m_controlType == TileMonoControlType.Brush || m_controlType == TileMonoControlType.Rubber);
+                brushStateObj.SetActive(m_controlType == TileMonoControlType.Brush || m_controlType == TileMonoControlType.Rubber);
 			}
-            foreach (var obj in m_rubberState)
+            foreach (var rubberStateObj in m_rubberState)
             {
-                obj.SetActive(m_controlType == TileMonoControlType.Rubber);
+                rubberStateObj.SetActive(m_controlType == TileMonoControlType.Rubber);
             }
 			
 		}
@@ -262,10 +262,10 @@ public class UIMapEditorBrush : MonoBehaviour
         if (m_lastClickTile == null) return;
         m_lastClickTile.OnDoubleClick();
         m_lastClickTile = null;
-        foreach (var obj in m_selectObj)
+        foreach (var selectedObj in m_selectObj)
         {
-            if (obj == null) continue;
-            UnityEngine.Object.Destroy(obj);
+            if (selectedObj == null) continue;
+            UnityEngine.Object.Destroy(selectedObj);
         }
         m_selectObj.Clear();
     }
