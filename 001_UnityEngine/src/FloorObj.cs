@@ -224,9 +224,9 @@ public class FloorObj : TT2_MouseEventBase
         }
 
         m_dragObjBuilding = UnitySingleton<ObjectManager>.Instance.InstantiateObject(m_data.m_buildinData.m_BUILDING_DATA.m_prefabPath);
-        TT2Helper.SetChildGameObject(m_dragObjBuilding, (obj) =>
+        TT2Helper.SetChildGameObject(m_dragObjBuilding, (partObj) =>
         {
-            obj.isStatic = false;
+            partObj.isStatic = false;
         });
         m_dragObjBuilding.transform.localPosition = Vector3.zero;
         m_dragObjBuilding.transform.localRotation = Quaternion.Euler(0.0f, 180.0f, 0.0f);
@@ -422,9 +422,9 @@ public class FloorData
     public CellPosition m_pos;
     public BuildingData_Base m_buildinData;
 
-    public FloorData(CellPosition data)
+    public FloorData(CellPosition pos)
     {
-        m_pos = data;
+        m_pos = pos;
     }
 
     public void SetBuilding(BuildingData_Base buildingData)
