@@ -85,9 +85,9 @@ public class ObjDailyMissionMgr : ISaveData
             randomSeriesIds = canAddBuildingLevelList;
             // Only as many maxed series as needed to reach missionNum are added; with two open
             // series and missionNum 3, one maxed series is drawn.
-            List<int> temp = TT2Helper.GetRandomList(maxLevelBuildingList, missionNum - randomSeriesIds.Count);
-            if (temp != null && temp.Count > 0)
-                randomSeriesIds.AddRange(temp);
+            List<int> pickedMaxLevelIds = TT2Helper.GetRandomList(maxLevelBuildingList, missionNum - randomSeriesIds.Count);
+            if (pickedMaxLevelIds != null && pickedMaxLevelIds.Count > 0)
+                randomSeriesIds.AddRange(pickedMaxLevelIds);
         }
         //防止数量大于3
         if (randomSeriesIds.Count > 3)
@@ -130,9 +130,9 @@ public class ObjDailyMissionMgr : ISaveData
                     break;
             }
 
-            BUILDING_FACTORY_DATA temp = null;
+            BUILDING_FACTORY_DATA factoryData = null;
             // A building id missing from the factory table adds no conditions for that series.
-            if (DICT_BUILDING_FACTORY.Para.TryGetValue(buildingId, out temp))
+            if (DICT_BUILDING_FACTORY.Para.TryGetValue(buildingId, out factoryData))
             {
                 ObjDailyMissionCondition_BuildingLevel conditionBuilding = new ObjDailyMissionCondition_BuildingLevel()
                 {
@@ -144,16 +144,16 @@ public class ObjDailyMissionMgr : ISaveData
                 missionConditions.Add(conditionBuilding);
 
 
-                int buildingCount = GameSaver.Instance.Recoder.m_map.m_buildCountRecoder.OrderGetBuildingCount(temp.PRODUCT_ID);
-                double itemCount = GameSaver.Instance.Recoder.m_bag.GetItemCount(temp.PRODUCT_ID);
+                int buildingCount = GameSaver.Instance.Recoder.m_map.m_buildCountRecoder.OrderGetBuildingCount(factoryData.PRODUCT_ID);
+                double itemCount = GameSaver.Instance.Recoder.m_bag.GetItemCount(factoryData.PRODUCT_ID);
                 // The item amount is scaled by constant 23002 and rounded to a whole number; the
                 // reward gold adds up sell price times amount.
-                double need = TT2Helper.OrderGetItemCount(temp.PRODUCT_ID, buildingCount, itemCount);
+                double need = TT2Helper.OrderGetItemCount(factoryData.PRODUCT_ID, buildingCount, itemCount);
                 need = Math.Round(need * DICT_SERVER_CONSTANT.Para[23002].VALUE2);
-                resPrice += need * TT2Helper.ItemCardBusinessmanSellPrice(temp.PRODUCT_ID);
+                resPrice += need * TT2Helper.ItemCardBusinessmanSellPrice(factoryData.PRODUCT_ID);
 
                 //记录此处所需物件数量
-                ObjDailyMissionCondition_Collection condition_Collection = new ObjDailyMissionCondition_Collection() { m_needItem = new ItemData(temp.PRODUCT_ID, need) };
+                ObjDailyMissionCondition_Collection condition_Collection = new ObjDailyMissionCondition_Collection() { m_needItem = new ItemData(factoryData.PRODUCT_ID, need) };
                 missionConditions.Add(condition_Collection);
             }
         }
@@ -176,15 +176,15 @@ public class ObjDailyMissionMgr : ISaveData
 
 
         //创建任务
-        ObjDailyMissionData temp2 = new ObjDailyMissionData();
+        ObjDailyMissionData newMission = new ObjDailyMissionData();
         // IDs rise by one from 10000 and the counter is saved with the manager.
-        temp2.m_missionId = m_missionIdCounter++;
-        temp2.m_createTimeStamp = TimeHelper.GetTimeStamp();
+        newMission.m_missionId = m_missionIdCounter++;
+        newMission.m_createTimeStamp = TimeHelper.GetTimeStamp();
         //明天0点
-        temp2.m_outOfDateTimeStamp = TimeHelper.GetTimeStamp(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day).AddDays(1));
-        temp2.m_conditions = missionConditions;
-        temp2.m_reward = reward;
-        m_mission = temp2;
+        newMission.m_outOfDateTimeStamp = TimeHelper.GetTimeStamp(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day).AddDays(1));
+        newMission.m_conditions = missionConditions;
+        newMission.m_reward = reward;
+        m_mission = newMission;
 
         // Conditions already met at creation set m_canComplete right away.
         UpdateMissionComdition();
