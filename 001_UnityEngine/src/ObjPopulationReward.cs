@@ -25,21 +25,21 @@ public class ObjPopulationReward
     {
         if (population > 0)
         {
-            var temp = GetRewardWithPopulation(population);
-            if(temp == null)
+            var rewardData = GetRewardWithPopulation(population);
+            if(rewardData == null)
             {
-                temp = AddReward(population);
+                rewardData = AddReward(population);
                 GameSaver.Instance.SaveToMemory();
             }
-            return !temp.m_isReceived;
+            return !rewardData.m_isReceived;
         }
         return false;
     }
 
     public ObjPopulationRewardData AddReward(int population)
     {
-        ObjPopulationRewardData temp = GetRewardWithPopulation(population);
-        if (temp == null)
+        ObjPopulationRewardData rewardData = GetRewardWithPopulation(population);
+        if (rewardData == null)
         {
             //奖励流金
             double businessPrice = 0;
@@ -56,10 +56,10 @@ public class ObjPopulationReward
             double count = businessPrice * 0.5 + characterLevel * 50 + Math.Pow(characterLevel, 2);
             ItemData reward = new ItemData(220001, count);
             int maxNewPopulation = GetMaxPopulation(population);
-            temp = new ObjPopulationRewardData(maxNewPopulation, reward);
-            m_rewards.Add(temp);
+            rewardData = new ObjPopulationRewardData(maxNewPopulation, reward);
+            m_rewards.Add(rewardData);
         }
-        return temp;
+        return rewardData;
     }
 
     public ObjPopulationRewardData GetRewardWithPopulation(int population)
