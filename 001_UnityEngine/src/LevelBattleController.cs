@@ -237,14 +237,14 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
         MineMapData mapData = null;
         // A missing table entry or a load failure returns null. The exception is logged, not
         // rethrown, so the caller must handle a null map.
-        if (DICT_LEVELS.Para.TryGetValue(m_curLevel, out LEVELS_DATA mLEVELS)) {
-            m_baseLevelTime = mLEVELS.LEVEL_TIME;
+        if (DICT_LEVELS.Para.TryGetValue(m_curLevel, out LEVELS_DATA levelData)) {
+            m_baseLevelTime = levelData.LEVEL_TIME;
             try {
-                mapData = DataLoaderCommon.Load<MineMapData>("Levels/", mLEVELS.BYTES);
+                mapData = DataLoaderCommon.Load<MineMapData>("Levels/", levelData.BYTES);
                 // The mine count from the table replaces any count stored in the map file.
-                mapData.Mines = mLEVELS.MINE_COUNT;
+                mapData.Mines = levelData.MINE_COUNT;
             } catch (System.Exception e) {
-                Debugger.LogError($"文件名:{mLEVELS.BYTES}  错误信息:{e.Message}  堆栈信息:{e.StackTrace}");
+                Debugger.LogError($"文件名:{levelData.BYTES}  错误信息:{e.Message}  堆栈信息:{e.StackTrace}");
             }
         }
         return mapData;
@@ -253,13 +253,13 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
     private MineMapData LoadDifficultyLevelData(int levelID) {
         Debugger.LogDebug("[kove] 加载困难模式地图\tLevel {0}", levelID);
         MineMapData mapData = null;
-        if (DICT_LEVELS_DIFFICULTY.Para.TryGetValue(m_curLevel, out LEVELS_DIFFICULTY_DATA mLEVELS)) {
-            m_baseLevelTime = mLEVELS.LEVEL_TIME;
+        if (DICT_LEVELS_DIFFICULTY.Para.TryGetValue(m_curLevel, out LEVELS_DIFFICULTY_DATA levelData)) {
+            m_baseLevelTime = levelData.LEVEL_TIME;
             try {
-                mapData = DataLoaderCommon.Load<MineMapData>("Levels/", mLEVELS.BYTES);
-                mapData.Mines = mLEVELS.MINE_COUNT;
+                mapData = DataLoaderCommon.Load<MineMapData>("Levels/", levelData.BYTES);
+                mapData.Mines = levelData.MINE_COUNT;
             } catch (System.Exception e) {
-                Debugger.LogError($"文件名:{mLEVELS.BYTES}  错误信息:{e.Message}  堆栈信息:{e.StackTrace}");
+                Debugger.LogError($"文件名:{levelData.BYTES}  错误信息:{e.Message}  堆栈信息:{e.StackTrace}");
             }
         }
         return mapData;
@@ -762,10 +762,10 @@ public class LevelBattleController : UnitySingleton<LevelBattleController> {
     /// </summary>
     private void UsedTimeBounce() {
         m_baseusedTimeScoreBounce = DICT_CLINET_CONST.Para[20].VALUE0;
-        int tmp = m_mapData.Row * m_mapData.Column;
+        int cellCount = m_mapData.Row * m_mapData.Column;
         // Example: 8x8 board (64) in 32 s, bonus 50, level 3 gives 64 / 32 * 50 * 3 = 300. A used
         // time of zero would divide by zero.
-        int usedTimeScore = (int)((tmp / m_gameRecord.CurLevelRecord.UsedTime) * m_baseusedTimeScoreBounce * m_curLevel);
+        int usedTimeScore = (int)((cellCount / m_gameRecord.CurLevelRecord.UsedTime) * m_baseusedTimeScoreBounce * m_curLevel);
         m_gameRecord.AddScore(usedTimeScore);
     }
 
