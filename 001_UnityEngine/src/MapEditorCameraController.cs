@@ -347,8 +347,8 @@ public class MapEditorCameraController : MonoBehaviour
         maxValueY = Mathf.Abs(m_rotateLimitZ.x) + Mathf.Abs(m_rotateLimitZ.y);
         float deltaZ = Mathf.Clamp(valueZ * maxValueY, m_rotateLimitZ.x, m_rotateLimitZ.y);
 
-        Vector3 v = Quaternion.Euler(new Vector3(0, deltaY, deltaZ)) * m_posOffset;
-        CameraPoint.position = LookAtPointParent.position + v;
+        Vector3 rotatedOffset = Quaternion.Euler(new Vector3(0, deltaY, deltaZ)) * m_posOffset;
+        CameraPoint.position = LookAtPointParent.position + rotatedOffset;
         CameraPoint.LookAt(LookAtPointParent.transform);
         // When the clamp took effect, the slider is pulled back so further drags do not build up
         // past the limit.
@@ -406,12 +406,12 @@ public class MapEditorCameraController : MonoBehaviour
         angle = Mathf.Rad2Deg * angle;
         pos = Quaternion.Euler(new Vector3(0, angle, 0)) * pos * (isCheckPositions ? -1 : 1);
 
-        Vector3 temp = Position + pos;
+        Vector3 newPosition = Position + pos;
         // A step that leaves the map bounds is rejected; a position already outside is snapped
         // back to the lower limit of that axis.
-        if (temp.x >= PositionLimit_X.x && temp.x <= PositionLimit_X.y && temp.z >= PositionLimit_Z.x && temp.z <= PositionLimit_Z.y)
+        if (newPosition.x >= PositionLimit_X.x && newPosition.x <= PositionLimit_X.y && newPosition.z >= PositionLimit_Z.x && newPosition.z <= PositionLimit_Z.y)
         {
-            Position = temp;
+            Position = newPosition;
         }
         else
         {
@@ -519,12 +519,12 @@ public class MapEditorCameraController : MonoBehaviour
         Vector3 direct = m_3DCamera.transform.forward;
         Vector3 planeNormal = Vector3.up;
         Vector3 planePoint = new Vector3(0, 0, 0);
-        Vector3 temp = LineToPlanePoint(position, direct, planeNormal, planePoint);
-        m_posOffset = m_initPosOffset = position - temp;
-        m_initPosition = Position = temp;
+        Vector3 groundPoint = LineToPlanePoint(position, direct, planeNormal, planePoint);
+        m_posOffset = m_initPosOffset = position - groundPoint;
+        m_initPosition = Position = groundPoint;
 
         // Allow zooming out to 5 units past the camera's starting distance.
-        m_zoomLimit = new Vector2(m_zoomLimit.x, Vector3.Distance(temp, position) + 5);
+        m_zoomLimit = new Vector2(m_zoomLimit.x, Vector3.Distance(groundPoint, position) + 5);
 
         // Adds the EventSystems parts the 3D camera needs to receive pointer events on scene
         // objects.
