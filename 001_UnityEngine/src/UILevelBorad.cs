@@ -31,16 +31,16 @@ public class UILevelBorad : UIBase
     {
         get
         {
-            List<UIElement2> lst = new List<UIElement2>();
+            List<UIElement2> leftMines = new List<UIElement2>();
             foreach (var item in m_mineElements)
             {
                 if (!item.isTriggered)
                 {
-                    lst.Add(item);
+                    leftMines.Add(item);
                 }
             }
 
-            return lst;
+            return leftMines;
         }
     }
 
@@ -48,16 +48,16 @@ public class UILevelBorad : UIBase
     {
         get
         {
-            int lst = 0;
+            int leftCount = 0;
             foreach (var item in m_mineElements)
             {
                 if (!item.isTriggered)
                 {
-                    lst++;
+                    leftCount++;
                 }
             }
 
-            return lst;
+            return leftCount;
         }
     }
 
@@ -149,7 +149,7 @@ public class UILevelBorad : UIBase
         m_row = row;
         m_column = column;
 
-        Queue<UIElement2> emptyObj = new Queue<UIElement2>();
+        Queue<UIElement2> oldCells = new Queue<UIElement2>();
 
         // Old cells are kept in a queue and reused for the new grid; any left over after filling
         // are destroyed below.
@@ -159,12 +159,12 @@ public class UILevelBorad : UIBase
             {
                 for (int j = 0; j < m_elements[i].Length; j++)
                 {
-                    emptyObj.Enqueue(m_elements[i][j]);
+                    oldCells.Enqueue(m_elements[i][j]);
                     m_elements[i][j].gameObject.SetActive(false);
                 }
             }
 
-            Debugger.LogWarning("[ahin] 旧格子有{0}个", emptyObj.Count);
+            Debugger.LogWarning("[ahin] 旧格子有{0}个", oldCells.Count);
         }
 
         UIElement2[][] elements = new UIElement2[m_row][];
@@ -184,9 +184,9 @@ public class UILevelBorad : UIBase
 
             for (int j = 0; j < m_column; j++)
             {
-                if (emptyObj.Count > 0)
+                if (oldCells.Count > 0)
                 {
-                    elements[i][j] = emptyObj.Dequeue();
+                    elements[i][j] = oldCells.Dequeue();
                 }
                 else
                 {
@@ -204,9 +204,9 @@ public class UILevelBorad : UIBase
             }
         }
 
-        while (emptyObj.Count > 0)
+        while (oldCells.Count > 0)
         {
-            Destroy(emptyObj.Dequeue().gameObject);
+            Destroy(oldCells.Dequeue().gameObject);
         }
 
         m_elements = elements;
@@ -849,15 +849,15 @@ public class UILevelBorad : UIBase
         // Spreads the reveal across m_showMineDuration, capped at 0.2 seconds per mine; if no
         // mines are left untriggered the divide gives infinity, which the cap turns into 0.2.
         float showDelay = m_showMineDuration / LeftMineCount;
-        var dict = new Dictionary<int, List<UIElement2>>();
+        var minesByRow = new Dictionary<int, List<UIElement2>>();
         foreach (var item in m_mineElements)
         {
-            if (!dict.ContainsKey(item.Row))
+            if (!minesByRow.ContainsKey(item.Row))
             {
-                dict.Add(item.Row,new List<UIElement2>());
+                minesByRow.Add(item.Row,new List<UIElement2>());
             }
 
-            dict[item.Row].Add(item);
+            minesByRow[item.Row].Add(item);
         }
 
         showDelay = Mathf.Min(showDelay,0.2f);
