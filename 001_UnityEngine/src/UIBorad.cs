@@ -168,14 +168,14 @@ public class UIBorad : UIBase
         ResetUIBorad();
         m_row = row;
         m_column = col;
-        Queue<UIElement> temp = new Queue<UIElement>();
+        Queue<UIElement> oldCells = new Queue<UIElement>();
         if (m_elements != null)
         {
             for (int i = 0; i < m_elements.Length; i++)
             {
                 for (int j = 0; j < m_elements[i].Length; j++)
                 {
-                    temp.Enqueue(m_elements[i][j]);
+                    oldCells.Enqueue(m_elements[i][j]);
                     m_elements[i][j].gameObject.SetActive(false);
                 }
             }
@@ -189,9 +189,9 @@ public class UIBorad : UIBase
             elements[rowIndex] = new UIElement[m_column];
             for (int column = 0; column < m_column; column++)
             {
-                if (temp.Count > 0)
+                if (oldCells.Count > 0)
                 {
-                    elements[rowIndex][column] = temp.Dequeue();
+                    elements[rowIndex][column] = oldCells.Dequeue();
                 }
                 else
                 {
@@ -209,9 +209,9 @@ public class UIBorad : UIBase
             }
         }
         // Pooled cells left over after a smaller board is built are destroyed.
-        while(temp.Count>0)
+        while(oldCells.Count>0)
         {
-            Destroy(temp.Dequeue().gameObject);
+            Destroy(oldCells.Dequeue().gameObject);
         }
         m_elements = elements;
         // The NGUI grid lays out children by sibling order with maxPerLine set to the column
