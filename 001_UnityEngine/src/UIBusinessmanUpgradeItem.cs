@@ -121,14 +121,14 @@ public class UIBusinessmanUpgradeItem : UIInfoBaseItem
                 var buffs = new List<UIResearchBuffItemData>();
                 // "-" in config means no buff text. A pair where both sides are "-" adds no row,
                 // and a single "-" becomes an empty string.
-                var g = "-";
-                if (!data.UPGRADE_TEXT_1.Equals(g) || !data.UPGRADE_TEXT_2.Equals(g))
+                var noBuffText = "-";
+                if (!data.UPGRADE_TEXT_1.Equals(noBuffText) || !data.UPGRADE_TEXT_2.Equals(noBuffText))
                 {
-                    buffs.Add(new UIResearchBuffItemData(data.UPGRADE_TEXT_1.Equals(g) ? string.Empty : data.UPGRADE_TEXT_1, data.UPGRADE_TEXT_2.Equals(g) ? string.Empty : data.UPGRADE_TEXT_2));
+                    buffs.Add(new UIResearchBuffItemData(data.UPGRADE_TEXT_1.Equals(noBuffText) ? string.Empty : data.UPGRADE_TEXT_1, data.UPGRADE_TEXT_2.Equals(noBuffText) ? string.Empty : data.UPGRADE_TEXT_2));
                 }
-                if (!data.UPGRADE_TEXT_3.Equals(g) || !data.UPGRADE_TEXT_4.Equals(g))
+                if (!data.UPGRADE_TEXT_3.Equals(noBuffText) || !data.UPGRADE_TEXT_4.Equals(noBuffText))
                 {
-                    buffs.Add(new UIResearchBuffItemData(data.UPGRADE_TEXT_3.Equals(g) ? string.Empty : data.UPGRADE_TEXT_3, data.UPGRADE_TEXT_4.Equals(g) ? string.Empty : data.UPGRADE_TEXT_4));
+                    buffs.Add(new UIResearchBuffItemData(data.UPGRADE_TEXT_3.Equals(noBuffText) ? string.Empty : data.UPGRADE_TEXT_3, data.UPGRADE_TEXT_4.Equals(noBuffText) ? string.Empty : data.UPGRADE_TEXT_4));
                 }
                 m_buffGrid.CreateChildren(buffs);
             }
