@@ -37,19 +37,19 @@ public class ObjResearchSys : ISaveData
     /// </summary>
     public void OnEnterGame(int offlineSeconds)
     {
-        foreach (var v in TT2Helper.EquipmentIds)
+        foreach (var equipmentSeries in TT2Helper.EquipmentIds)
         {
             EQUIPMENT_DATA DATA = null;
-            // A series is added only if its first table id (v.Value[0]) exists in DICT_EQUIPMENT;
+            // A series is added only if its first table id (equipmentSeries.Value[0]) exists in DICT_EQUIPMENT;
             // it starts at that row's level and UPGRADE_EXP, locked, with m_buyTimes 1.
-            if (DICT_EQUIPMENT.Para.TryGetValue(v.Value[0], out DATA))
+            if (DICT_EQUIPMENT.Para.TryGetValue(equipmentSeries.Value[0], out DATA))
             {
-                ObjBuildingEquipmentData data = GetEquipmentData(v.Key);
+                ObjBuildingEquipmentData data = GetEquipmentData(equipmentSeries.Key);
                 if (data == null) //新增的装备
                 {
                     m_researchDatas.Add(new ObjBuildingEquipmentData
                     {
-                        m_seriesId = v.Key,
+                        m_seriesId = equipmentSeries.Key,
                         m_equipmentId = DATA.ID,
                         m_level = DATA.LEVEL,
                         m_maxExp = DATA.UPGRADE_EXP,
@@ -482,20 +482,20 @@ public class ObjShop:ISaveData
     public void OnFirstEnterGame()
     {
         //只自动解锁X4
-        foreach (var v in DICT_SHOP.Para)
+        foreach (var shopRow in DICT_SHOP.Para)
         {
             // Only shop type 4 is unlocked automatically. The Exists check stops a second call
             // from adding duplicates.
-            if (v.Value.TYPE == 4)
+            if (shopRow.Value.TYPE == 4)
             {
-                if (!m_shopItems.Exists(x => x.m_shopId == v.Key))
+                if (!m_shopItems.Exists(x => x.m_shopId == shopRow.Key))
                 {
                     ObjShopItem shopItem = new ObjShopItem();
-                    shopItem.m_shopId = v.Key;
+                    shopItem.m_shopId = shopRow.Key;
                     shopItem.m_isNew = true;
                     // The price is copied from the table at unlock time, so later table changes do
                     // not affect items already saved.
-                    shopItem.m_price = new ItemData(v.Value.NEED_ITEM_ID, v.Value.NEED_ITEM_COUNT);
+                    shopItem.m_price = new ItemData(shopRow.Value.NEED_ITEM_ID, shopRow.Value.NEED_ITEM_COUNT);
                     shopItem.m_unlockTimeStamp = TimeHelper.GetTimeStamp();
                     m_shopItems.Add(shopItem);
                 }
@@ -521,11 +521,11 @@ public class ObjShop:ISaveData
     {
         // Returns the first shop row for the item, or null if that row has not been unlocked into
         // m_shopItems.
-        foreach (var v in DICT_SHOP.Para)
+        foreach (var shopRow in DICT_SHOP.Para)
         {
-            if (v.Value.ITEM_ID == itemId)
+            if (shopRow.Value.ITEM_ID == itemId)
             {
-                return GetShopItem(v.Key);
+                return GetShopItem(shopRow.Key);
             }
         }
         return null;
@@ -587,11 +587,11 @@ public class ObjShop:ISaveData
         List<int> unlockUpgradeCardIds = new List<int>(); //当前系列建筑的升级卡
         foreach (int seriesId in unlocks)
         {
-            foreach (var v in DICT_BUILDING_SKILL.Para)
+            foreach (var skillRow in DICT_BUILDING_SKILL.Para)
             {
-                if (TT2Helper.GetSeriesId(v.Key) == seriesId)
+                if (TT2Helper.GetSeriesId(skillRow.Key) == seriesId)
                 {
-                    TT2Helper.AddItem(unlockUpgradeCardIds, v.Value.UPGRADE_CARD_ID);
+                    TT2Helper.AddItem(unlockUpgradeCardIds, skillRow.Value.UPGRADE_CARD_ID);
                     break;
                 }
             }
