@@ -125,7 +125,7 @@ public class MiniPeopleStateGoHome : MiniPeopleStateBase {
     protected override void ExitStateInherit()
     {
 
-        BuildingObj_Base b = TT2ControlCenter.Instance.m_buildingMgr.GetBuildingObj(m_stateData.m_homeCell);
-        m_stateData.m_uiMiniPeople.transform.localPosition = b.m_buildingData.m_pos.m_localPosition;
+        BuildingObj_Base homeBuilding = TT2ControlCenter.Instance.m_buildingMgr.GetBuildingObj(m_stateData.m_homeCell);
+        m_stateData.m_uiMiniPeople.transform.localPosition = homeBuilding.m_buildingData.m_pos.m_localPosition;
     }
 }
