@@ -212,8 +212,8 @@ public class UIGameInfo : UIBase
     {
         m_uiLeftTime.PlayAddTimeTween();
     }
-    public void SetGameIsPlaying(bool b)
+    public void SetGameIsPlaying(bool isPlaying)
     {
-        m_uiLeftTime.SetGameIsPlaying(b);
+        m_uiLeftTime.SetGameIsPlaying(isPlaying);
     }
 }

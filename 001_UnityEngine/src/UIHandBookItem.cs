@@ -82,8 +82,8 @@ public class UIHandBookItem : ScrollGridItem
         }
     }
 
-    public void SetSelected(bool b)
+    public void SetSelected(bool selected)
     {
-        m_item.m_bgSpr.gameObject.SetActive(b);
+        m_item.m_bgSpr.gameObject.SetActive(selected);
     }
 }

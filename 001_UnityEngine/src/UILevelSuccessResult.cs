@@ -365,8 +365,8 @@ public class UILevelSuccessResult : UIBase
         m_btnGrid.Reposition();
     }
 
-    void ShowDoubleBtnAndTips(bool b)
+    void ShowDoubleBtnAndTips(bool show)
     {
-        m_doubleBtn.gameObject.SetActive(b);
+        m_doubleBtn.gameObject.SetActive(show);
     }
 }
