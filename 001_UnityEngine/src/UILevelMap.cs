@@ -52,17 +52,17 @@ public class UILevelMap : UIBase
         string tipsText = notFinishTipsPre;
         LEVELS_DATA	levelData = evt.GetParam1() as LEVELS_DATA;
         //已拥有星星数
-        ObjChapter objChapter0 = Singleton<GameSaver>.Instance.Recoder.FindChapter(Singleton<GameSaver>.Instance.Recoder.CurChapter);
+        ObjChapter curChapter = Singleton<GameSaver>.Instance.Recoder.FindChapter(Singleton<GameSaver>.Instance.Recoder.CurChapter);
         int NEED_STARS = DICT_LEVELS.Para[levelData.ID].NEED_STARS;
         bool unlockbyReq = true;
         //判断需要的star数
         if (levelData.REQUIRE != 0)
         {
-            ObjLevel req_level = objChapter0.FindLevel(levelData.REQUIRE);
+            ObjLevel req_level = curChapter.FindLevel(levelData.REQUIRE);
             if (!req_level.Completed)
                 unlockbyReq = false;
         }
-        int hasStar = objChapter0.ChapterHasStars();
+        int hasStar = curChapter.ChapterHasStars();
         if (NEED_STARS > hasStar)
         {
             if (unlockbyReq)
