@@ -52,11 +52,11 @@ namespace UnityEngine.Developer
         /// </summary>
         public bool AddNewBuildingId(int buildingId)
         {
-            ObjUnlockBuildingId res = m_unlockBuildingIds.Find(x=>x.m_buildingId == buildingId);
-            if(res == null)
+            ObjUnlockBuildingId unlockEntry = m_unlockBuildingIds.Find(x=>x.m_buildingId == buildingId);
+            if(unlockEntry == null)
             {
-                res = new ObjUnlockBuildingId(buildingId);
-                m_unlockBuildingIds.Add(res);
+                unlockEntry = new ObjUnlockBuildingId(buildingId);
+                m_unlockBuildingIds.Add(unlockEntry);
                 // Only House and Factory series raise the red point; for other types a new id
                 // clears a flag that was still set.
                 m_needShowRedPoint = m_buildingType == EBuildingType.House || m_buildingType == EBuildingType.Factory;
