@@ -1,5 +1,5 @@
 // Stand-in for Unity's Renderer family (MeshRenderer, SkinnedMeshRenderer, SpriteRenderer, TrailRenderer,
-// LineRenderer), MeshFilter and Mesh: the materials and settings are kept; nothing is drawn.
+// LineRenderer), MeshFilter, Mesh and SortingLayer: the materials and settings are kept; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
