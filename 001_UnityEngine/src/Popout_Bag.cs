@@ -70,7 +70,6 @@ public class Popout_Bag : PopoutBase
         // change event, so its grid is rebuilt here from current data.
         if (m_bag.isOn)
         {
-            m_bagGrid.ClearChildren();
             m_bagGrid.CreateChildren(GetBagItems());
         }
         else
