@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 
@@ -47,9 +49,41 @@ public class EncryptedFile
             using (CryptoStream crypto = new CryptoStream(fileStream, ict, CryptoStreamMode.Read))
             {
                 BinaryFormatter binFormatter = new BinaryFormatter();
+                binFormatter.Binder = new SaveBinder();
                 object obj = binFormatter.Deserialize(crypto);
                 return (T)obj;
             }
         }
+    }
+}
+
+/// <summary>
+/// Lets a save file make only what a save holds: the game's own classes and the system's values,
+/// arrays and generic collections of them. Any other type in the file stops the load.
+/// </summary>
+public class SaveBinder : SerializationBinder
+{
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+        Type type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
+        if (type == null || !IsSaveType(type))
+        {
+            throw new SerializationException(string.Format("{0} is not a save type", typeName));
+        }
+        return type;
+    }
+
+    static bool IsSaveType(Type type)
+    {
+        if (type.IsArray)
+        {
+            return IsSaveType(type.GetElementType());
+        }
+        if (type.IsGenericType && !type.IsGenericTypeDefinition)
+        {
+            return IsSaveType(type.GetGenericTypeDefinition()) && Array.TrueForAll(type.GetGenericArguments(), IsSaveType);
+        }
+        return type.Assembly == typeof(EncryptedFile).Assembly || type.IsPrimitive || type == typeof(string)
+            || type == typeof(DateTime) || type.Namespace == "System.Collections.Generic";
     }
 }

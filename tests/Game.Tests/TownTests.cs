@@ -33,6 +33,11 @@ namespace Game.Tests
             Assert.Equal(Town.House1, Town.IdAt(0, 0));
             Assert.Equal(400, Town.Count(Town.Gold));
             Assert.False(Town.Center.m_teacherMgr.IsTeaching);
+
+            // a save file changed to hold anything but the save's own types is refused before it is made.
+            string altered = Path.Combine(Application.persistentDataPath, "altered");
+            EncryptedFile.Save(new System.Text.StringBuilder("gold"), altered);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => EncryptedFile.Load<object>(altered));
         }
     
         static void Play() { EngineLoop.Run(90); }
