@@ -201,9 +201,9 @@ public class ObjBusinessmanOrder : ISaveData
                 }
                 for (int i = 0; i < data.MATERIALS_UP_PRICE.Length; i++)
                 {
-                    // This compares the item id with values in MATERIALS_UP_PRICE and then adds
-                    // that same value to both percents.
-                    if (item == data.MATERIALS_UP_PRICE[i])
+                    // MATERIALS_UP_PRICE[i] is the price-up percent of the material MATERIALS_ID[i], and is
+                    // added to both percents.
+                    if (item == data.MATERIALS_ID[i])
                     {
                         upPricePercent += data.MATERIALS_UP_PRICE[i];
                         downPricePercent += data.MATERIALS_UP_PRICE[i];

@@ -234,6 +234,7 @@ namespace Game.Tests
             var sys = Town.Recoder.m_businessmanSys;
             ObjOrderGridData grid = sys.m_grid.m_gridDatas.Find(g => sys.m_order.OrderIsUseful(g.m_orderId));
             ObjOrderData order = sys.m_order.m_orderDatas.Find(o => o.m_orderId == grid.m_orderId);
+            ObjBusinessmanData man = sys.m_businessman.GetBusinessmanByOrderId(order.m_orderId);
             double need = order.m_needItems[0].m_needItemCount;
             Assert.Equal(Town.Wood, order.m_needItems[0].m_itemId);
 
@@ -246,6 +247,12 @@ namespace Game.Tests
             Assert.True(res.m_completeOrderRes);
             Assert.Equal(0, Town.Count(Town.Wood));
             Assert.Equal(System.Math.Floor(gold + order.GetEarnAmount()), Town.Count(Town.Gold));
+
+            // a material in the merchant's price-up table is paid that percent more.
+            double price = sys.m_order.CreateNewOrderData(man, false).m_needItems[0].m_singlePrice;
+            man.m_DATA.MATERIALS_UP_PRICE = new[] { 0.5f };
+            try { Assert.Equal(System.Math.Ceiling(price * 1.5), sys.m_order.CreateNewOrderData(man, false).m_needItems[0].m_singlePrice); }
+            finally { man.m_DATA.MATERIALS_UP_PRICE = new float[0]; }
         }
 
         // exp past the level's need raises the character a level, opens the level-up popout and puts the
