@@ -53,16 +53,9 @@ public class UIMapEditorCreate : UIBase
         Hide(null);
     }
 
-    /// <summary>
-    /// Confirm replaces its own click handler: the first click only installs the listener, and
-    /// later clicks call CreateNewMap.
-    /// </summary>
     private void OnClicked_CreateNewMap()
     {
-        UIEventListener.Get(m_confrim.gameObject).onClick = delegate (GameObject a)
-        {
-            CreateNewMap();
-        };
+        CreateNewMap();
     }
 
     /// <summary>

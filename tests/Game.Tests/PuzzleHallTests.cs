@@ -55,6 +55,40 @@ namespace Game.Tests
             }
         }
 
+        // the own maps' create button opens the scene picker; one press of its confirm opens the editor on a new
+        // map of the scene picked, under the name typed.
+        [Fact]
+        public void ANewMapOfThePickedSceneOpensInTheEditorAtOnePress()
+        {
+            using (var game = new PuzzleGame())
+            {
+                game.Hold(6000007, 1);
+                UILevelCustomRank hall = null;
+                UIMapEditorCreate create = null;
+                game.OnScene("LevelCustomRank", () =>
+                {
+                    hall = Hall();
+                    create = PuzzleGame.Ui<UIMapEditorCreate>(c => c.m_ci.m_selectScrollView.m_csv.scaleCurve = c.m_ci.m_selectScrollView.m_csv.positionCurve
+                        = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f)));
+                });
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_RankTypeChanged, UILevelCustomRankType.MyCustomLevels));
+                GameSystem.EventMgr.TriggerEvent(new GameEvent(EventArgs.LCL_Enter));
+                UICreateNewCustomLevelBtn button = null;
+                Assert.True(game.Until(() => hall != null && !create.m_uiObj.activeSelf && (button = hall.GetComponentInChildren<UICreateNewCustomLevelBtn>()) != null));
+
+                MapDataInfo made = null;
+                GameSystem.EventMgr.AddListener(EGameEventID.ShowEditorMenue, e => { made = ((BattleMapController)e.GetParam1()).MapData; return false; });
+                PuzzleGame.Click(button);
+                Assert.True(create.m_uiObj.activeSelf);
+                create.m_ci.SceneID = 6000007;
+                create.m_ci.m_mapNameInput.value = "湖边";
+                PuzzleGame.Click(create.m_confrim);
+
+                Assert.True(game.Until(() => GameRoot.CurState == EGameStateType.LevelCustom));
+                Assert.Equal(new object[] { "湖边", 6000007, 3 }, new object[] { made.MapName, made.SceneID, made.Tiles.Count });
+            }
+        }
+
         [Fact]
         public void ThreeOfTodaysMapsPassedLightTheDaysStarsAndBringTheDaysRewards_AnUploadSlotIsBought()
         {
