@@ -39,7 +39,7 @@ public class BuildingToolsPanel : UIAnimation, IInitSelf
                                                                                building.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM[1])
                     )
                     {
-                        // If Repair fails, the deducted items are not returned.
+                        // If Repair fails, the deducted items are given back.
                         if (building.Repair())
                         {
                             Debugger.Log("[wei]技能建筑解锁成功,开始修复");
@@ -48,6 +48,7 @@ public class BuildingToolsPanel : UIAnimation, IInitSelf
                         }
                         else
                         {
+                            Singleton<GameSaver>.Instance.AddItem(building.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM[0], building.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM[1]);
                             Debugger.Log("[wei]修复失败");
                         }
                     }

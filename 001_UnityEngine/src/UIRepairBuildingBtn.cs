@@ -25,8 +25,7 @@ public class UIRepairBuildingBtn : MonoBehaviour
                     // do nothing.
                     if (skill.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM.Length == 2)
                     {
-                        // Items are taken before Repair runs, so a failed repair does not return
-                        // them.
+                        // Items are taken before Repair runs, and a failed repair gives them back.
                         if(Singleton<GameSaver>.Instance.Recoder.m_bag.ReduceItem(skill.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM[0], skill.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM[1]))
                         {
                             if (skill.Repair())
@@ -37,6 +36,7 @@ public class UIRepairBuildingBtn : MonoBehaviour
                             }
                             else
                             {
+                                Singleton<GameSaver>.Instance.AddItem(skill.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM[0], skill.m_BUILDING_DATA.m_SKILL_BUILDING.REPAIR_ITEM[1]);
                                 Debugger.Log("[dev]修复失败");
                             }
                         }
