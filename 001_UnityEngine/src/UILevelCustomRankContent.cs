@@ -280,13 +280,12 @@ public class UILevelCustomRankContent : UIBase
 	{
 		NetEvent netEvent = (NetEvent)evt;
 		Debugger.LogDebug("[tovan] OnRespCheckCustomLevelsHandler  netEvent = {0}", netEvent.GetKey());
-		// Both lists are reset for any response, even when the view is no longer on the own-maps
-		// tab.
-		m_captureList.Clear();
-		m_dataList.Clear();
-
+		// Both lists are reset only while the view is on the own-maps tab; a late response leaves the
+		// ranking tab's lists alone.
 		if (m_curType == UILevelCustomRankType.MyCustomLevels)
 		{
+			m_captureList.Clear();
+			m_dataList.Clear();
 			CSMsgResBody resBody = (netEvent.GetParam1() as CSMsgResponse).Body;
 			
 			CSResCheckCustomLevels checkInfo = resBody.CheckCustomLevels;
