@@ -56,11 +56,11 @@ public class MapEditorTools
         {
             if (prefabData.TYPE == (int)TileType.NormalPath)
             {
-                return false;
+                return true;
             }
-            return true;
+            return false;
         }
-        return true;
+        return false;
     }
 
     /// <summary>
