@@ -38,7 +38,7 @@ public class BuildingData_Wasteland : BuildingData_Base
             {
                 return m_BUILDING_DATA.m_obsCanUnlockPath;
             }
-            return m_BUILDING_DATA.m_obsUnlockPrefabPath;
+            return m_BUILDING_DATA.m_obsLockPrefabPath;
 
         }
     }
