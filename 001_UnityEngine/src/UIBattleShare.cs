@@ -62,11 +62,15 @@ public class UIBattleShare : UIBase
 
         for (int i = 0; i < m_stars.Count; i++)
         {
-            // Fills the first stars entries, e.g. stars 2 fills indices 0 and 1; stars outside the
-            // range fill none or all.
+            // Fills the first stars entries, e.g. stars 2 fills indices 0 and 1, and empties the
+            // rest; stars outside the range fill none or all.
             if (i <= stars - 1)
             {
                 m_stars[i].ShowFull();
+            }
+            else
+            {
+                m_stars[i].ShowEmpty();
             }
         }
     }
