@@ -13,6 +13,9 @@ public class DaldanexTabCustom : DaldanexTabSimple
 	{
 		m_name = "DaldanexLogic - TabCustom";
 		
+		if(m_highLight != null)
+			m_highLight.gameObject.SetActive(false);
+		
 		// m_contents must be assigned, because its Count is read here before the null check below.
 		if (m_tabs.Count != m_contents.Count)
 		{
@@ -21,6 +24,8 @@ public class DaldanexTabCustom : DaldanexTabSimple
 		
 		if (m_contents != null)
 		{
+			m_lastTabSpacing = m_tabSpacing;
+			m_lastTabCount = m_tabCount;
 			CreateChildren(m_tabCount);
 		}
 	}

@@ -22,10 +22,10 @@ public class DaldanexTabSimple : VeldaDexBase
 	/// These last-seen values let Update spot Inspector edits and rebuild the tabs. This works in
 	/// edit mode too, because of ExecuteInEditMode.
 	/// </summary>
-	int m_lastTabCount;
+	protected int m_lastTabCount;
 	[Tooltip("Tab排版")]
 	public LayoutType m_tabLayoutType;
-	int m_lastTabSpacing;
+	protected int m_lastTabSpacing;
 	[Tooltip("ToggleGroup")]
 	public int m_toggleGroup = 1;
 	[Tooltip("内容页父物体")]

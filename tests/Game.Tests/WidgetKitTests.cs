@@ -66,6 +66,22 @@ namespace Game.Tests
 
             Assert.Equal(new[] { 0f, 70f, 140f }, bar.m_tabs.Select(t => t.transform.localPosition.x));
             Assert.All(bar.m_tabs, t => Assert.Equal(60, t.GetComponent<UISprite>().width));
+
+            // a tab bar with content pages hides its highlight template too, and keeps the tabs it made
+            barObject = new GameObject("pages");
+            barObject.SetActive(false);
+            var pages = barObject.AddComponent<DaldanexTabCustom>();
+            pages.m_tabPrefab = prefab;
+            pages.m_tabsRoot = new GameObject("root");
+            pages.m_highLight = new GameObject("highlight").AddComponent<UISprite>();
+            pages.m_tabCount = 2;
+            pages.m_contents = new List<GameObject> { new GameObject("page 1"), new GameObject("page 2") };
+            barObject.SetActive(true);
+            List<GameObject> tabs = pages.m_tabs.ToList();
+            EngineLoop.Step();
+
+            Assert.False(pages.m_highLight.gameObject.activeSelf);
+            Assert.Equal(tabs, pages.m_tabs);
         }
     }
 }
