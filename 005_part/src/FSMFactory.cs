@@ -110,6 +110,9 @@ public class FSMFactory
         case FSMConditionId.PlayAnimationEnd:
             result = new FSMConditionPlayAnimationEnd(conditionId);
             break;
+        case FSMConditionId.NotFoundAssitTarget:
+            result = new FSMConditionNotFoundAssitTarget(conditionId);
+            break;
         }
         return result;
     }
