@@ -108,7 +108,8 @@ public class FarAttack
         }
         else
         {
-            targetPosition = m_targetTransformManager.m_deathPosition;
+            // A target gone before the shot was made left no death position: the shot lands where it is.
+            targetPosition = m_targetTransformManager != null ? m_targetTransformManager.m_deathPosition : m_ownerTf.position;
         }
 
         // 根据目标位置更新投射物位置
