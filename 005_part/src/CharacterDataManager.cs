@@ -460,9 +460,9 @@ public class CharacterDataManager
     /// <param name="buffList"> Buff列表 </param>
     public float GetTotalValue(CharacterExtraDataType dataType, float baseValue, List<Buff> buffList)
     {
-        // extraData is overwritten by each buff in turn, so only the last non-null buff's slot is
-        // used; earlier buffs are not added together.
+        // extraData is each buff's slot in turn; the slots of all buffs are added up in totalData.
         BuffExtraData extraData = null;
+        BuffExtraData totalData = new BuffExtraData();
         foreach (Buff buff in buffList)
         {
             if (buff == null)
@@ -496,6 +496,13 @@ public class CharacterDataManager
                     extraData = buff.m_beDamage;
                     break;
             }
+            if (extraData != null)
+            {
+                totalData.ExtraAdd(extraData.m_extraAdd);
+                totalData.ExtraSub(extraData.m_extraSub);
+                totalData.PerAdd(extraData.m_perAdd);
+                totalData.PerSub(extraData.m_perSub);
+            }
         }
 
         if (extraData == null)
@@ -505,7 +512,7 @@ public class CharacterDataManager
         else
         {
             //先加后减 再乘后除
-            return (baseValue + extraData.m_extraAdd - extraData.m_extraSub) * (1.0f + extraData.m_perAdd - extraData.m_perSub);
+            return (baseValue + totalData.m_extraAdd - totalData.m_extraSub) * (1.0f + totalData.m_perAdd - totalData.m_perSub);
         }
     }
     #endregion
