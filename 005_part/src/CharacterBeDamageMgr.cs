@@ -25,9 +25,8 @@ public class CharacterBeDamageMgr
         DamagePackage damagePackageTemp = damagePackage;
         damagePackageTemp.SetTarget(m_ownerId);
 
-        float damageValue = damagePackageTemp.m_attackValue;
-        // Shield handling, including ignore and clear flags, happens in GetBeDamageValue; the
-        // multiplier field is not applied here.
+        float damageValue = damagePackageTemp.m_attackValue * damagePackageTemp.m_attackValueMagnification;
+        // Shield handling, including ignore and clear flags, happens in GetBeDamageValue.
         damageValue = m_owenr.DataManager.GetBeDamageValue(damageValue, damagePackageTemp.m_damageShieldPackage);
 
         // HP is not clamped here; it can go below zero.

@@ -9,10 +9,10 @@ public class DamagePackage
     public int m_creater;
     public EnumDamageFrom m_enumDamageFrom;
     /// <summary>
-    /// Magnification is a whole percentage, e.g. 130 means 1.3 times m_attackValue.
+    /// Magnification multiplies m_attackValue, e.g. 1.3 means 1.3 times; callers turn table percentages into it.
     /// </summary>
     public float m_attackValue;                  //基础攻击力
-    public float m_attackValueMagnification;     //攻击力倍率  传进来是个完整数值如130
+    public float m_attackValueMagnification;     //攻击力倍率  传进来是个倍数如1.3
     public DamageShieldPackage m_damageShieldPackage;
     int m_target;
 
