@@ -56,7 +56,7 @@ public static class TargetHelper
             SelectTargetWithCondition02(targetParams.m_condition02, selectList01, selfCharacterId);
         // 筛选条件03
         List<GameCharacterIdMap> selectList03 =
-            SelectTargetWithCondition03(targetParams.m_condition03, selectList02, range, angle, count, selfPosition);
+            SelectTargetWithCondition03(targetParams.m_condition03, selectList02, range, angle, count, selfPosition, mapSelf.Character.TransformManager.TransformForward);
 
         // 筛选条件04
         List<GameCharacterIdMap> selectList04 =
@@ -148,8 +148,7 @@ public static class TargetHelper
             case EnumSelectTargetCondition01.SelectSelf:
                 break;
             case EnumSelectTargetCondition01.SelectAll:
-                // SelectAll yields only the caster's own tag, the same as FriendOnly.
-                tags.Add(selfTag);
+                tags.AddRange(Singleton<GameCharacterManager>.Instance.GetTagList());
                 break;
             case EnumSelectTargetCondition01.FriendOnly:
                 tags.Add(selfTag);
@@ -275,11 +274,10 @@ public static class TargetHelper
         switch (condition)
         {
             case EnumSelectTargetCondition01.SelectSelf:
+                selectList.Add(selfMap);
                 break;
             case EnumSelectTargetCondition01.SelectAll:
-                // SelectAll returns only the caster, and SelectSelf returns nobody; the behaviour
-                // follows the code, not the names.
-                selectList.Add(selfMap);
+                selectList.AddRange(allCharacter);
                 break;
             case EnumSelectTargetCondition01.FriendOnly:
                 // 只包括与自己阵营相同
@@ -325,15 +323,14 @@ public static class TargetHelper
         List<GameCharacterIdMap> selectList02 = new List<GameCharacterIdMap>();
         switch (condition)
         {
-            // AttackAll and NoSelf pass the list through unchanged and share the same instance.
+            // AttackAll and MustHaveSelf pass the list through unchanged and share the same instance.
             case EnumSelectTargetCondition02.AttackAll:
                 selectList02 = selectList;
                 break;
-            case EnumSelectTargetCondition02.NoSelf:
+            case EnumSelectTargetCondition02.MustHaveSelf:
                 selectList02 = selectList;
                 break;
-            // MustHaveSelf is the case that removes the caster, despite its name.
-            case EnumSelectTargetCondition02.MustHaveSelf:
+            case EnumSelectTargetCondition02.NoSelf:
                 // 排除自己
                 foreach (GameCharacterIdMap map in selectList)
                 {
@@ -353,7 +350,7 @@ public static class TargetHelper
     /// 按照条件03筛选
     /// </summary>
     private static List<GameCharacterIdMap> SelectTargetWithCondition03(EnumSelectTargetCondition03 condition,
-                                        List<GameCharacterIdMap> selectList, float range, float angle, int count, Vector3 selfPosition)
+                                        List<GameCharacterIdMap> selectList, float range, float angle, int count, Vector3 selfPosition, Vector3 selfForward)
     {
         List<GameCharacterIdMap> returnSelectList = null;
         List<GameCharacterIdMap> prepareSelectList = null;
@@ -369,12 +366,12 @@ public static class TargetHelper
                 returnSelectList = SelectTargetWithRange(selectList, range, selfPosition);
                 break;
             case EnumSelectTargetCondition03.AngleSort:
-                returnSelectList = SelectTargetWithAngle(selectList, angle, selfPosition);
+                returnSelectList = SelectTargetWithAngle(selectList, angle, selfPosition, selfForward);
                 break;
             // Range runs first, so the angle filter keeps the distance order.
             case EnumSelectTargetCondition03.RangeAngleSort:
                 prepareSelectList = SelectTargetWithRange(selectList, range, selfPosition);
-                returnSelectList = SelectTargetWithAngle(prepareSelectList, angle, selfPosition);
+                returnSelectList = SelectTargetWithAngle(prepareSelectList, angle, selfPosition, selfForward);
                 break;
             // An unknown condition leaves the list null; the count step returns it unchanged and
             // later filters would throw on it.
@@ -427,17 +424,17 @@ public static class TargetHelper
     ///角度范围内的目标
     /// </summary>
     private static List<GameCharacterIdMap> SelectTargetWithAngle(List<GameCharacterIdMap> selectList,
-                                                                    float angle, Vector3 selfPosition)
+                                                                    float angle, Vector3 selfPosition, Vector3 selfForward)
     {
         List<GameCharacterIdMap> angleOnlyList = new List<GameCharacterIdMap>();
         foreach (GameCharacterIdMap map in selectList)
         {
             Vector3 dir = map.Character.TransformManager.Position - selfPosition;
-            // The angle is measured from the target's forward direction, not the caster's, and
-            // uses the full angle rather than half. With the default 360, Vector3.Angle never
-            // exceeds 180, so every target passes.
-            float dirAngle = Vector3.Angle(map.Character.TransformManager.TransformForward, dir);
-            if (dirAngle < angle)
+            // The angle is measured from the caster's forward direction, and the cone reaches half
+            // the angle to each side. With the default 360, Vector3.Angle never exceeds 180, so
+            // every target passes.
+            float dirAngle = Vector3.Angle(selfForward, dir);
+            if (dirAngle <= angle / 2)
             {
                 angleOnlyList.Add(map);
             }

@@ -94,6 +94,46 @@ namespace Game.Tests
             new SkillTimer().CountDown(0.05f, 0.5f, 0f, false, OnEnd: () => ended = true);
             Singleton<GameBuffManager>.Instance.Update(0.6f);
             Assert.True(ended);
+
+            // two attack buffs at once (the second under an id of its own) add up; a blow's multiplier scales its damage.
+            BuffFactory.CreateBuff("2002", p3.CharacterGameId, p3.CharacterGameId);
+            Buff more = new BuffNone(DataLoaderCommon.Load<BuffData>("Skills/BuffData/", "2002"));
+            more.m_buffData.m_buffId = "2003";
+            more.SetCreater(p3.CharacterGameId);
+            more.SetTarget(p3.CharacterGameId, new[] { p3.CharacterGameId });
+            more.EffectTf = p3.TransformManager.Transform;
+            p3.BuffManager.AddBuff(more);
+            Assert.Equal(35f, p3.AttackTotal);
+            p3.DataManager.m_shieldMgr.ClearShield();
+            float hp = p3.HpCur;
+            p1.AtkMgr.AttackTarget(p3.CharacterGameId, 2f);
+            Assert.Equal(hp - (2 * p1.DataManager.FinalyAttakcValue - p3.DataManager.DefenceTotal), p3.HpCur);
+        }
+
+        // the caster alone, everyone, its side with or without itself, and the enemies in the cone it faces.
+        [Fact]
+        public void TargetsArePickedByTheirSideTheCasterAndTheConeItFaces()
+        {
+            NewScene();
+            Character me = Warrior("Player01", 0f);
+            Character friend = Warrior("Player01", 10f);
+            Character ahead = Warrior("Player02", 0f), behind = Warrior("Player02", 0f);
+            ahead.m_characterMono.transform.position = me.TransformManager.TransformForward * 20f;
+            ahead.m_characterMono.transform.rotation = Quaternion.LookRotation(-me.TransformManager.TransformForward);
+            behind.m_characterMono.transform.position = me.TransformManager.TransformForward * -20f;
+            int[] Targets(EnumSelectTargetCondition01 side, EnumSelectTargetCondition02 self, EnumSelectTargetCondition03 area, float angle)
+            {
+                var targetParams = new TargetParams(side, self, area, EnumSelectTargetCondition04.AllFit, EnumCharacterProfession.Default, EnumSelectTargetCondition06.Default);
+                return TargetHelper.GetTarget(me.CharacterGameId, targetParams, 1000f, angle, 0);
+            }
+            const EnumSelectTargetCondition03 all = EnumSelectTargetCondition03.Normal;
+
+            Assert.Equal(new[] { me.CharacterGameId }, Targets(EnumSelectTargetCondition01.SelectSelf, EnumSelectTargetCondition02.AttackAll, all, 360f));
+            Assert.Equal(4, Targets(EnumSelectTargetCondition01.SelectAll, EnumSelectTargetCondition02.AttackAll, all, 360f).Length);
+            Assert.Contains(me.CharacterGameId, Targets(EnumSelectTargetCondition01.FriendOnly, EnumSelectTargetCondition02.MustHaveSelf, all, 360f));
+            Assert.Equal(new[] { friend.CharacterGameId }, Targets(EnumSelectTargetCondition01.FriendOnly, EnumSelectTargetCondition02.NoSelf, all, 360f));
+            Assert.Equal(new[] { ahead.CharacterGameId }, Targets(EnumSelectTargetCondition01.EnemyOnly, EnumSelectTargetCondition02.AttackAll, EnumSelectTargetCondition03.AngleSort, 90f));
+            Assert.Equal(2, Targets(EnumSelectTargetCondition01.EnemyOnly, EnumSelectTargetCondition02.AttackAll, EnumSelectTargetCondition03.AngleSort, 360f).Length);
         }
 
         [Fact]
@@ -106,6 +146,12 @@ namespace Game.Tests
             // GameControl's start puts an event at 0.3 s on the attack clip; the archer's attack shoots only when it comes
             Assert.True(EngineLoop.RunUntil(() => archer.AtkMgr.m_alreadyAttackTimes == 1, 300));
             Assert.True(target.DataManager.ShieldCur < 30f);
+
+            // a shot at a target already gone lands where it is, once
+            int hits = 0;
+            new FarAttack(archer.CharacterGameId, archer.m_characterMono.m_boneInfo.m_mouthTf, 987654, (id, pos) => hits++);
+            EngineLoop.Run(3);
+            Assert.Equal(1, hits);
         }
 
         [Theory]
