@@ -50,6 +50,8 @@ public class CommonTimer
             return;
 
         m_secondsTime += Time.deltaTime;
+        // The frame's time is taken off first, so a tick reports what is left after it.
+        m_remainTime -= Time.deltaTime;
 
         // A long frame can fire several ticks in one Update, one per whole interval passed.
         while (m_secondsTime >= m_interval)
@@ -62,8 +64,6 @@ public class CommonTimer
                 m_perSeconds(Mathf.CeilToInt(m_remainTime));
             }
         }
-
-        m_remainTime -= Time.deltaTime;
 
         if (m_remainTime <= 0f)
         {

@@ -613,8 +613,9 @@ namespace Game.Tests
         }
 
         // one finger drags a building card onto an empty tile, which buys its building there, and taps the tile,
-        // which selects that building (through the card's and the tile's own pointer handlers). The town is started
-        // again past its tutorial, so that the random building cards are dealt.
+        // which selects that building (through the card's and the tile's own pointer handlers); the used card's
+        // refill counts down on the card bar's slider. The town is started again past its tutorial, so that the
+        // random building cards are dealt.
         [Fact]
         public void ACardDraggedOntoATileBuildsThereAndATapSelectsIt()
         {
@@ -630,8 +631,12 @@ namespace Game.Tests
             card.OnBeginDrag(pointer);
             card.OnDrag(pointer);
             card.OnEndDrag(pointer);
-            Play();
+            // frames of a quarter second: the used card's 60 s refill shows 38 s left after 22.5 s
+            EngineLoop.DeltaTime = 0.25f;
+            try { Play(); }
+            finally { EngineLoop.DeltaTime = 1f / 30f; }
             Assert.Equal(building, Town.IdAt(0, 0));
+            Assert.Equal(38, Town.Center.m_bottomController.m_randomBuiding.m_timeSlider.value);
 
             Input.SetTouch(new Touch { position = onTile, phase = TouchPhase.Ended });
             Town.Center.m_floorMgr.GetFloorObj(new CellPosition(0, 0)).OnPointerClick(pointer);
