@@ -4,9 +4,9 @@ using System.Linq;
 using System;
 
 /// <summary>
-/// Filters run in a fixed order: side, self rule, range/angle and count, lowest HP, profession,
-/// alive state. Moving a step changes the result, because the count cut in step 03 happens before
-/// the HP and alive filters.
+/// Filters run in a fixed order: side, self rule, alive state, range/angle and count, lowest HP,
+/// profession (and the alive state once more, which then changes nothing). Moving a step changes
+/// the result, because the count cut in step 03 happens before the HP and profession filters.
 /// </summary>
 public static class TargetHelper
 {
@@ -54,9 +54,9 @@ public static class TargetHelper
         // 筛选条件02
         List<GameCharacterIdMap> selectList02 =
             SelectTargetWithCondition02(targetParams.m_condition02, selectList01, selfCharacterId);
-        // 筛选条件03
+        // 筛选条件03, on the units of the alive state asked for (条件06)
         List<GameCharacterIdMap> selectList03 =
-            SelectTargetWithCondition03(targetParams.m_condition03, selectList02, range, angle, count, selfPosition, mapSelf.Character.TransformManager.TransformForward);
+            SelectTargetWithCondition03(targetParams.m_condition03, SelectTargetWithCondition06(targetParams.m_condition06, selectList02), range, angle, count, selfPosition, mapSelf.Character.TransformManager.TransformForward);
 
         // 筛选条件04
         List<GameCharacterIdMap> selectList04 =
@@ -503,8 +503,7 @@ public static class TargetHelper
                 foreach (GameCharacterIdMap gameChar in selectList)
                 {
                     // Using <= makes the last of any tied lowest-HP targets win. Dead units at 0
-                    // HP can win unless condition 06 filters them, and that filter runs after this
-                    // step.
+                    // HP can win unless condition 06 filters them, which it does before this step.
                     if (gameChar.Character.HpCur <= hpMinValue) //不需要控制hp为0的角色  满血的角色储存下来了
                     {
                         hpMinValue = gameChar.Character.HpCur;

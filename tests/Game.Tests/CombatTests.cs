@@ -134,6 +134,12 @@ namespace Game.Tests
             Assert.Equal(new[] { friend.CharacterGameId }, Targets(EnumSelectTargetCondition01.FriendOnly, EnumSelectTargetCondition02.NoSelf, all, 360f));
             Assert.Equal(new[] { ahead.CharacterGameId }, Targets(EnumSelectTargetCondition01.EnemyOnly, EnumSelectTargetCondition02.AttackAll, EnumSelectTargetCondition03.AngleSort, 90f));
             Assert.Equal(2, Targets(EnumSelectTargetCondition01.EnemyOnly, EnumSelectTargetCondition02.AttackAll, EnumSelectTargetCondition03.AngleSort, 360f).Length);
+
+            // the AI's search for the nearest living enemy passes over a dead one nearer
+            ahead.m_characterMono.transform.position = me.TransformManager.TransformForward * 5f;
+            ahead.DataManager.HpCur = 0;
+            var nearestLiving = new TargetParams(EnumSelectTargetCondition01.TouchToATeam, EnumSelectTargetCondition02.ByAllCharacter, EnumSelectTargetCondition03.RecentDistance, EnumSelectTargetCondition04.RandomOne, EnumCharacterProfession.BattleGirl, EnumSelectTargetCondition06.OverlapDoNotCount);
+            Assert.Equal(behind.CharacterGameId, TargetHelper.GetTargetMinDistance(me.CharacterGameId, nearestLiving));
         }
 
         [Fact]
