@@ -456,10 +456,10 @@ public class NetConnectionCSharp : NetConnectionBase
 		{
 			m_tcpClient = new TcpClient(addrFamily);
 		}
-		// Completes on another thread in CallBackMethod, which only changes NetState. Update acts
-		// on the new state.
-		m_tcpClient.BeginConnect(ip, m_port, CallBackMethod, this);
+		// Completes on another thread in CallBackMethod, which only changes NetState (or closes a
+		// client dropped meanwhile). Update acts on the new state, so Connecting is set first.
 		NetState = ENetStateType.Connecting;
+		m_tcpClient.BeginConnect(ip, m_port, CallBackMethod, m_tcpClient);
 	}
 
 	private void SetTerminateFlag()
@@ -527,8 +527,22 @@ public class NetConnectionCSharp : NetConnectionBase
 
 	private void CallBackMethod(IAsyncResult asyncresult)
 	{
-		NetConnectionCSharp netConnectionCSharp = asyncresult.AsyncState as NetConnectionCSharp;
-		TcpClient mTcpClient = netConnectionCSharp.m_tcpClient;
+		NetConnectionCSharp netConnectionCSharp = this;
+		// The client that began this connect, which ConnectServer may have dropped for a new one since.
+		TcpClient mTcpClient = asyncresult.AsyncState as TcpClient;
+		if (mTcpClient != netConnectionCSharp.m_tcpClient)
+		{
+			// Its result is ended and it is closed; the state is the new connect's.
+			try
+			{
+				mTcpClient.EndConnect(asyncresult);
+			}
+			catch (SocketException)
+			{
+			}
+			mTcpClient.Close();
+			return;
+		}
 		if (mTcpClient.Client == null)
 		{
 			netConnectionCSharp.NetState = ENetStateType.ConnectServerError;

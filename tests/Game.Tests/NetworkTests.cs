@@ -63,6 +63,45 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>The game changes server while its connect to the first still waits (each server's queue, of one, is
+        /// full): the dropped connect, refused when the first server goes, is closed and leaves the state alone, and the
+        /// callback hears only the second server's connect.</summary>
+        [Fact]
+        public void AConnectDroppedForAnotherServerLeavesTheOtherOnesResultAlone()
+        {
+            var first = new TcpListener(IPAddress.Loopback, 0);
+            var second = new TcpListener(IPAddress.Loopback, 0);
+            first.Start(0);
+            second.Start(0);
+            using (var filler1 = new TcpClient())
+            using (var filler2 = new TcpClient())
+            try
+            {
+                filler1.Connect((IPEndPoint)first.LocalEndpoint);
+                filler2.Connect((IPEndPoint)second.LocalEndpoint);
+                StartTests.Boot();
+                EngineLoop.FrameSleepMilliseconds = 1;
+                Assert.True(EngineLoop.RunUntil(() => GameRoot.CurState == EGameStateType.Login, 100));
+                var heard = new List<int>();
+                GameSystem.NetSys.ConnectServer("127.0.0.1", ((IPEndPoint)first.LocalEndpoint).Port, status => heard.Add(status));
+                GameSystem.NetSys.ConnectServer("127.0.0.1", ((IPEndPoint)second.LocalEndpoint).Port, status => heard.Add(status));
+
+                // the first connect's next try, a second on, is refused; then the second server takes the game's connect
+                first.Stop();
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                EngineLoop.RunUntil(() => heard.Count > 0 || watch.ElapsedMilliseconds > 1500, 100000);
+                second.AcceptTcpClient();
+                Assert.True(EngineLoop.RunUntil(() => heard.Count > 0, 10000));
+                Assert.Equal(new[] { (int)ConnectionStatus.ConnSuccess }, heard);
+                Assert.True(GameSystem.NetSys.Connection.IsConnected());
+            }
+            finally
+            {
+                first.Stop();
+                second.Stop();
+            }
+        }
+
         /// <summary>A frame of the game's format: the 12-byte head, then the ciphered body.</summary>
         static byte[] Frame(int cmdId, CSMsgResBody body)
         {
